@@ -1,0 +1,10 @@
+/// <summary>
+/// Error is an ordinary member, so callers must test for it explicitly.
+/// </summary>
+public enum ModType
+{
+	Language,
+	Lua,
+	Combined,
+	Error
+}

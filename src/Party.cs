@@ -1,0 +1,7 @@
+/// <summary>
+/// Order differs from SystemText's party names, where nationalist comes before socialist.
+/// </summary>
+public enum Party
+{
+    fascist, conservative , liberal, social_democratic, socialist, nationalist, communist
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SimpleExit : MonoBehaviour {
+	
+	void OnMouseDown () {	
+		Application.Quit();
+	}
+}
