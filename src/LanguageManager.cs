@@ -2,7 +2,6 @@ using Steamworks;
 using System.IO;
 using UnityEngine;
 
-public enum GameText : int { System, Event, GUI }
 
 public class LanguageManager : MonoBehaviour, IInit
 {

@@ -3,7 +3,7 @@
 /// </summary>
 public enum ModType
 {
-	Language,
+	Pure,
 	Lua,
 	Combined,
 	Error

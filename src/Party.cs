@@ -3,5 +3,5 @@
 /// </summary>
 public enum Party
 {
-    fascist, conservative , liberal, social_democratic, socialist, nationalist, communist
+    Alone, conservative , liberal, social_democratic, socialist, nationalist, communist
 }

@@ -1,0 +1,89 @@
+// Stand-in for the game engine's API (not the engine): audio sources and clips, and the video player. They keep their values; nothing plays or is heard.
+namespace UnityEngine
+{
+    public enum AudioDataLoadState
+    {
+        Unloaded = 0,
+        Loaded = 2,
+    }
+
+    /// <summary>A clip with no sound data; its data counts as loaded until UnloadAudioData.</summary>
+    public class AudioClip : Object
+    {
+        public int samples { get; private set; }
+        public AudioDataLoadState loadState { get; private set; } = AudioDataLoadState.Loaded;
+
+        public bool LoadAudioData()
+        {
+            loadState = AudioDataLoadState.Loaded;
+            return true;
+        }
+
+        public bool UnloadAudioData()
+        {
+            loadState = AudioDataLoadState.Unloaded;
+            return true;
+        }
+    }
+
+    /// <summary>isPlaying is true from Play (with a clip set) until Stop or Pause, and again after UnPause: a clip never ends. PlayOneShot sounds nothing, so it ends at once.</summary>
+    public class AudioSource : Behaviour
+    {
+        bool playing;
+
+        public AudioClip clip { get; set; }
+        public float volume { get; set; } = 1f;
+        public int timeSamples { get; set; }
+
+        public bool isPlaying
+        {
+            get { return playing && clip != null; }
+        }
+
+        public void Play()
+        {
+            playing = clip != null;
+            timeSamples = 0;
+        }
+
+        public void Stop()
+        {
+            playing = false;
+            timeSamples = 0;
+        }
+
+        public void Pause()
+        {
+            playing = false;
+        }
+
+        public void UnPause()
+        {
+            playing = clip != null;
+        }
+
+        public void PlayOneShot(AudioClip clip)
+        {
+        }
+    }
+}
+
+namespace UnityEngine.Video
+{
+    public class VideoClip : Object
+    {
+    }
+
+    public class VideoPlayer : Behaviour
+    {
+        public VideoClip clip { get; set; }
+
+        public void Play()
+        {
+        }
+
+        public void Stop()
+        {
+        }
+    }
+}

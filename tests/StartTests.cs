@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void StartBootsTheServicesAndOpensTheDisclaimerWithMessage6WhenSteamIsOff()
+    {
+        Game.Start();
+        Assert.Equal(19, SceneManager.GetActiveScene().buildIndex);
+        Assert.False(SteamManager.Initialized);
+        Assert.False(GlobalScript.inst.is_Steam);
+        Assert.True(MessageManager.inst.gameObject.activeSelf);
+        Assert.Equal("gui 6", MessageManager.inst.textMesh.text);
+        Assert.Equal("en", PlayerPrefs.GetString("language"));
+        Assert.Equal(-1, ModManager.inst.loadedMod);
+        Assert.NotNull(GameObject.Find("global"));
+    }
+
+    [Fact]
+    public void WithSteamRunningNoMessageIsShown()
+    {
+        string folder = Game.NewFolder();
+        Environment.SetEnvironmentVariable("STEAM_STANDIN", Path.Combine(folder, "steam"));
+        Directory.CreateDirectory(Path.Combine(folder, "steam"));
+        Host.Boot();
+        Environment.SetEnvironmentVariable("STEAM_STANDIN", null);
+        Assert.Equal(19, SceneManager.GetActiveScene().buildIndex);
+        Assert.True(SteamManager.Initialized);
+        Assert.True(GlobalScript.inst.is_Steam);
+        Assert.False(MessageManager.inst.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void ASecondStartFindsTheSettingsTheFirstStored()
+    {
+        Game.Start();
+        PlayerPrefs.SetString("language", "ru");
+        PlayerPrefs.SetInt("autosave", 2);
+        PlayerPrefs.SetInt("autostart", 1);
+        PlayerPrefs.SetFloat("mus_v", 0.5f);
+        PlayerPrefs.SetFloat("sound_v", 0.25f);
+        Engine.Reset();
+        Host.Boot();
+        Assert.Equal(SystemLanguage.Russian, LanguageManager.inst.language);
+        Assert.Equal("ru gui 6", MessageManager.inst.textMesh.text);
+        Assert.Equal((AutoSaveType)2, SaveLoadManager.inst.autoSave);
+        Assert.True(GlobalScript.inst.need_to_auto_start_after_pause);
+        Assert.Equal(0.5f, PlayerPrefs.GetFloat("mus_v"));
+        Assert.Equal(0.25f, PlayerPrefs.GetFloat("sound_v"));
+    }
+}
