@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -7,7 +8,8 @@ using Xunit;
 
 /// <summary>
 /// The shared test helper: each test plays in a fresh folder (the game keeps its settings file and
-/// saves in the working directory) on a fresh engine, with Steam off unless the test turns it on.
+/// saves in the working directory) on a fresh engine, with Steam off unless the test turns it on;
+/// Screen does the engine's part for a screen's controller, as a scene would.
 /// </summary>
 public static class Game
 {
@@ -26,5 +28,72 @@ public static class Game
     {
         NewFolder();
         Host.Boot();
+    }
+
+    /// <summary>
+    /// Builds the controller's object inactive, gives each of its empty inspector fields a plain
+    /// object (arrays get arraySize entries unless the code already sized them), lets setup wire
+    /// anything more, then activates it: Awake and OnEnable run, Start on the next frame.
+    /// </summary>
+    public static T Screen<T>(int arraySize = 40, Action<T> setup = null) where T : MonoBehaviour
+    {
+        GameObject go = new GameObject(typeof(T).Name);
+        go.SetActive(false);
+        T screen = go.AddComponent<T>();
+        Wire(screen, arraySize);
+        setup?.Invoke(screen);
+        go.SetActive(true);
+        return screen;
+    }
+
+    /// <summary>Fills the inspector fields of target that the scene would fill.</summary>
+    public static void Wire(Component target, int arraySize = 40)
+    {
+        const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        foreach (FieldInfo field in target.GetType().GetFields(all))
+        {
+            if (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null) continue;
+            Type type = field.FieldType;
+            object value = field.GetValue(target);
+            if (type.IsArray && Wirable(type.GetElementType()))
+            {
+                Array array = value as Array;
+                if (array == null || array.Length == 0) array = Array.CreateInstance(type.GetElementType(), arraySize);
+                for (int i = 0; i < array.Length; i++)
+                {
+                    if (array.GetValue(i) as UnityEngine.Object == null)
+                        array.SetValue(Make(type.GetElementType(), field.Name + i, target.transform), i);
+                }
+                field.SetValue(target, array);
+            }
+            else if (Wirable(type) && value as UnityEngine.Object == null)
+            {
+                field.SetValue(target, Make(type, field.Name, target.transform));
+            }
+        }
+    }
+
+    static bool Wirable(Type type)
+    {
+        return type == typeof(GameObject) || type == typeof(Font) || type == typeof(Material) || type == typeof(AudioClip)
+            || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract);
+    }
+
+    static object Make(Type type, string name, Transform parent)
+    {
+        if (type == typeof(Font)) return new Font();
+        if (type == typeof(Material)) return new Material();
+        if (type == typeof(AudioClip)) return new AudioClip();
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent);
+        if (type == typeof(GameObject)) return go;
+        if (type == typeof(Transform)) return go.transform;
+        Component component = go.AddComponent(type);
+        if (component is TextMesh text)
+        {
+            text.font = new Font();
+            text.characterSize = 0.1f;
+        }
+        return component;
     }
 }
