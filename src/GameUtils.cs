@@ -44,4 +44,19 @@ public static class GameUtils
         a.somethings[100] = num;
         a.somethings[286] = 10;
     }
+
+    /// <summary>
+    /// Draws one of the options (an index into weights) from a roll: the first option whose
+    /// weight reaches the roll. A heavier option covers more rolls; roll 0 lands on option 0,
+    /// which is never filled, so the caller draws again.
+    /// </summary>
+    public static int CharacterDecide(GameState a, int[] weights, int roll)
+    {
+        int i = 0;
+        while (weights[i] < roll)
+        {
+            i++;
+        }
+        return i;
+    }
 }
