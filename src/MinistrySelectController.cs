@@ -44,11 +44,12 @@ public class MinistrySelectController : MonoBehaviour, IScrollReceiver, IButtonP
                     state.CheckAlone(GlobalScript.inst.gameState);
                 }
                 // Once the player has made an opening move, AI rounds repeat until all 14
-                // ministries are taken. CheckAlone can set selected to 14 and skip this.
-                while (state.selected < 14)
+                // ministries are taken. At least one runs, as it is the round that opens stage 1
+                // when CheckAlone has already set selected to 14.
+                do
                 {
                     CalcAITurns();
-                }
+                } while (state.selected < 14);
             }
             else
             {
