@@ -4,7 +4,7 @@ namespace Steamworks
 {
     public static class SteamUtils
     {
-        /// <summary>The app id the client runs the game as: 480 (Valve's public example app) when
+        /// <summary>The app id the client runs the game as: a fixed test id, 480, when
         /// the stand-in client runs, 0 (invalid) otherwise.</summary>
         public static AppId_t GetAppID()
         {
