@@ -98,7 +98,7 @@ public static class Host
         MusicController music = go.GetComponent<MusicController>();
         music.track_names = new int[music.clips.Length];
         for (int i = 0; i < music.clips.Length; i++)
-            music.clips[i] = new AudioClip();
+            music.clips[i] = new AudioClip { length = 120f };
         return go;
     }
 

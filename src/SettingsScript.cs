@@ -68,6 +68,7 @@ public class FinalSetScript: MonoBehaviour
         {
             NoiseController.inst.SetVolume(sound_v);
             MusicController.inst.SetVolume(mus_v);
+            LanguageManager.inst.temp_language = LanguageManager.inst.language;
             ResolutionManager.inst.temp_res = ResolutionManager.inst.current_res;
             ResolutionManager.inst.temp_mode = ResolutionManager.inst.current_mode;
             SaveLoadManager.inst.tempAutoSave = SaveLoadManager.inst.autoSave;

@@ -7,10 +7,11 @@ namespace UnityEngine
         Loaded = 2,
     }
 
-    /// <summary>A clip with no sound data; its data counts as loaded until UnloadAudioData.</summary>
+    /// <summary>A clip with no sound data, only a length in seconds; its data counts as loaded until UnloadAudioData.</summary>
     public class AudioClip : Object
     {
         public int samples { get; private set; }
+        public float length { get; set; }
         public AudioDataLoadState loadState { get; private set; } = AudioDataLoadState.Loaded;
 
         public bool LoadAudioData()
@@ -26,10 +27,11 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>isPlaying is true from Play (with a clip set) until Stop or Pause, and again after UnPause: a clip never ends. PlayOneShot sounds nothing, so it ends at once.</summary>
+    /// <summary>isPlaying is true from Play (with a clip set) until Stop or Pause, and again after UnPause, until the clip's length has played in game time. PlayOneShot sounds nothing, so it ends at once.</summary>
     public class AudioSource : Behaviour
     {
         bool playing;
+        float from, played;
 
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
@@ -37,12 +39,14 @@ namespace UnityEngine
 
         public bool isPlaying
         {
-            get { return playing && clip != null; }
+            get { return playing && clip != null && played + Time.time - from < clip.length; }
         }
 
         public void Play()
         {
             playing = clip != null;
+            from = Time.time;
+            played = 0;
             timeSamples = 0;
         }
 
@@ -54,12 +58,14 @@ namespace UnityEngine
 
         public void Pause()
         {
+            if (playing) played += Time.time - from;
             playing = false;
         }
 
         public void UnPause()
         {
             playing = clip != null;
+            from = Time.time;
         }
 
         public void PlayOneShot(AudioClip clip)
