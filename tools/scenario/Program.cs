@@ -53,7 +53,7 @@ static class Program
         a.eventResults = new int[1000];
         a.events = new EventsClass[1000];
         for (int i = 0; i < a.events.Length; i++) a.events[i] = new EventsClass();
-        for (int i = 0; i < a.laws.Length; i++) a.laws[i] = Math.Min(LawMax[i], i % 3);
+        for (int i = 0; i < a.laws.Length; i++) a.laws[i] = Math.Min(LawMax[i], 1 + i % 3);
         a.decisions = new Decision[0];
 
         a.regions = new Region[5];
