@@ -111,10 +111,10 @@ public class GameSelectController : ObjectSettingsScipt
 			GlobalScript.inst.gameState.party = (Party)selected_party;
 			// Achievements count only when tracking is on and the scenario index is above 1.
 			GlobalScript.inst.gameState.can_get_achivments = ach_enabled && selected_scenario > 1;
-			if (ach_enabled)
+			if (GlobalScript.inst.gameState.can_get_achivments)
 			{
-				// Post-increment hands this game the current free number and reserves the next
-				// one.
+				// Only a game whose achievements count takes a special (ironman) number:
+				// post-increment hands it the current free number and reserves the next one.
 				GlobalScript.inst.gameState.special_save_number = SaveLoadManager.inst.last_free_special_save_number++;
 			}
 			else
