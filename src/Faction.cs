@@ -10,5 +10,7 @@ public class Faction {
 	/// </summary>
 	public IntArray data = new IntArray (0, 1000, 5);
 	public IntArray rel = new IntArray (0, 1000, 7);
+	/// <summary>data[0], the slot with no named constant.</summary>
+	public enum StatsEnum { Obstructionism = 0 }
 	public const int data_Influence = 1, data_pol1 = 2, data_pol2 = 3, data_CountryInf = 4;
 }

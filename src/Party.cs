@@ -3,5 +3,7 @@
 /// </summary>
 public enum Party
 {
-    Alone, conservative , liberal, social_democratic, socialist, nationalist, communist
+    Alone, conservative , liberal, social_democratic, socialist, nationalist, communist,
+    /// <summary>Scenario 5's names for existing slots, compared by order only (README).</summary>
+    none = Alone, monarchist = conservative, humanist = liberal
 }

@@ -79,6 +79,19 @@ public class Support : ICloneable {
 		}
 	}
 
+	/// <summary>
+	/// The same points of 1000, given as a float and rounded to the nearest whole point.
+	/// </summary>
+	public void Add (int num, float value)
+	{
+		Add (num, Mathf.RoundToInt (value));
+	}
+
+	public void Remove (int num, float value)
+	{
+		Remove (num, Mathf.RoundToInt (value));
+	}
+
 	public void SetMax (int num)
 	{
 		for (int i = 0; i < support.Length; i++) {
