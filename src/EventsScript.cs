@@ -1,3 +1,4 @@
+using System.Linq;
 /// <summary>
 /// Chooses the next story event for a turn and classifies events by type. Every branch in both
 /// methods returns on its first match, so the order of the checks is the priority order.
@@ -4359,5 +4360,53 @@ public static class EventsScript {
         } else if (res >= 0) return res;
         // -1 means no event this turn.
         return -1;
+    }
+
+    /// <summary>
+    /// The event's text, routed as GetEventType routes it: a running Lua mod first (its mod_text),
+    /// then scenario 5's MysticalScript, then EventOblarixScript from 720 up. Marks the event done
+    /// before routing, so a script can clear its own flag. Other events have no text: null, name 0.
+    /// </summary>
+    public static string GetEventText(GameState a, int event_number, out int event_name, out bool from_mod) {
+        a.events_done[event_number] = true;
+        from_mod = false;
+        int res = LuaModManager.ModGetText(event_number, out event_name);
+        if (res >= 0) {
+            from_mod = true;
+            return string.Format(LanguageManager.inst.mod_text[res], '\n');
+        }
+        event_name = 0;
+        if (a.scenario == 5) return MysticalScript.GetEventText(a, event_number, out event_name);
+        if (event_number >= 720) return EventOblarixScript.GetEventText(a, event_number, out event_name);
+        return null;
+    }
+
+    /// <summary>
+    /// The answers (text numbers, negative: shown but not selectable, -1: hidden) and their hover
+    /// hints, routed as GetEventText. Events with no answer code get none.
+    /// </summary>
+    public static void GetEventAnswers(GameState a, int event_number, out int[] answers, out string[] opis) {
+        int[] mod_opis;
+        bool done;
+        LuaModManager.ModGetAnsw(event_number, out answers, out mod_opis, out done);
+        if (done) {
+            opis = mod_opis.Select(o => o >= 0 ? string.Format(LanguageManager.inst.mod_text[o], '\n') : null).ToArray();
+            return;
+        }
+        answers = Enumerable.Repeat(-1, 6).ToArray();
+        opis = new string[6];
+        if (a.scenario == 5) MysticalScript.GetEventAnswers(a, event_number, answers, out opis);
+        else if (event_number >= 720) EventOblarixScript.GetEventAnswers(a, event_number, ref answers, out opis);
+    }
+
+    /// <summary>
+    /// Applies the chosen answer and returns the result text, routed as GetEventText.
+    /// </summary>
+    public static string GetEventResultAndProcessIt(GameState a, int event_number, int answer) {
+        int res = LuaModManager.ModGetRes(event_number, answer);
+        if (res >= 0) return string.Format(LanguageManager.inst.mod_text[res], '\n');
+        if (a.scenario == 5) return MysticalScript.GetEventResultAndProcessIt(a, event_number, answer);
+        if (event_number >= 720) return EventOblarixScript.GetEventResultAndProcessIt(a, event_number, answer);
+        return null;
     }
 }
