@@ -4386,9 +4386,10 @@ public static class EventsScript {
     /// hints, routed as GetEventText. Events with no answer code get none.
     /// </summary>
     public static void GetEventAnswers(GameState a, int event_number, out int[] answers, out string[] opis) {
-        int[] mod_opis;
-        bool done;
-        LuaModManager.ModGetAnsw(event_number, out answers, out mod_opis, out done);
+        int[] mod_opis = null;
+        bool done = false;
+        answers = null;
+        if (LuaModManager.modIsTurnedOn) LuaModManager.ModGetAnsw(event_number, out answers, out mod_opis, out done);
         if (done) {
             opis = mod_opis.Select(o => o >= 0 ? string.Format(LanguageManager.inst.mod_text[o], '\n') : null).ToArray();
             return;
