@@ -141,6 +141,7 @@ public class SaveLoadManager : MonoBehaviour, IInit
                 party = gameState.party,
             };
             saves.Add(name, a);
+            last_free_special_save_number = Math.Max(last_free_special_save_number, a.special_save_number + 1);
             using (FileStream fs = File.Create(string.Format("saves{0}{1}.save", Path.DirectorySeparatorChar, name)))
             {
                 bf.Serialize(fs, gameState);
