@@ -63,6 +63,30 @@ public class SaveTests
         Type("c" + new string('7', 30));
         Press(4);
         Assert.Equal("ac" + new string('7', 26) + ".save", Files().Single(f => f.EndsWith(".save")));
+        Press(-1);
+        Press(20);
+        Assert.Empty(Files());
+        Assert.Empty(SaveLoadManager.inst.saves);
+        Assert.Equal("", Screen.saveLocalControllers[0].text.text);
+    }
+
+    [Fact]
+    public void AtTheNextStartSavesOfOtherVersionsAreSkippedAndTheNextIronmanNumberFollowsTheHighest()
+    {
+        StartOnMap();
+        foreach (int n in new[] { 7, 3, 9 })
+        {
+            GlobalScript.inst.gameState.special_save_number = n;
+            SaveLoadManager.inst.WriteSave("ironman-" + n, GlobalScript.inst.gameState);
+        }
+        using (BinaryWriter writer = new BinaryWriter(File.OpenWrite("saves/ironman-9.smeta")))
+            writer.Write(224);
+        Engine.Reset();
+        Host.Boot();
+        Assert.Equal(new[] { "ironman-3", "ironman-7" }, SaveLoadManager.inst.saves.Keys.OrderBy(k => k));
+        Assert.Equal(8, SaveLoadManager.inst.last_free_special_save_number);
+        Save listed = SaveLoadManager.inst.saves["ironman-7"];
+        Assert.Equal((new DateTime(1993, 4, 5), (Party)2, 7), (listed.date, listed.party, listed.special_save_number));
     }
 
     [Fact]
