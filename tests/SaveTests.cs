@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
 public class SaveTests
 {
+    static SaveController Screen => SaveScreen.Screen;
+
     static string[] Files() => Array.ConvertAll(Directory.GetFiles("saves"), Path.GetFileName);
 
     static void Select(int slot)
@@ -17,63 +20,72 @@ public class SaveTests
     }
 
     [Fact]
-    public void APlayerSavesTwiceMistypesDeletesOneAndGoesBack()
+    public void APlayerSavesTwiceMistypesDeletesOneGoesBackAndLoads()
     {
-        StartOnMap();
-        OpenScreen();
+        SaveScreen.StartOnMap();
+        SaveScreen.OpenScreen();
         Assert.Equal(6, SceneManager.GetActiveScene().buildIndex);
-        Press(2);
-        Type("rome1");
-        Press(4);
-        Press(2);
-        Press(4);
+        SaveScreen.Press(2);
+        SaveScreen.Type("rome1");
+        SaveScreen.Press(4);
+        SaveScreen.Press(2);
+        SaveScreen.Press(4);
         Assert.True(Screen.save_window.activeSelf);
-        Type("rome1");
-        Press(4);
+        SaveScreen.Type("rome1");
+        SaveScreen.Press(4);
         Assert.Equal("gui 66", MessageManager.inst.textMesh.text);
         MessageManager.inst.ButtonPress();
-        Press(5);
-        Press(2);
-        Type("rome2");
-        Press(4);
+        SaveScreen.Press(5);
+        GlobalScript.inst.gameState.date = new DateTime(1993, 5, 15);
+        SaveScreen.Press(2);
+        SaveScreen.Type("rome2");
+        SaveScreen.Press(4);
         Assert.Equal(new[] { "rome1", "rome2" }, Array.ConvertAll(Screen.saveLocalControllers, c => c.text.text)[..2]);
         Assert.Equal(4, Files().Length);
         Select(1);
-        Assert.Equal("gui 56 - " + new DateTime(1993, 4, 5).ToShortDateString() + "\ngui 57\nsystem 12", Screen.text.text);
+        Assert.Equal("gui 56 - " + new DateTime(1993, 5, 15).ToShortDateString() + "\ngui 57\nsystem 12", Screen.text.text);
         Engine.Click(Screen.saveLocalControllers[0].deletesystem);
         Engine.Step();
-        Assert.True(Buttons[6].activeInHierarchy);
-        Press(6);
+        Assert.True(SaveScreen.Buttons[6].activeInHierarchy);
+        SaveScreen.Press(6);
         Assert.Equal(new[] { "rome2.save", "rome2.smeta" }, Files().OrderBy(f => f));
         Assert.Equal("rome2", Screen.saveLocalControllers[0].text.text);
         Assert.Equal("", Screen.saveLocalControllers[1].text.text);
-        Press(0);
+        SaveScreen.Press(0);
         Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
+        GameState played = GlobalScript.inst.gameState;
+        SaveScreen.OpenScreen();
+        Select(0);
+        SaveScreen.Press(1);
+        Engine.Step();
+        Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
+        Assert.NotSame(played, GlobalScript.inst.gameState);
+        Assert.Equal(new DateTime(1993, 5, 15), GlobalScript.inst.gameState.date);
     }
 
     [Fact]
     public void ANameTakesOnlyLettersAndDigitsUpTo28()
     {
-        StartOnMap();
-        OpenScreen();
-        Press(2);
+        SaveScreen.StartOnMap();
+        SaveScreen.OpenScreen();
+        SaveScreen.Press(2);
         Engine.TypeKey(KeyCode.Space, ' ');
-        Type("ab");
+        SaveScreen.Type("ab");
         Engine.TypeKey(KeyCode.Backspace, '\b');
-        Type("c" + new string('7', 30));
-        Press(4);
+        SaveScreen.Type("c" + new string('7', 30));
+        SaveScreen.Press(4);
         Assert.Equal("ac" + new string('7', 26) + ".save", Files().Single(f => f.EndsWith(".save")));
-        Press(-1);
-        Press(20);
+        SaveScreen.Press(-1);
+        SaveScreen.Press(20);
         Assert.Empty(Files());
         Assert.Empty(SaveLoadManager.inst.saves);
         Assert.Equal("", Screen.saveLocalControllers[0].text.text);
     }
 
     [Fact]
-    public void AtTheNextStartSavesOfOtherVersionsAreSkippedAndTheNextIronmanNumberFollowsTheHighest()
+    public void AtTheNextStartSavesOfOtherVersionsAreSkippedTheNextIronmanNumberFollowsTheHighestAndALoadRestoresTheWholeGame()
     {
-        StartOnMap();
+        SaveScreen.StartOnMap();
         foreach (int n in new[] { 7, 3, 9 })
         {
             GlobalScript.inst.gameState.special_save_number = n;
@@ -87,38 +99,54 @@ public class SaveTests
         Assert.Equal(8, SaveLoadManager.inst.last_free_special_save_number);
         Save listed = SaveLoadManager.inst.saves["ironman-7"];
         Assert.Equal((new DateTime(1993, 4, 5), (Party)2, 7), (listed.date, listed.party, listed.special_save_number));
+        SceneManager.sceneLoaded += SaveScreen.OnSceneLoaded;
+        SceneManager.LoadScene(1);
+        SaveScreen.OpenScreen(true);
+        Assert.False(SaveScreen.Buttons[2].activeInHierarchy);
+        Select(Array.FindIndex(Screen.saveLocalControllers, c => c.save == listed));
+        SaveScreen.Press(1);
+        Engine.Step();
+        Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
+        MemoryStream loaded = new MemoryStream();
+        new BinaryFormatter().Serialize(loaded, GlobalScript.inst.gameState);
+        Assert.Equal(File.ReadAllBytes("saves/ironman-7.save"), loaded.ToArray());
+        Assert.Equal(34, GlobalScript.inst.gameRules.laws.Length);
     }
 
     [Fact]
     public void AnIronmanGameOnlyOverwritesItsOwnSaveAfterAsking()
     {
-        StartOnMap();
-        OpenScreen();
-        Press(2);
-        Type("free");
-        Press(4);
+        SaveScreen.StartOnMap();
+        SaveScreen.OpenScreen();
+        SaveScreen.Press(2);
+        SaveScreen.Type("free");
+        SaveScreen.Press(4);
         GlobalScript.inst.gameState.special_save_number = SaveLoadManager.inst.last_free_special_save_number++;
         SaveLoadManager.inst.WriteSave("ironman-0", GlobalScript.inst.gameState);
-        Press(0);
-        OpenScreen();
+        SaveScreen.Press(0);
+        SaveScreen.OpenScreen();
         Assert.Equal(Color.red, Screen.saveLocalControllers[0].text.color);
         Assert.Equal(Color.green, Screen.saveLocalControllers[1].text.color);
-        Press(2);
+        SaveScreen.Press(2);
         Assert.False(Screen.save_window.activeSelf);
         Assert.Equal("gui 63", MessageManager.inst.textMesh.text);
         MessageManager.inst.ButtonPress();
         Select(0);
-        Press(3);
+        SaveScreen.Press(3);
         Assert.False(Screen.save_window.activeSelf);
         MessageManager.inst.ButtonPress();
         Select(1);
-        Press(3);
-        Assert.True(Buttons[7].activeInHierarchy);
-        Press(7);
+        SaveScreen.Press(3);
+        Assert.True(SaveScreen.Buttons[7].activeInHierarchy);
+        SaveScreen.Press(7);
         Assert.Equal("gui 1469", MessageManager.inst.textMesh.text);
         Assert.Equal(1, SaveLoadManager.inst.last_free_special_save_number);
     }
+}
 
+/// <summary>Plays the engine's part for scene 6 (the save screen) and a player's keys and clicks on it.</summary>
+public static class SaveScreen
+{
     /// <summary>The save screen's buttons by number (SaveButtonScript), as scene 6 holds them.</summary>
     public static readonly Dictionary<int, GameObject> Buttons = new Dictionary<int, GameObject>();
     public static SaveController Screen;
@@ -177,7 +205,10 @@ public class SaveTests
         Game.Start();
         MessageManager.inst.ButtonPress();
         SceneManager.sceneLoaded += OnSceneLoaded;
-        GlobalScript.inst.gameState = new GameState { party = (Party)2, date = new DateTime(1993, 4, 5) };
+        TextAsset data = Resources.Load("scenario/scenario2") as TextAsset;
+        GlobalScript.inst.gameState = (GameState)new BinaryFormatter().Deserialize(new MemoryStream(data.bytes));
+        GlobalScript.inst.gameState.party = (Party)2;
+        GlobalScript.inst.gameState.date = new DateTime(1993, 4, 5);
         SceneManager.LoadScene(5);
     }
 
