@@ -6,57 +6,56 @@ using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static SaveScreen;
 
 public class SaveTests
 {
-    static SaveController Screen => SaveScreen.Screen;
-
     static string[] Files() => Array.ConvertAll(Directory.GetFiles("saves"), Path.GetFileName);
 
     static void Select(int slot)
     {
-        Engine.Click(Screen.saveLocalControllers[slot].gameObject);
+        Engine.Click(Controller.saveLocalControllers[slot].gameObject);
         Engine.Step();
     }
 
     [Fact]
     public void APlayerSavesTwiceMistypesDeletesOneGoesBackAndLoads()
     {
-        SaveScreen.StartOnMap();
-        SaveScreen.OpenScreen();
+        StartOnMap();
+        OpenScreen();
         Assert.Equal(6, SceneManager.GetActiveScene().buildIndex);
-        SaveScreen.Press(2);
-        SaveScreen.Type("rome1");
-        SaveScreen.Press(4);
-        SaveScreen.Press(2);
-        SaveScreen.Press(4);
-        Assert.True(Screen.save_window.activeSelf);
-        SaveScreen.Type("rome1");
-        SaveScreen.Press(4);
+        Press(2);
+        Type("rome1");
+        Press(4);
+        Press(2);
+        Press(4);
+        Assert.True(Controller.save_window.activeSelf);
+        Type("rome1");
+        Press(4);
         Assert.Equal("gui 66", MessageManager.inst.textMesh.text);
         MessageManager.inst.ButtonPress();
-        SaveScreen.Press(5);
+        Press(5);
         GlobalScript.inst.gameState.date = new DateTime(1993, 5, 15);
-        SaveScreen.Press(2);
-        SaveScreen.Type("rome2");
-        SaveScreen.Press(4);
-        Assert.Equal(new[] { "rome1", "rome2" }, Array.ConvertAll(Screen.saveLocalControllers, c => c.text.text)[..2]);
+        Press(2);
+        Type("rome2");
+        Press(4);
+        Assert.Equal(new[] { "rome1", "rome2" }, Array.ConvertAll(Controller.saveLocalControllers, c => c.text.text)[..2]);
         Assert.Equal(4, Files().Length);
         Select(1);
-        Assert.Equal("gui 56 - " + new DateTime(1993, 5, 15).ToShortDateString() + "\ngui 57\nsystem 12", Screen.text.text);
-        Engine.Click(Screen.saveLocalControllers[0].deletesystem);
+        Assert.Equal("gui 56 - " + new DateTime(1993, 5, 15).ToShortDateString() + "\ngui 57\nsystem 12", Controller.text.text);
+        Engine.Click(Controller.saveLocalControllers[0].deletesystem);
         Engine.Step();
-        Assert.True(SaveScreen.Buttons[6].activeInHierarchy);
-        SaveScreen.Press(6);
+        Assert.True(Buttons[6].activeInHierarchy);
+        Press(6);
         Assert.Equal(new[] { "rome2.save", "rome2.smeta" }, Files().OrderBy(f => f));
-        Assert.Equal("rome2", Screen.saveLocalControllers[0].text.text);
-        Assert.Equal("", Screen.saveLocalControllers[1].text.text);
-        SaveScreen.Press(0);
+        Assert.Equal("rome2", Controller.saveLocalControllers[0].text.text);
+        Assert.Equal("", Controller.saveLocalControllers[1].text.text);
+        Press(0);
         Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
         GameState played = GlobalScript.inst.gameState;
-        SaveScreen.OpenScreen();
+        OpenScreen();
         Select(0);
-        SaveScreen.Press(1);
+        Press(1);
         Engine.Step();
         Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
         Assert.NotSame(played, GlobalScript.inst.gameState);
@@ -66,26 +65,26 @@ public class SaveTests
     [Fact]
     public void ANameTakesOnlyLettersAndDigitsUpTo28()
     {
-        SaveScreen.StartOnMap();
-        SaveScreen.OpenScreen();
-        SaveScreen.Press(2);
+        StartOnMap();
+        OpenScreen();
+        Press(2);
         Engine.TypeKey(KeyCode.Space, ' ');
-        SaveScreen.Type("ab");
+        Type("ab");
         Engine.TypeKey(KeyCode.Backspace, '\b');
-        SaveScreen.Type("c" + new string('7', 30));
-        SaveScreen.Press(4);
+        Type("c" + new string('7', 30));
+        Press(4);
         Assert.Equal("ac" + new string('7', 26) + ".save", Files().Single(f => f.EndsWith(".save")));
-        SaveScreen.Press(-1);
-        SaveScreen.Press(20);
+        Press(-1);
+        Press(20);
         Assert.Empty(Files());
         Assert.Empty(SaveLoadManager.inst.saves);
-        Assert.Equal("", Screen.saveLocalControllers[0].text.text);
+        Assert.Equal("", Controller.saveLocalControllers[0].text.text);
     }
 
     [Fact]
     public void AtTheNextStartSavesOfOtherVersionsAreSkippedTheNextIronmanNumberFollowsTheHighestAndALoadRestoresTheWholeGame()
     {
-        SaveScreen.StartOnMap();
+        StartOnMap();
         foreach (int n in new[] { 7, 3, 9 })
         {
             GlobalScript.inst.gameState.special_save_number = n;
@@ -99,12 +98,12 @@ public class SaveTests
         Assert.Equal(8, SaveLoadManager.inst.last_free_special_save_number);
         Save listed = SaveLoadManager.inst.saves["ironman-7"];
         Assert.Equal((new DateTime(1993, 4, 5), (Party)2, 7), (listed.date, listed.party, listed.special_save_number));
-        SceneManager.sceneLoaded += SaveScreen.OnSceneLoaded;
+        SceneManager.sceneLoaded += OnSceneLoaded;
         SceneManager.LoadScene(1);
-        SaveScreen.OpenScreen(true);
-        Assert.False(SaveScreen.Buttons[2].activeInHierarchy);
-        Select(Array.FindIndex(Screen.saveLocalControllers, c => c.save == listed));
-        SaveScreen.Press(1);
+        OpenScreen(true);
+        Assert.False(Buttons[2].activeInHierarchy);
+        Select(Array.FindIndex(Controller.saveLocalControllers, c => c.save == listed));
+        Press(1);
         Engine.Step();
         Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
         MemoryStream loaded = new MemoryStream();
@@ -116,29 +115,29 @@ public class SaveTests
     [Fact]
     public void AnIronmanGameOnlyOverwritesItsOwnSaveAfterAsking()
     {
-        SaveScreen.StartOnMap();
-        SaveScreen.OpenScreen();
-        SaveScreen.Press(2);
-        SaveScreen.Type("free");
-        SaveScreen.Press(4);
+        StartOnMap();
+        OpenScreen();
+        Press(2);
+        Type("free");
+        Press(4);
         GlobalScript.inst.gameState.special_save_number = SaveLoadManager.inst.last_free_special_save_number++;
         SaveLoadManager.inst.WriteSave("ironman-0", GlobalScript.inst.gameState);
-        SaveScreen.Press(0);
-        SaveScreen.OpenScreen();
-        Assert.Equal(Color.red, Screen.saveLocalControllers[0].text.color);
-        Assert.Equal(Color.green, Screen.saveLocalControllers[1].text.color);
-        SaveScreen.Press(2);
-        Assert.False(Screen.save_window.activeSelf);
+        Press(0);
+        OpenScreen();
+        Assert.Equal(Color.red, Controller.saveLocalControllers[0].text.color);
+        Assert.Equal(Color.green, Controller.saveLocalControllers[1].text.color);
+        Press(2);
+        Assert.False(Controller.save_window.activeSelf);
         Assert.Equal("gui 63", MessageManager.inst.textMesh.text);
         MessageManager.inst.ButtonPress();
         Select(0);
-        SaveScreen.Press(3);
-        Assert.False(Screen.save_window.activeSelf);
+        Press(3);
+        Assert.True(MessageManager.inst.gameObject.activeSelf && !Controller.save_window.activeSelf);
         MessageManager.inst.ButtonPress();
         Select(1);
-        SaveScreen.Press(3);
-        Assert.True(SaveScreen.Buttons[7].activeInHierarchy);
-        SaveScreen.Press(7);
+        Press(3);
+        Assert.True(Buttons[7].activeInHierarchy);
+        Press(7);
         Assert.Equal("gui 1469", MessageManager.inst.textMesh.text);
         Assert.Equal(1, SaveLoadManager.inst.last_free_special_save_number);
     }
@@ -149,7 +148,7 @@ public static class SaveScreen
 {
     /// <summary>The save screen's buttons by number (SaveButtonScript), as scene 6 holds them.</summary>
     public static readonly Dictionary<int, GameObject> Buttons = new Dictionary<int, GameObject>();
-    public static SaveController Screen;
+    public static SaveController Controller;
 
     /// <summary>Scene 6 as the engine loads it: SaveController wired with its eleven slots, 28 letters, the
     /// buttons (0 back, 1 load, 2 save, 3 overwrite, -1 delete all) and the save window (4, 7, 6, 20 confirm, 5 close).</summary>
@@ -157,7 +156,7 @@ public static class SaveScreen
     {
         if (scene.buildIndex != 6) return;
         Buttons.Clear();
-        Screen = Game.Screen<SaveController>(11, s =>
+        Controller = Game.Screen<SaveController>(11, s =>
         {
             GameObject name = new GameObject("name");
             name.transform.SetParent(s.save_window.transform);
