@@ -1,0 +1,217 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Mods: the Workshop list, text mods (J18), Lua mods (J19) and the upload (J20).</summary>
+public class ModTests
+{
+    /// <summary>A fresh folder with the Steam stand-in running from its steam/ folder.</summary>
+    static string Steam()
+    {
+        string steam = Path.Combine(Game.NewFolder(), "steam");
+        Environment.SetEnvironmentVariable("STEAM_STANDIN", steam);
+        return Path.Combine(steam, "workshop");
+    }
+
+    /// <summary>A Workshop item: its folder with short_name.txt and compatibility.txt, and its details.</summary>
+    static string Item(string workshop, int id, string compatibility, string title = "")
+    {
+        string folder = Path.Combine(workshop, id.ToString());
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, "short_name.txt"), "short " + id);
+        File.WriteAllText(Path.Combine(folder, "compatibility.txt"), compatibility);
+        File.WriteAllText(folder + ".txt", "title: " + title + "\npreview: " + id + ".png\ndescription:\ndesc " + id);
+        File.WriteAllText(folder + ".png", "");
+        return folder;
+    }
+
+    /// <summary>A text mod: the built-in English tables with each line marked "mod".</summary>
+    static string TextMod(string workshop, int id)
+    {
+        string folder = Item(workshop, id, "145", "title " + id);
+        foreach (string table in new[] { "event_text", "gui_text", "system_text", "other_text", "credits_text" })
+        {
+            string text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "en_text", table + ".txt"));
+            File.WriteAllText(Path.Combine(folder, table + ".txt"), text.Replace("gui ", "mod gui "));
+        }
+        return folder;
+    }
+
+    static void Restart()
+    {
+        Engine.Reset();
+        Host.Boot();
+    }
+
+    /// <summary>The mods screen wired as its scene: 12 rows (a label and a button each), the
+    /// enable (100) and disable (200) buttons.</summary>
+    static ModLoader ModsScreen()
+    {
+        return Game.Screen<ModLoader>(12, s =>
+        {
+            for (int i = 0; i < 12; i++)
+            {
+                new GameObject("label").AddComponent<TextMesh>().transform.SetParent(s.mods[i].transform);
+                s.mods[i].AddComponent<SimpleButtonScript>();
+                Button(s.mods[i], s, i);
+            }
+            Button(s.enableButton, s, 100);
+            Button(s.disableButton, s, 200);
+            Game.Wire(s.descriptionHandler);
+        });
+    }
+
+    static void Button(GameObject go, MonoBehaviour controller, int num)
+    {
+        GenericButtonPressScript button = go.AddComponent<GenericButtonPressScript>();
+        button.controller = controller;
+        button.num = num;
+    }
+
+    static string Message()
+    {
+        return MessageManager.inst.gameObject.activeSelf ? MessageManager.inst.textMesh.text : null;
+    }
+
+    [Fact]
+    public void J18_TheModsScreenEnablesATextModWhoseTextsTheNextStartLoads()
+    {
+        string workshop = Steam();
+        TextMod(workshop, 5);
+        Item(workshop, 9, "lua");
+        Host.Boot();
+        ModLoader screen = ModsScreen();
+        Assert.Equal("short 5", screen.mods[0].transform.GetChild(0).GetComponent<TextMesh>().text);
+        Assert.Equal("short 9", screen.mods[1].transform.GetChild(0).GetComponent<TextMesh>().text);
+        Assert.False(screen.mods[2].activeSelf);
+
+        Engine.Click(screen.mods[0]);
+        Engine.Step();
+        Assert.Equal("title 5\ngui 1922", screen.title.text);
+        Assert.Equal("desc 5", screen.descriptionHandler.textMesh.text);
+        Assert.NotNull(screen.img_mag.mainTexture);
+        Engine.Click(screen.enableButton);
+        Assert.Equal("title 5\ngui 1456", screen.title.text);
+        Assert.Equal("gui 7", Message());
+        Assert.Equal("5", PlayerPrefs.GetString("mod"));
+
+        Restart();
+        Assert.Equal(0, ModManager.inst.loadedMod);
+        Assert.True(ModManager.inst.mods[0].activated);
+        Assert.Equal("mod gui 6", LanguageManager.inst.gui_text[6]);
+        Assert.Null(Message());
+    }
+
+    [Fact]
+    public void TheListTypesEachModAsItsCompatibilityFileSaysAndDisablingForgetsTheChoice()
+    {
+        string workshop = Steam();
+        Item(workshop, 1, "LUA");
+        Item(workshop, 2, "145\nCombined");
+        Item(workshop, 3, "145\nlua");
+        Item(workshop, 4, "1\n2\n3");
+        File.Delete(Path.Combine(Item(workshop, 6, "145"), "compatibility.txt"));
+        Item(workshop, 7, "lua", "title 7");
+        PlayerPrefs.SetString("mod", "7");
+        Host.Boot();
+        Assert.Equal(new[] { ModType.Lua, ModType.Combined, ModType.Error, ModType.Error, ModType.Error, ModType.Lua },
+            ModManager.inst.mods.ConvertAll(m => m.type));
+        Assert.Equal(5, ModManager.inst.loadedMod);
+        Assert.Equal("gui 6", LanguageManager.inst.gui_text[6]);
+
+        ModLoader screen = ModsScreen();
+        Assert.Equal("title 7\ngui 1456", screen.title.text);
+        Engine.Click(screen.disableButton);
+        Assert.Equal("gui 7", Message());
+        Assert.False(PlayerPrefs.HasKey("mod"));
+        Restart();
+        Assert.Equal(-1, ModManager.inst.loadedMod);
+
+        Environment.SetEnvironmentVariable("STEAM_STANDIN", null);
+        Restart();
+        Assert.Empty(ModManager.inst.mods);
+    }
+
+    [Fact]
+    public void ATextModWithAnotherVersionOrAMissingFileGives937Or936AndTheBuiltInTexts()
+    {
+        string folder = TextMod(Steam(), 3);
+        PlayerPrefs.SetString("mod", "3");
+        File.WriteAllText(Path.Combine(folder, "compatibility.txt"), "144");
+        Host.Boot();
+        Assert.Equal("gui 937", Message());
+        Assert.Equal("gui 6", LanguageManager.inst.gui_text[6]);
+
+        File.WriteAllText(Path.Combine(folder, "compatibility.txt"), "145");
+        File.Delete(Path.Combine(folder, "other_text.txt"));
+        Restart();
+        Assert.Equal("gui 936", Message());
+        Assert.Equal("gui 6", LanguageManager.inst.gui_text[6]);
+    }
+
+    /// <summary>The upload screen with its button, pressed; the frames that bring Steam's answers.</summary>
+    static ModCreator Upload()
+    {
+        GameObject upload = new GameObject("upload");
+        ModCreator screen = Game.Screen<ModCreator>(setup: s => Button(upload, s, 0));
+        Engine.Click(upload);
+        Engine.Step();
+        Engine.Step();
+        return screen;
+    }
+
+    static void NextMessage()
+    {
+        MessageManager.inst.ButtonPress();
+    }
+
+    [Fact]
+    public void J20_UploadCreatesAWorkshopItemAndThenUpdatesTheOneInModId()
+    {
+        string workshop = Steam();
+        Host.Boot();
+        Directory.CreateDirectory("mod_developing/content");
+        File.WriteAllText("mod_developing/info.txt", "english\ntitle\ndesc");
+        File.WriteAllText("mod_developing/image.jpg", "");
+        File.WriteAllText("mod_developing/content/short_name.txt", "short");
+        File.WriteAllText("mod_developing/content/compatibility.txt", "lua");
+        Upload();
+        Assert.Equal("gui 529", Message());
+        NextMessage();
+        Assert.Equal("gui 530", Message());
+        NextMessage();
+        Assert.Equal("1", File.ReadAllText("mod_developing/mod_id.txt"));
+        Assert.Equal("lua", File.ReadAllText(Path.Combine(workshop, "1", "compatibility.txt")));
+        Assert.Equal("title: title\nlanguage: english\npreview: 1.preview.jpg\ndescription:\ndesc", File.ReadAllText(Path.Combine(workshop, "1.txt")));
+
+        File.WriteAllText("mod_developing/info.txt", "russian\ntitle 2\ndesc 2");
+        File.WriteAllText("mod_developing/content/Events.lua", "");
+        Upload();
+        Assert.Equal("gui 529", Message());
+        Assert.Single(Directory.GetDirectories(workshop));
+        Assert.True(File.Exists(Path.Combine(workshop, "1", "Events.lua")));
+        Assert.StartsWith("title: title 2\nlanguage: russian", File.ReadAllText(Path.Combine(workshop, "1.txt")));
+    }
+
+    [Fact]
+    public void UploadWithAFileMissingGives527AndWithSteamOffGives528()
+    {
+        Steam();
+        Host.Boot();
+        Directory.CreateDirectory("mod_developing/content");
+        File.WriteAllText("mod_developing/info.txt", "english\ntitle\ndesc");
+        File.WriteAllText("mod_developing/content/compatibility.txt", "lua");
+        ModCreator screen = Upload();
+        Assert.Contains("gui 1918\n<color=red>", screen.text.text);
+        Assert.Equal("gui 527", Message());
+
+        File.WriteAllText("mod_developing/content/short_name.txt", "short");
+        Environment.SetEnvironmentVariable("STEAM_STANDIN", null);
+        Restart();
+        NextMessage();
+        Upload();
+        Assert.Equal("gui 528", Message());
+        Assert.False(File.Exists("mod_developing/mod_id.txt"));
+    }
+}
