@@ -47,8 +47,8 @@ public class PartyModel
     public void SubUsaRelations (int value) { UsaRelations -= value; }
 
     public int RusRelations {
-        get { return gameState.parties[party_id].Unity; }
-        set { gameState.parties[party_id].Unity = value; }
+        get { return gameState.parties[party_id].RusRelations; }
+        set { gameState.parties[party_id].RusRelations = value; }
     }
     public void AddRusRelations (int value) { RusRelations += value; }
     public void SubRusRelations (int value) { RusRelations -= value; }
@@ -123,8 +123,8 @@ public class Parties
         Liberal = new PartyModel (2, gameState);
         SocDem = new PartyModel (3, gameState);
         Socialist = new PartyModel (4, gameState);
-        Nationalist = new PartyModel (4, gameState);
-        Communist = new PartyModel (5, gameState);
+        Nationalist = new PartyModel (5, gameState);
+        Communist = new PartyModel (6, gameState);
         Player = new PartyModel (player, gameState);
     }
     /// <summary>

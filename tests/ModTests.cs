@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -213,5 +214,83 @@ public class ModTests
         Upload();
         Assert.Equal("gui 528", Message());
         Assert.False(File.Exists("mod_developing/mod_id.txt"));
+    }
+
+    /// <summary>A Lua mod (type "lua") with its modifier texts and the given Lua files, enabled;
+    /// then the start, and the game state that the prologue hands on.</summary>
+    static GameState LuaMod(params string[] files)
+    {
+        string folder = Item(Steam(), 4, "lua");
+        File.WriteAllText(Path.Combine(folder, "mod_text_en.txt"), "mod 0\nmod 1");
+        for (int i = 0; i < files.Length; i += 2)
+            File.WriteAllText(Path.Combine(folder, files[i]), files[i + 1]);
+        PlayerPrefs.SetString("mod", "4");
+        Host.Boot();
+        NextMessage();
+        GameState state = new GameState { party = Party.liberal, can_get_achivments = true };
+        for (int i = 0; i < 7; i++)
+            state.parties[i] = new ThisParty();
+        GlobalScript.inst.gameState = state;
+        GlobalScript.inst.gameRules = new GameRules();
+        // LuaModManager keeps the GlobalScript of the process's first start; each test starts anew.
+        typeof(LuaModManager).GetField("global1", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, GlobalScript.inst);
+        return state;
+    }
+
+    /// <summary>What the prologue's end does with a loaded Lua mod (PrologueController.StartEvent).</summary>
+    static void EndPrologue()
+    {
+        LuaModManager.modIsTurnedOn = true;
+        LuaModManager.ModVoids(ModManager.inst.mods[ModManager.inst.loadedMod].folder);
+    }
+
+    const string StartData = "function SetRules(n) Console('rules ' .. n) end\n"
+        + "function SetStates(n) Parties.Player.AddMoney(100) Parties.Nationalist.AddMoney(5) Parties.Communist.AddMoney(6)"
+        + " Parties.Player.AddRusRelations(30) AddAgents(3) states.somethings[10] = 42 end";
+    const string Events = "function GetEventType(n) return dialog end function GetEvent() return 900 end\n"
+        + "function GetEventText(n) return 11, 12 end\n"
+        + "function GetEventAnswers(n) answers.answer[0] = 1 answers.text_num[0] = 13 return true end\n"
+        + "function GetEventResultAndProcessIt(n, a) states.somethings[11] = a return 14 end";
+    const string Modifies = "function SetModifiesDesc(n) return 1, 0 end function SetModifiesPlace(n) return 2 end";
+    const string Endings = "function GetEndingNum() return 3, states.somethings[10] end";
+
+    [Fact]
+    public void J19_ALuaModAtTheProloguesEndSetsTheStateAndAddsEventsModifiersAndEndings()
+    {
+        GameState state = LuaMod("StartData.lua", StartData, "Events.lua", Events, "Modifies.lua", Modifies, "Endings.lua", Endings);
+        Assert.Equal(ModType.Lua, ModManager.inst.mods[ModManager.inst.loadedMod].type);
+        EndPrologue();
+        Assert.Equal("rules 4", Message());
+        Assert.Equal(new[] { 0, 0, 100, 0, 0, 5, 6 }, Array.ConvertAll(state.parties, p => p.money));
+        Assert.Equal(new[] { 0, 30 }, new[] { state.parties[2].Unity, state.parties[2].RusRelations });
+        Assert.Equal(3, state.somethings[(int)VariablesType.agent]);
+        Assert.False(state.can_get_achivments);
+
+        int name, answer;
+        int[] answers, texts;
+        bool done;
+        Assert.Equal(new[] { 900, 2, 11 }, new[] { LuaModManager.ModGetReq(), LuaModManager.ModGetType(900), LuaModManager.ModGetText(900, out name) });
+        LuaModManager.ModGetAnsw(900, out answers, out texts, out done);
+        answer = LuaModManager.ModGetRes(900, 1);
+        Assert.Equal(new[] { 12, 1, 13, 14, 1 }, new[] { name, answers[0], texts[0], answer, state.somethings[11] });
+        Assert.Equal("mod 1", LanguageManager.inst.GetModificatorName(3));
+        LuaModManager.ModGetEndingNum();
+        Assert.Equal(new[] { 42, 3, 10 }, new[] { state.somethings[285], state.somethings[100], state.somethings[286] });
+    }
+
+    [Fact]
+    public void ABrokenLuaFileShowsItsOwnMessageAndTheOtherStagesStillRun()
+    {
+        GameState state = LuaMod("StartData.lua", "function SetRules(n) end", "Events.lua", "function GetEvent(", "Modifies.lua", Modifies, "Endings.lua", Endings);
+        EndPrologue();
+        Assert.Equal("gui 1618", Message());
+        NextMessage();
+        Assert.Equal("gui 1619", Message());
+        NextMessage();
+        Assert.Null(Message());
+        Assert.Equal(2, LuaModManager.ModModifiesPlace(0));
+        LuaModManager.ModGetEndingNum();
+        Assert.Equal(3, state.somethings[100]);
+        Assert.False(state.can_get_achivments);
     }
 }
