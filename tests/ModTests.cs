@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>Mods: the Workshop list, text mods (J18), Lua mods (J19) and the upload (J20).</summary>
@@ -216,9 +217,9 @@ public class ModTests
         Assert.False(File.Exists("mod_developing/mod_id.txt"));
     }
 
-    /// <summary>A Lua mod (type "lua") with its modifier texts and the given Lua files, enabled;
-    /// then the start, and the game state that the prologue hands on.</summary>
-    static GameState LuaMod(params string[] files)
+    /// <summary>A Lua mod (type "lua") with its modifier texts and the given Lua files, enabled,
+    /// then the start.</summary>
+    static void LuaMod(params string[] files)
     {
         string folder = Item(Steam(), 4, "lua");
         File.WriteAllText(Path.Combine(folder, "mod_text_en.txt"), "mod 0\nmod 1");
@@ -226,27 +227,27 @@ public class ModTests
             File.WriteAllText(Path.Combine(folder, files[i]), files[i + 1]);
         PlayerPrefs.SetString("mod", "4");
         Host.Boot();
-        NextMessage();
-        GameState state = new GameState { party = Party.liberal, can_get_achivments = true };
-        for (int i = 0; i < 7; i++)
-            state.parties[i] = new ThisParty();
-        GlobalScript.inst.gameState = state;
-        GlobalScript.inst.gameRules = new GameRules();
-        // LuaModManager keeps the GlobalScript of the process's first start; each test starts anew.
+        // LuaModManager keeps the GlobalScript of its first use; the game has one for its whole run.
         typeof(LuaModManager).GetField("global1", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, GlobalScript.inst);
-        return state;
     }
 
-    /// <summary>What the prologue's end does with a loaded Lua mod (PrologueController.StartEvent).</summary>
-    static void EndPrologue()
+    /// <summary>A new game (party 2 in the first scenario, the new-game screen's start), then the prologue
+    /// (scene 15) skipped to its end, where the mod runs.</summary>
+    static GameState NewGameToTheProloguesEnd()
     {
-        LuaModManager.modIsTurnedOn = true;
-        LuaModManager.ModVoids(ModManager.inst.mods[ModManager.inst.loadedMod].folder);
+        GameSelectController select = Game.Screen<GameSelectController>();
+        select.ButtonPress(2);
+        select.ButtonPress(10);
+        Engine.Step();
+        Assert.Equal(15, SceneManager.GetActiveScene().buildIndex);
+        IButtonPressReceiver prologue = Game.Screen<PrologueController>(setup: p => Game.Wire(p.scrollScript));
+        prologue.OnButtonDown(-1);
+        return GlobalScript.inst.gameState;
     }
 
     const string StartData = "function SetRules(n) Console('rules ' .. n) end\n"
-        + "function SetStates(n) Parties.Player.AddMoney(100) Parties.Nationalist.AddMoney(5) Parties.Communist.AddMoney(6)"
-        + " Parties.Player.AddRusRelations(30) AddAgents(3) states.somethings[10] = 42 end";
+        + "function SetStates(n) Parties.Nationalist.Money = 5 Parties.Communist.Money = 6 Parties.Player.RusRelations = 30"
+        + " AddAgents(3) states.somethings[10] = 42 end";
     const string Events = "function GetEventType(n) return dialog end function GetEvent() return 900 end\n"
         + "function GetEventText(n) return 11, 12 end\n"
         + "function GetEventAnswers(n) answers.answer[0] = 1 answers.text_num[0] = 13 return true end\n"
@@ -257,12 +258,11 @@ public class ModTests
     [Fact]
     public void J19_ALuaModAtTheProloguesEndSetsTheStateAndAddsEventsModifiersAndEndings()
     {
-        GameState state = LuaMod("StartData.lua", StartData, "Events.lua", Events, "Modifies.lua", Modifies, "Endings.lua", Endings);
+        LuaMod("StartData.lua", StartData, "Events.lua", Events, "Modifies.lua", Modifies, "Endings.lua", Endings);
         Assert.Equal(ModType.Lua, ModManager.inst.mods[ModManager.inst.loadedMod].type);
-        EndPrologue();
+        GameState state = NewGameToTheProloguesEnd();
         Assert.Equal("rules 4", Message());
-        Assert.Equal(new[] { 0, 0, 100, 0, 0, 5, 6 }, Array.ConvertAll(state.parties, p => p.money));
-        Assert.Equal(new[] { 0, 30 }, new[] { state.parties[2].Unity, state.parties[2].RusRelations });
+        Assert.Equal(new[] { 5, 6, 30 }, new[] { state.parties[5].money, state.parties[6].money, state.parties[2].RusRelations });
         Assert.Equal(3, state.somethings[(int)VariablesType.agent]);
         Assert.False(state.can_get_achivments);
 
@@ -281,8 +281,8 @@ public class ModTests
     [Fact]
     public void ABrokenLuaFileShowsItsOwnMessageAndTheOtherStagesStillRun()
     {
-        GameState state = LuaMod("StartData.lua", "function SetRules(n) end", "Events.lua", "function GetEvent(", "Modifies.lua", Modifies, "Endings.lua", Endings);
-        EndPrologue();
+        LuaMod("StartData.lua", "function SetRules(n) end", "Events.lua", "function GetEvent(", "Modifies.lua", Modifies, "Endings.lua", Endings);
+        GameState state = NewGameToTheProloguesEnd();
         Assert.Equal("gui 1618", Message());
         NextMessage();
         Assert.Equal("gui 1619", Message());
