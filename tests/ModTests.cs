@@ -231,12 +231,14 @@ public class ModTests
         typeof(LuaModManager).GetField("global1", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, GlobalScript.inst);
     }
 
-    /// <summary>A new game (party 2 in the first scenario, the new-game screen's start), then the prologue
-    /// (scene 15) skipped to its end, where the mod runs.</summary>
+    /// <summary>A new game (party 2, scenario 2 as its list sets it, achievements on, the new-game
+    /// screen's start), then the prologue (scene 15) skipped to its end, where the mod runs.</summary>
     static GameState NewGameToTheProloguesEnd()
     {
         GameSelectController select = Game.Screen<GameSelectController>();
         select.ButtonPress(2);
+        select.selected_scenario = 2;
+        select.ButtonPress(20);
         select.ButtonPress(10);
         Engine.Step();
         Assert.Equal(15, SceneManager.GetActiveScene().buildIndex);
