@@ -58,6 +58,8 @@ public class EventImageManager : MonoBehaviour, IInit
 
     public Sprite GetImage(int event_number, bool from_mod)
     {
+        // The state of the game being played: a new game or a loaded save replaces the one of the start.
+        g1 = GlobalScript.inst.gameState;
         if (sprite != null)
         {
             // Reuses the cached sprite for the same event, or for an event whose photo is the

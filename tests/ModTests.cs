@@ -1,13 +1,20 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>Mods: the Workshop list, text mods (J18), Lua mods (J19) and the upload (J20).</summary>
-public class ModTests
+public class ModTests : IDisposable
 {
+    /// <summary>A Lua mod stays on for the process; the next test's game has none.</summary>
+    public void Dispose()
+    {
+        LuaModManager.modIsTurnedOn = false;
+    }
+
     /// <summary>A fresh folder with the Steam stand-in running from its steam/ folder.</summary>
     static string Steam()
     {
@@ -222,7 +229,7 @@ public class ModTests
     static void LuaMod(params string[] files)
     {
         string folder = Item(Steam(), 4, "lua");
-        File.WriteAllText(Path.Combine(folder, "mod_text_en.txt"), "mod 0\nmod 1");
+        File.WriteAllText(Path.Combine(folder, "mod_text_en.txt"), string.Join("\n", Enumerable.Range(0, 15).Select(i => "mod " + i)));
         for (int i = 0; i < files.Length; i += 2)
             File.WriteAllText(Path.Combine(folder, files[i]), files[i + 1]);
         PlayerPrefs.SetString("mod", "4");
@@ -250,10 +257,10 @@ public class ModTests
     const string StartData = "function SetRules(n) Console('rules ' .. n) end\n"
         + "function SetStates(n) Parties.Nationalist.Money = 5 Parties.Communist.Money = 6 Parties.Player.RusRelations = 30"
         + " AddAgents(3) states.somethings[10] = 42 end";
-    const string Events = "function GetEventType(n) return dialog end function GetEvent() return 900 end\n"
+    const string Events = "function GetEventType(n) return event end function GetEvent() return 900 end\n"
         + "function GetEventText(n) return 11, 12 end\n"
         + "function GetEventAnswers(n) answers.answer[0] = 1 answers.text_num[0] = 13 return true end\n"
-        + "function GetEventResultAndProcessIt(n, a) states.somethings[11] = a return 14 end";
+        + "function GetEventResultAndProcessIt(n, a) states.somethings[11] = a + 7 return 14 end";
     const string Modifies = "function SetModifiesDesc(n) return 1, 0 end function SetModifiesPlace(n) return 2 end";
     const string Endings = "function GetEndingNum() return 3, states.somethings[10] end";
 
@@ -268,13 +275,16 @@ public class ModTests
         Assert.Equal(3, state.somethings[(int)VariablesType.agent]);
         Assert.False(state.can_get_achivments);
 
-        int name, answer;
-        int[] answers, texts;
-        bool done;
-        Assert.Equal(new[] { 900, 2, 11 }, new[] { LuaModManager.ModGetReq(), LuaModManager.ModGetType(900), LuaModManager.ModGetText(900, out name) });
-        LuaModManager.ModGetAnsw(900, out answers, out texts, out done);
-        answer = LuaModManager.ModGetRes(900, 1);
-        Assert.Equal(new[] { 12, 1, 13, 14, 1 }, new[] { name, answers[0], texts[0], answer, state.somethings[11] });
+        Assert.Equal(900, EventsScript.GetEvent(state));
+        EventController window = Game.Screen<EventController>(6, c => { foreach (GameObject b in c.buttons) b.AddComponent<EventButton>().controller = c; });
+        window.MakeNewEvent(900);
+        Assert.Equal(("mod 12", "mod 11"), (window.main.text, window.desc.text));
+        window.ButtonDown(-1);
+        Assert.Equal(new[] { true, false }, new[] { window.buttons[0].activeSelf, window.buttons[1].activeSelf });
+        Assert.Equal(("mod 1", "mod 13"), (window.buttons_meshes[0].text, window.opis[0]));
+        Engine.Click(window.buttons[0]);
+        Assert.Equal("mod 14", EventsScript.GetEventResultAndProcessIt(state, 900, 0));
+        Assert.Equal(7, state.somethings[11]);
         Assert.Equal("mod 1", LanguageManager.inst.GetModificatorName(3));
         LuaModManager.ModGetEndingNum();
         Assert.Equal(new[] { 42, 3, 10 }, new[] { state.somethings[285], state.somethings[100], state.somethings[286] });
