@@ -3958,6 +3958,8 @@ public class EndingController : MonoBehaviour, IScrollReceiver, IButtonPressRece
 		// Texts, titles and can_select must all be filled before the first page and the buttons
 		// are drawn.
 		GetEndingText(GlobalScript.inst.gameState);
+		// The game is over: an ironman game's save goes with it.
+		HandleSaveDelete();
 		this.RepaintText(this.texts[0]);//выбор
 		this.title.text = this.titles[0];//выбор
 		this.RepaintButtons();

@@ -30,6 +30,15 @@ public static class Game
         Host.Boot();
     }
 
+    /// <summary>A new game played to the main map (scene 5): the new-game screen, then the prologue skipped.</summary>
+    public static GameState OnMap(int party, int scenario, bool achievements)
+    {
+        GameState a = NewGameTests.NewGame(party, scenario, achievements);
+        Engine.Click(GameObject.Find("PrologueButton"));
+        for (int i = 0; i < 3; i++) Engine.Step();
+        return a;
+    }
+
     /// <summary>
     /// Builds the controller's object inactive, gives each of its empty inspector fields a plain
     /// object (arrays get arraySize entries unless the code already sized them), lets setup wire
