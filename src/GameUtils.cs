@@ -488,9 +488,12 @@ public static class GameUtils
         return d.ToString("yyyy-MM-dd_HH-mm-ss", System.Globalization.CultureInfo.InvariantCulture);
     }
 
-    /// <summary>After a toggle in ministry 6 (energy): its running costs (nado) follow its switched-on measures, 10 each.</summary>
+    /// <summary>After a toggle in ministry 6 (energy): each switched-on measure adds 10 to its own need (nado);
+    /// somethings[798] keeps what the measures added last time, so the need the game set stays under it.</summary>
     public static void ElectricityChanges(GameState a)
     {
-        a.ministers[6].nado = 10 * a.ministers[6].value.Count(v => v > 0);
+        int measures = 10 * a.ministers[6].value.Count(v => v > 0);
+        a.ministers[6].nado += measures - a.somethings[798];
+        a.somethings[798] = measures;
     }
 }

@@ -1717,9 +1717,9 @@ public class PartyController : MonoBehaviour, IButtonPressReceiver
                             }
                         }
 
-                        // Replaces the law at slot somethings[191] with the rule value for the
-                        // target party. The other laws keep their current values.
-                        iio[a.somethings[191]] = GlobalScript.inst.gameRules.laws[a.somethings[574]].party[a.somethings[587]];
+                        // Replaces the law chosen above (somethings[574]) with the rule value for
+                        // the target party. The other laws keep their current values.
+                        iio[a.somethings[574]] = GlobalScript.inst.gameRules.laws[a.somethings[574]].party[a.somethings[587]];
                         LawsVotingController.PlayerProposeFixedLaws(iio, iip);
                     }
                 }

@@ -30,6 +30,16 @@ public static class Game
         Host.Boot();
     }
 
+    /// <summary>A new game of the party in scenario 0 as the player starts one, its prologue skipped: the main map (scene 5).</summary>
+    public static GameState OnMap(int party)
+    {
+        Start();
+        NewGameTests.NewGame(party, 0, false);
+        Engine.Click(GameObject.Find("PrologueButton"));
+        for (int i = 0; i < 3; i++) Engine.Step();
+        return GlobalScript.inst.gameState;
+    }
+
     /// <summary>
     /// Builds the controller's object inactive, gives each of its empty inspector fields a plain
     /// object (arrays get arraySize entries unless the code already sized them), lets setup wire

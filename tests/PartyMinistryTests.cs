@@ -1,0 +1,250 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>
+/// J10 ministries (scene 10, MinistryController) and J11 party (scene 12, PartyController), each
+/// screen built as its scene wires it, opened from the main map of a new game.
+/// </summary>
+public class PartyMinistryTests
+{
+    /// <summary>The info panel that both screens repaint: its twelve values.</summary>
+    static void WireInfo(InfoController info)
+    {
+        for (int i = 0; i < info.infos.Length; i++)
+        {
+            info.infos[i] = new GameObject("info" + i).AddComponent<InfoScript>();
+            info.infos[i].num = i;
+            Game.Wire(info.infos[i]);
+        }
+    }
+
+    /// <summary>Action buttons as the scene has them: a press sends 10 * (column + 1) + row.</summary>
+    static void Buttons(MonoBehaviour c, SimpleButtonScript[] column, int first)
+    {
+        for (int i = 0; i < column.Length; i++)
+        {
+            GenericButtonPressScript b = column[i].gameObject.AddComponent<GenericButtonPressScript>();
+            b.controller = c;
+            b.num = first + i;
+            column[i].gameObject.name = "button" + b.num;
+        }
+    }
+
+    static void Extra(MonoBehaviour c, params int[] nums)
+    {
+        foreach (int num in nums)
+        {
+            GenericButtonPressScript b = new GameObject("button" + num).AddComponent<GenericButtonPressScript>();
+            b.controller = c;
+            b.num = num;
+        }
+    }
+
+    /// <summary>Scene 10: the tabs are the scroll list of the fourteen ministries (seven shown),
+    /// each showing its name through MinistryButtonSetter; then the five columns of actions, the
+    /// flag (120), budget share +/- (121, 122) and the manual (-120).</summary>
+    static MinistryController MinistryScreen()
+    {
+        SceneManager.LoadScene(10);
+        MinistryController screen = Game.Screen<MinistryController>(setup: c =>
+        {
+            WireInfo(c.infoController);
+            Buttons(c, c.actions_buttons_column_0, 10);
+            Buttons(c, c.actions_buttons_column_1, 20);
+            Buttons(c, c.actions_buttons_column_2, 30);
+            Buttons(c, c.actions_buttons_column_3, 40);
+            Buttons(c, c.actions_buttons_column_4, 50);
+            Extra(c, 120, 121, 122, -120);
+            GameObject list = new GameObject("ministries");
+            list.SetActive(false);
+            AdvancedScrollController scroll = list.AddComponent<AdvancedScrollController>();
+            scroll.settingsScipt = list.AddComponent<MinistryButtonSetter>();
+            scroll.scrollReceiver = c.gameObject;
+            scroll.number_of_objects = 14;
+            scroll.objects = new GameObject[7];
+            for (int i = 0; i < 7; i++)
+            {
+                scroll.objects[i] = new GameObject("tab" + i);
+                GameObject button = new GameObject("ministry" + i);
+                button.transform.SetParent(scroll.objects[i].transform);
+                button.AddComponent<TextMesh>();
+                c.factions_buttons[i] = button.AddComponent<SimpleButtonScript>();
+                c.factions[i] = button.AddComponent<GenericButtonPressScript>();
+                c.factions[i].controller = c;
+            }
+            Game.Wire(scroll);
+            Game.Wire(scroll.scrollScript);
+            list.SetActive(true);
+        });
+        Engine.Step();
+        return screen;
+    }
+
+    /// <summary>Scene 12: the tabs (0 actions, -1 policy, -2 international, -3 annexation,
+    /// -4 family, -120 manual) and the 25 action buttons, button i sending (i / 5 + 1) * 10 + i % 5.</summary>
+    static PartyController PartyScreen()
+    {
+        SceneManager.LoadScene(12);
+        PartyController screen = Game.Screen<PartyController>(setup: c =>
+        {
+            WireInfo(c.infoController);
+            for (int i = 0; i < 5; i++)
+                Buttons(c, c.actions_buttons_column.Skip(5 * i).Take(5).ToArray(), 10 * (i + 1));
+            for (int i = 0; i < 5; i++)
+            {
+                GenericButtonPressScript tab = c.party_buttons[i].gameObject.AddComponent<GenericButtonPressScript>();
+                tab.controller = c;
+                tab.num = -i;
+                tab.name = "tab" + i;
+            }
+            Extra(c, -120);
+        });
+        Engine.Step();
+        return screen;
+    }
+
+    static void Press(string name) => Engine.Click(GameObject.Find(name));
+
+    static int[] Proposed() => (int[])typeof(LawsVotingController).GetField("new_laws", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+
+    [Fact]
+    public void MinistriesRunTheChosenMinistrysActionsAndMoveTheBudgetShare()
+    {
+        GameState a = Game.OnMap(1);
+        Minister m = a.ministers[1];
+        (m.pecent, m.rabota, m.have_money) = (3, 500, 340);
+        MinistryController screen = MinistryScreen();
+        Assert.Equal("<color=#0027FF>gui 265</color>", GameObject.Find("ministry1").GetComponent<TextMesh>().text);
+        Press("ministry1");
+        Assert.False(screen.factions_buttons[1].active);
+        Press("button10");
+        Assert.Equal((6400, 350), (a.parties[1].money, m.have_money));
+        int[] before = { a.somethings[343], a.somethings[344] };
+        Press("button30");
+        Assert.Equal((before[0] + 5, before[1] - 5, 340, 490), (a.somethings[343], a.somethings[344], m.have_money, m.rabota));
+        Press("button32");
+        Assert.Equal(0, m.value[12]);
+        Press("button122");
+        Assert.Equal((2, 1, 2), (m.pecent, a.somethings[444], a.somethings[443]));
+    }
+
+    [Fact]
+    public void PartyActionsPayTheirCostsMoveTheElectionsAndProposeTheAnnexationLaw()
+    {
+        GameState a = Game.OnMap(1);
+        ThisParty p = a.parties[1];
+        PartyController screen = PartyScreen();
+        int[] support = (int[])a.our_popularity.Clone();
+        Press("button11");
+        Assert.Equal((6450, 650), (p.money, p.data[0]));
+        Assert.True(a.our_popularity[0] < support[0]);
+        Press("button12");
+        Assert.Equal((5950, 2600, true), (p.money, p.admin, p.smi_popularity));
+        p.money = 40;
+        Press("button11");
+        Assert.Equal((40, 650), (p.money, p.data[0]));
+        a.prez_num = 2;
+        Press("button30");
+        Assert.Equal((new DateTime(1991, 12, 1), 400, 2350), (a.next_elections, p.data[0], p.admin));
+
+        a.somethings[587] = 2;
+        Press("tab3");
+        Assert.Equal("gui 1624", screen.info_text[3].text);
+        int law = GameUtils.LawNo(a, GlobalScript.inst.gameRules, 2);
+        Press("button14");
+        Engine.Step();
+        Assert.Equal(14, SceneManager.GetActiveScene().buildIndex);
+        int[] proposed = Proposed();
+        Assert.Equal(GlobalScript.inst.gameRules.laws[law].party[2], proposed[law]);
+        Assert.Equal((law, 1), (a.somethings[574], a.somethings[566]));
+    }
+
+    [Fact]
+    public void MinistryActionsNeedOwnershipWorkAndMoneyButAnActionOnCanAlwaysBeSwitchedOff()
+    {
+        GameState a = Game.OnMap(1);
+        Minister m = a.ministers[1];
+        a.ministers[2].owner = 3;
+        MinistryScreen();
+        Press("ministry2");
+        Press("button10");
+        Assert.Equal((6500, 0), (a.parties[1].money, a.ministers[2].have_money));
+        Press("ministry1");
+        Press("button121");
+        Press("button122");
+        Assert.Equal((0, 0), (m.pecent, a.somethings[444]));
+        m.value[12] = 1;
+        Press("button20");
+        Press("button32");
+        Assert.Equal((0, 0), (m.value[5], m.value[12]));
+        (m.rabota, m.have_money) = (750, 20);
+        Press("button54");
+        Assert.Equal((0, 650, 400), (m.have_money, m.rabota, m.data[1]));
+        Press("button43");
+        Assert.Equal(0, m.value[18]);
+
+        // Ministry 6: each measure on adds 10 to its need; a refused one changes nothing.
+        (a.ministers[6].rabota, a.ministers[6].have_money) = (1000, 500);
+        Press("ministry6");
+        Press("button32");
+        Assert.Equal((0, 300), (a.ministers[6].value[12], a.ministers[6].nado));
+        Press("button34");
+        Press("button20");
+        Assert.Equal(320, a.ministers[6].nado);
+        Press("button20");
+        Assert.Equal(310, a.ministers[6].nado);
+    }
+
+    [Fact]
+    public void PartyActionsKeepTheirThresholdsCooldownsAndCosts()
+    {
+        GameState a = Game.OnMap(1);
+        ThisParty p = a.parties[1];
+        PartyController screen = PartyScreen();
+        Press("button30");
+        Assert.Equal(new DateTime(1995, 9, 1), a.next_elections);
+        (a.prez_num, a.date) = (2, new DateTime(1991, 10, 5));
+        Press("button30");
+        Assert.Equal(new DateTime(1992, 2, 1), a.next_elections);
+        Press("button12");
+        Press("button13");
+        int money = p.money;
+        Press("button13");
+        Assert.Equal((10, money), (a.somethings[201], p.money));
+
+        Press("tab1");
+        Assert.Equal("0,25,50,75,100", string.Join(",", screen.up_text.Select(t => t.text)));
+        p.data[0] = 400;
+        Press("button30");
+        Assert.Equal((0, 0), (a.somethings[204], p.anti_actions));
+        p.data[0] = 500;
+        Press("button30");
+        Assert.Equal((10, 1, 1), (a.somethings[204], p.anti_actions, a.somethings[368]));
+
+        Press("tab3");
+        Press("button14");
+        Assert.Equal(0, a.somethings[566]);
+        Press("button10");
+        Engine.Step();
+        Assert.Equal((1, 5), (a.somethings[562], SceneManager.GetActiveScene().buildIndex));
+    }
+
+    [Fact]
+    public void FamilyFundsCostMoneyAndSupport()
+    {
+        GameState a = Game.OnMap(1);
+        ThisParty p = a.parties[1];
+        PartyScreen();
+        Press("tab4");
+        Press("button10");
+        Assert.Equal((6400, 1, 450), (p.money, a.cipr, p.data[0]));
+        Press("button11");
+        Assert.Equal((6500, 0, 490), (p.money, a.cipr, a.family[0].loyal));
+        p.money = 99;
+        Press("button10");
+        Assert.Equal((99, 0), (p.money, a.cipr));
+    }
+}
