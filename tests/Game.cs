@@ -39,6 +39,13 @@ public static class Game
         return a;
     }
 
+    /// <summary>A fresh start, then a new game of the party in scenario 0 on the main map.</summary>
+    public static GameState OnMap(int party)
+    {
+        Start();
+        return OnMap(party, 0, false);
+    }
+
     /// <summary>
     /// Builds the controller's object inactive, gives each of its empty inspector fields a plain
     /// object (arrays get arraySize entries unless the code already sized them), lets setup wire
