@@ -30,6 +30,15 @@ public static class Game
         Host.Boot();
     }
 
+    /// <summary>A new game (party, scenario) started as a player does, its prologue skipped: the main map.</summary>
+    public static GameState OnMap(int party, int scenario)
+    {
+        NewGameTests.NewGame(party, scenario, false);
+        Engine.Click(GameObject.Find("PrologueButton"));
+        for (int i = 0; i < 3; i++) Engine.Step();
+        return GlobalScript.inst.gameState;
+    }
+
     /// <summary>
     /// Builds the controller's object inactive, gives each of its empty inspector fields a plain
     /// object (arrays get arraySize entries unless the code already sized them), lets setup wire
