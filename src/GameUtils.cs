@@ -128,6 +128,20 @@ public static class GameUtils
         }
     }
 
+    /// <summary>
+    /// Each freedom scale in percent of its range (number[s]) and the gui_text index of its rating
+    /// (name[s]): six ratings per scale from 954, in steps of 35 points from -65 (the bounds that
+    /// CountryController's conditions name: 956 and 962 at -30, 957 and 963 at 5, 964 at 40).
+    /// </summary>
+    public static void GetFreedomNames(GameState a, int[] name, int[] number)
+    {
+        for (int s = 0; s < 3; s++)
+        {
+            number[s] = a.somethings[263 + s] * 100 / (FreedomLaws[s].Length * 2);
+            name[s] = 954 + 6 * s + Math.Min((number[s] + 100) / 35, 5);
+        }
+    }
+
     // The laws behind each scale, by the law numbers that LuaModManager names: personal (weapon,
     // justice, prisons, alcohol, smoke, drugs, militia, special services, religion, abortion,
     // language, gambling), political and economic.

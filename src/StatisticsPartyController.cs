@@ -135,7 +135,7 @@ public class StatisticsPartyController : MonoBehaviour
             }
             else
             {
-                coalitions_string.Append(string.Format("{0}; ", LanguageManager.inst.gui_text[2005 + GlobalScript.inst.gameState.coalitions[0].member2]));
+                coalitions_string.Append(string.Format("{0}; ", LanguageManager.inst.gui_text[2005 + GlobalScript.inst.gameState.coalitions[0].member1]));
             }
         }
         else if (GlobalScript.inst.gameState.coalitions[1].active == true)
@@ -146,7 +146,7 @@ public class StatisticsPartyController : MonoBehaviour
             }
             else
             {
-                coalitions_string.Append(string.Format("{0}; ", LanguageManager.inst.gui_text[2005 + GlobalScript.inst.gameState.coalitions[1].member2]));
+                coalitions_string.Append(string.Format("{0}; ", LanguageManager.inst.gui_text[2005 + GlobalScript.inst.gameState.coalitions[1].member1]));
             }
         }
         else if (GlobalScript.inst.gameState.coalitions[2].active == true)
@@ -157,7 +157,7 @@ public class StatisticsPartyController : MonoBehaviour
             }
             else
             {
-                coalitions_string.Append(string.Format("{0}; ", LanguageManager.inst.gui_text[2005 + GlobalScript.inst.gameState.coalitions[2].member2]));
+                coalitions_string.Append(string.Format("{0}; ", LanguageManager.inst.gui_text[2005 + GlobalScript.inst.gameState.coalitions[2].member1]));
             }
         }
         else
@@ -170,11 +170,12 @@ public class StatisticsPartyController : MonoBehaviour
        
         int count = 0;
         // gui_text[305] is a format template that takes these arguments by position, so reordering
-        // them needs a matching template change. Support, data[0] and money are in tenths (/10);
+        // them needs a matching template change; the coalition partner comes last, as {17}.
+        // Support, data[0] and money are in tenths (/10);
         // data[1] and data[2] are divided by 25. In the last value, with a = n0/4 + n1/2 + n2*2,
         // the result is (a/2 + a/4)*2*10/100 = 0.15a. For example, n0=40, n1=20, n2=5 gives a=30
         // and a result of 4.5.
-        string total_string = string.Format(LanguageManager.inst.gui_text[305], '\n', GameUtils.GetPartyNumbers(party, GlobalScript.inst.gameState), supports[0].support_read[party] / 10f, supports[1].support_read[party] / 10f, supports[2].support_read[party] / 10f, GlobalScript.inst.gameState.parties[party].data[0] / 10f, GlobalScript.inst.gameState.parties[party].old_elections, GlobalScript.inst.gameState.parties[party].old_elections_d, GlobalScript.inst.gameState.parties[party].money / 10f, GlobalScript.inst.gameState.parties[party].data[1] / 25f, GlobalScript.inst.gameState.parties[party].data[2] / 25f, GlobalScript.inst.gameState.parties[party].anti_actions, ((GlobalScript.inst.gameState.parties[party].smi_popularity == true) ? LanguageManager.inst.gui_text[670] : LanguageManager.inst.gui_text[306]), ministries_string.ToString(), regions_string.ToString(), ((GlobalScript.inst.gameState.prez_num == party) ? " <color=green>☑</color>" : " <color=red>☐</color>"), ((((GameUtils.GetPartyNumbers(party, 0, GlobalScript.inst.gameState) / 4f) + (GameUtils.GetPartyNumbers(party, 1, GlobalScript.inst.gameState) / 2f) + GameUtils.GetPartyNumbers(party, 2, GlobalScript.inst.gameState) * 2f) / 2f + ((GameUtils.GetPartyNumbers(party, 0, GlobalScript.inst.gameState) / 4f) + (GameUtils.GetPartyNumbers(party, 1, GlobalScript.inst.gameState) / 2f) + GameUtils.GetPartyNumbers(party, 2, GlobalScript.inst.gameState) * 2f) / 4f) * 2f) * 10f / 100f);
+        string total_string = string.Format(LanguageManager.inst.gui_text[305], '\n', GameUtils.GetPartyNumbers(party, GlobalScript.inst.gameState), supports[0].support_read[party] / 10f, supports[1].support_read[party] / 10f, supports[2].support_read[party] / 10f, GlobalScript.inst.gameState.parties[party].data[0] / 10f, GlobalScript.inst.gameState.parties[party].old_elections, GlobalScript.inst.gameState.parties[party].old_elections_d, GlobalScript.inst.gameState.parties[party].money / 10f, GlobalScript.inst.gameState.parties[party].data[1] / 25f, GlobalScript.inst.gameState.parties[party].data[2] / 25f, GlobalScript.inst.gameState.parties[party].anti_actions, ((GlobalScript.inst.gameState.parties[party].smi_popularity == true) ? LanguageManager.inst.gui_text[670] : LanguageManager.inst.gui_text[306]), ministries_string.ToString(), regions_string.ToString(), ((GlobalScript.inst.gameState.prez_num == party) ? " <color=green>☑</color>" : " <color=red>☐</color>"), ((((GameUtils.GetPartyNumbers(party, 0, GlobalScript.inst.gameState) / 4f) + (GameUtils.GetPartyNumbers(party, 1, GlobalScript.inst.gameState) / 2f) + GameUtils.GetPartyNumbers(party, 2, GlobalScript.inst.gameState) * 2f) / 2f + ((GameUtils.GetPartyNumbers(party, 0, GlobalScript.inst.gameState) / 4f) + (GameUtils.GetPartyNumbers(party, 1, GlobalScript.inst.gameState) / 2f) + GameUtils.GetPartyNumbers(party, 2, GlobalScript.inst.gameState) * 2f) / 4f) * 2f) * 10f / 100f, coalitions_string.ToString());
 
 
 
