@@ -20,6 +20,7 @@ public static class Game
         Directory.SetCurrentDirectory(folder);
         Environment.SetEnvironmentVariable("STEAM_STANDIN", null);
         Engine.Reset();
+        LuaModManager.modIsTurnedOn = false;
         return folder;
     }
 

@@ -41,6 +41,7 @@ public class RulesTests
     [Fact]
     public void AnEventWithoutCodeGivesNothingButIsMarkedDone()
     {
+        Game.NewFolder();
         GameState a = Load<GameState>("scenario0");
         Assert.Null(EventsScript.GetEventText(a, 5, out int name, out bool fromMod));
         Assert.True(a.events_done[5]);
