@@ -21,7 +21,6 @@ public class EventImageManager : MonoBehaviour, IInit
             images_by_events[i] = int.Parse(arr[i]);
         }
         Resources.UnloadAsset(ta);
-        g1 = GlobalScript.inst.gameState;
         inst = this;
     }
 
@@ -32,7 +31,8 @@ public class EventImageManager : MonoBehaviour, IInit
     /// </summary>
     int now_image = -10;
     bool has_mod = false;
-    GameState g1;
+    // The state in play now: a new game or a loaded save replaces the one of start-up.
+    GameState g1 => GlobalScript.inst.gameState;
     Sprite sprite;
 
     public void Free()

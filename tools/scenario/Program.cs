@@ -55,6 +55,10 @@ static class Program
         for (int i = 0; i < a.events.Length; i++) a.events[i] = new EventsClass();
         for (int i = 0; i < a.laws.Length; i++) a.laws[i] = Math.Min(LawMax[i], 1 + i % 3);
         a.decisions = new Decision[0];
+        a.somethings[430] = -1; // no region chosen for a media campaign (event 291 waits for one)
+        a.somethings[84] = a.somethings[85] = -1; // no faction's closing event is due
+        // Counters and choices that the events read as running once they are 0 or more (wars, a minister's change, a rival's name): none yet.
+        foreach (int i in new[] { 212, 214, 215, 311, 312, 340, 423, 572, 573, 587, 627, 628, 629, 696 }) a.somethings[i] = -1;
 
         a.regions = new Region[5];
         for (int r = 0; r < a.regions.Length; r++)

@@ -1,0 +1,205 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>J6: the main map (scene 5) as its scene wires it; the days pass.</summary>
+public class MapTests
+{
+    static TimeManager time;
+
+    static T Inactive<T>() where T : MonoBehaviour
+    {
+        GameObject go = new GameObject(typeof(T).Name);
+        go.SetActive(false);
+        return go.AddComponent<T>();
+    }
+
+    /// <summary>Scene 5: the event window and region panel (closed), the top bar, the map, the clock and its speed buttons.</summary>
+    static void MapScene()
+    {
+        new GameObject("Main Camera").AddComponent<Camera>();
+        EventController events = Inactive<EventController>();
+        RegionWindowController region = Inactive<RegionWindowController>();
+        InfoController info = Inactive<InfoController>();
+        MapControllerScript map = Inactive<MapControllerScript>();
+        time = Inactive<TimeManager>();
+        time.gameObject.AddComponent<Animator>();
+        (time.eventController, time.infoController, time.mapController, time.regionWindowController) = (events, info, map, region);
+        (map.manager, map.eventcontroller, map.regionWindowController, map.controller) = (time, events.gameObject, region, info);
+        (region.time1, region.mapController, events.time1) = (time, map, time);
+        info.infos = Enumerable.Range(0, 13).Select(i =>
+        {
+            InfoScript s = new GameObject("info" + i).AddComponent<InfoScript>();
+            (s.num, s.controller, s.text) = (i, info, s.gameObject.AddComponent<TextMesh>());
+            return s;
+        }).ToArray();
+        time.buttons = new[] { 0, 2, 4, 6 }.Select(n =>
+        {
+            TimeButton b = new GameObject("speed" + n).AddComponent<TimeButton>();
+            (b.num, b.manager) = (n, time);
+            return b.gameObject.AddComponent<SpriteRenderer>();
+        }).ToArray();
+        foreach (MonoBehaviour c in new MonoBehaviour[] { events, region, info, map, time }) Game.Wire(c, 8);
+        foreach (GameObject warning in time.info_crisis) warning.SetActive(false);
+        for (int i = 0; i < 6; i++)
+        {
+            EventButton b = events.buttons[i].AddComponent<EventButton>();
+            (b.controller, b.num) = (events, i);
+            events.ButtonScripts[i] = events.buttons[i].AddComponent<SimpleButtonScript>();
+        }
+        foreach (MonoBehaviour c in new MonoBehaviour[] { info, map, time }) c.gameObject.SetActive(true);
+    }
+
+    /// <summary>A new game (the given party and scenario) with the prologue skipped: scene 5, the clock paused.</summary>
+    static GameState NewGameOnTheMap(int party = 2, int scenario = 0)
+    {
+        SceneManager.sceneLoaded += (scene, mode) => { if (scene.buildIndex == 5) MapScene(); };
+        GameState a = NewGameTests.NewGame(party, scenario, false);
+        Engine.Click(GameObject.Find("PrologueButton"));
+        for (int i = 0; i < 3; i++) Engine.Step();
+        return a;
+    }
+
+    static int Scene => SceneManager.GetActiveScene().buildIndex;
+
+    static void Key(KeyCode key)
+    {
+        Input.PressKey(key);
+        Engine.Step();
+    }
+
+    /// <summary>Runs frames until the next day has begun (or the map is left); the clock must run.</summary>
+    static void Day(GameState a)
+    {
+        DateTime today = a.date;
+        for (int f = 0; f < 100 && a.date == today && Scene == 5; f++) Engine.Step();
+        Engine.Step(); // a scene the day asked for loads on the next frame
+    }
+
+    /// <summary>Puts the calendar on the eve of the given day and lets that day begin.</summary>
+    static void DayOn(GameState a, DateTime day)
+    {
+        a.date = day.AddDays(-1);
+        Day(a);
+    }
+
+    static string[] Saves() => Directory.Exists("saves") ? Directory.GetFiles("saves", "*.save").Select(Path.GetFileName).OrderBy(n => n).ToArray() : new string[0];
+
+    [Fact]
+    public void TheDaysPassAtTheChosenSpeedWithAutosavesWarningsTheTopBarAndRivalProposals()
+    {
+        Game.Start();
+        SaveLoadManager.inst.autoSave = AutoSaveType.Week;
+        GameState a = NewGameOnTheMap();
+        Assert.Equal((5, 0, "3.5М."), (Scene, time.speed, time.infoController.infos[12].text.text));
+        Engine.Click(GameObject.Find("speed2"));
+        for (int f = 0; f < 60; f++) Engine.Step();
+        Assert.Equal(new DateTime(1991, 9, 3), a.date);
+        Key(KeyCode.Space);
+        for (int f = 0; f < 60; f++) Engine.Step();
+        Assert.Equal((0, 3), (time.speed, a.date.Day));
+        Key(KeyCode.Space);
+        Assert.Equal(2, time.speed);
+        Key(KeyCode.Alpha3);
+        Assert.Equal(6, time.speed);
+        a.budget = 1200;
+        a.parties[2].money = -200;
+        Day(a);
+        Assert.Equal(("1.2М.", "<color=#ff0000ff>-20</color>"), (time.infoController.infos[12].text.text, time.infoController.infos[2].text.text));
+        Assert.True(time.info_crisis[2].activeSelf);
+        while (Scene == 5) Day(a);
+        // Parties 0, 1 and 3 had their turn and passed; on 14 October party 4 puts a bill to parliament.
+        Assert.Equal((14, new DateTime(1991, 10, 14), 4), (Scene, a.date, a.party_turn));
+        Assert.Equal(new[] { "1991-09-02", "1991-09-09", "1991-09-16", "1991-09-23", "1991-09-30", "1991-10-07", "1991-10-14" }, Saves().Select(n => n.Substring(0, 10)));
+        Assert.Contains("_auto_", Saves()[0]);
+    }
+
+    [Fact]
+    public void EachAutosaveKindSavesOnItsDaysAndAnIronmanGameKeepsOneSave()
+    {
+        Game.Start();
+        GameState a = NewGameOnTheMap();
+        Key(KeyCode.Alpha3);
+        var cases = new (AutoSaveType kind, DateTime day, bool saves)[]
+        {
+            (AutoSaveType.Week, new DateTime(1991, 11, 4), true), (AutoSaveType.Week, new DateTime(1991, 11, 5), false),
+            (AutoSaveType.Month, new DateTime(1991, 12, 1), true), (AutoSaveType.Month, new DateTime(1991, 12, 2), false),
+            (AutoSaveType.Year, new DateTime(1992, 1, 1), true), (AutoSaveType.HalfYear, new DateTime(1991, 7, 2), true),
+            (AutoSaveType.HalfYear, new DateTime(1991, 12, 31), true), (AutoSaveType.HalfYear, new DateTime(1991, 12, 30), false),
+            (AutoSaveType.No, new DateTime(1992, 1, 1), false),
+        };
+        foreach (var c in cases)
+        {
+            SaveLoadManager.inst.autoSave = c.kind;
+            int before = Saves().Length;
+            DayOn(a, c.day);
+            Assert.True(Saves().Length == before + (c.saves ? 1 : 0), $"{c.kind} {c.day:d}");
+        }
+        Assert.Contains(Saves(), n => n.StartsWith("1991-07-02_") && n.Contains("_auto_"));
+        a.special_save_number = 3;
+        SaveLoadManager.inst.autoSave = AutoSaveType.Month;
+        DayOn(a, new DateTime(1992, 2, 1));
+        DayOn(a, new DateTime(1992, 3, 1));
+        Assert.Equal(6, Saves().Length);
+        Assert.Contains("ironman-3.save", Saves());
+    }
+
+    [Fact]
+    public void AnEndingDueOpensTheEndingSceneUnlessAModTurnedEndingsOff()
+    {
+        Game.Start();
+        GameState a = NewGameOnTheMap();
+        Key(KeyCode.Alpha3);
+        a.budget = -2000;
+        a.modTurnOffEndings = true;
+        Day(a);
+        Assert.Equal((5, 0), (Scene, a.somethings[286]));
+        a.modTurnOffEndings = false;
+        // The crisis is overcome in 2005, but the debt crisis, checked later, is the ending recorded.
+        DayOn(a, new DateTime(2005, 1, 1));
+        Assert.Equal((16, 0, 10), (Scene, a.somethings[285], a.somethings[100]));
+    }
+
+    [Fact]
+    public void RivalTurnsSkipThePlayerAndWrapAndOnlyAPartyWithMeansAndSeatsProposes()
+    {
+        Game.Start();
+        GameState a = NewGameOnTheMap(0, 0);
+        Key(KeyCode.Alpha3);
+        foreach (int p in new[] { 1, 2, 3, 4, 5 }) a.parties[p].money = a.parties[p].admin = 0;
+        a.deputies[6] = 0;
+        (int day, int turn)[] turns = { (14, 1), (28, 2), (14, 3), (28, 4), (14, 5), (28, 6), (14, 1) };
+        foreach (var t in turns)
+        {
+            DayOn(a, new DateTime(1991, 11, t.day));
+            Assert.Equal((5, t.turn), (Scene, a.party_turn));
+        }
+        a.parties[4].money = 5;
+        a.party_turn = 3;
+        DayOn(a, new DateTime(1991, 12, 28));
+        Assert.Equal((14, 4), (Scene, a.party_turn));
+    }
+
+    [Fact]
+    public void AnEventDuePausesTheClockOpensItAndTakesTheRivalsTurn()
+    {
+        Game.Start();
+        GameState a = NewGameOnTheMap();
+        Key(KeyCode.Alpha2);
+        a.somethings[105] = 1;
+        DayOn(a, new DateTime(1991, 9, 14));
+        Assert.Equal((0, "227", true, 0), (time.speed, time.textevent.text, time.eventController.gameObject.activeSelf, a.party_turn));
+        Key(KeyCode.Alpha3);
+        Assert.Equal(0, time.speed);
+        time.eventController.gameObject.SetActive(false);
+        a.somethings[105] = 0;
+        a.events_done[289] = true; // the event that follows 227
+        a.somethings[97] = 1;
+        Key(KeyCode.Space);
+        Day(a);
+        Assert.Equal(7, Scene);
+    }
+}
