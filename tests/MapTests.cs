@@ -38,9 +38,10 @@ public class MapTests
         }).ToArray();
         time.buttons = new[] { 0, 2, 4, 6 }.Select(n =>
         {
-            TimeButton b = new GameObject("speed" + n).AddComponent<TimeButton>();
+            SpriteRenderer sprite = new GameObject("speed" + n).AddComponent<SpriteRenderer>();
+            TimeButton b = sprite.gameObject.AddComponent<TimeButton>();
             (b.num, b.manager) = (n, time);
-            return b.gameObject.AddComponent<SpriteRenderer>();
+            return sprite;
         }).ToArray();
         foreach (MonoBehaviour c in new MonoBehaviour[] { events, region, info, map, time }) Game.Wire(c, 8);
         foreach (GameObject warning in time.info_crisis) warning.SetActive(false);
