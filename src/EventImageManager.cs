@@ -21,6 +21,7 @@ public class EventImageManager : MonoBehaviour, IInit
             images_by_events[i] = int.Parse(arr[i]);
         }
         Resources.UnloadAsset(ta);
+        g1 = GlobalScript.inst.gameState;
         inst = this;
     }
 
@@ -31,8 +32,7 @@ public class EventImageManager : MonoBehaviour, IInit
     /// </summary>
     int now_image = -10;
     bool has_mod = false;
-    // The state in play now: a new game or a loaded save replaces the one of start-up.
-    GameState g1 => GlobalScript.inst.gameState;
+    GameState g1;
     Sprite sprite;
 
     public void Free()
