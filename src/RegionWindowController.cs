@@ -228,7 +228,7 @@ public class RegionWindowController : MonoBehaviour, IButtonPressReceiver
                 PopUpWindowManager.inst.Hide();
                 state.factions[4].rel[(int)state.party] += 100;
                 state.factions[4].data[1] += 50;
-                state.factions[4].data[4] = (int)(state.factions[0].data[4] * 1.1f);
+                state.factions[4].data[4] = (int)(state.factions[4].data[4] * 1.1f);
                 RepaintBuildings();
                 RepaintBuildingsSelect();
             } else if (num == 103 && state.ministers[1].owner == (int)state.party && state.ministers[1].have_money >= 500 && state.regions[region].buildings[displayed_buildings_select] < 0)
@@ -247,7 +247,7 @@ public class RegionWindowController : MonoBehaviour, IButtonPressReceiver
                 PopUpWindowManager.inst.Hide();
                 state.factions[5].rel[(int)state.party] += 100;
                 state.factions[5].data[1] += 50;
-                state.factions[5].data[4] = (int)(state.factions[0].data[4] * 1.1f);
+                state.factions[5].data[4] = (int)(state.factions[5].data[4] * 1.1f);
                 RepaintBuildings();
                 RepaintBuildingsSelect();
             } else if (num == 105 && state.ministers[5].owner == (int)state.party && state.ministers[5].have_money >= 500 && state.regions[region].buildings[displayed_buildings_select] < 0)
@@ -258,7 +258,7 @@ public class RegionWindowController : MonoBehaviour, IButtonPressReceiver
                 PopUpWindowManager.inst.Hide();
                 state.factions[2].rel[(int)state.party] += 100;
                 state.factions[2].data[1] += 50;
-                state.factions[2].data[4] = (int)(state.factions[0].data[4] * 1.1f);
+                state.factions[2].data[4] = (int)(state.factions[2].data[4] * 1.1f);
                 RepaintBuildings();
                 RepaintBuildingsSelect();
             } else if (num == 106 && state.ministers[4].owner == (int)state.party && state.ministers[4].have_money >= 500 && state.regions[region].buildings[displayed_buildings_select] < 0)
@@ -277,7 +277,7 @@ public class RegionWindowController : MonoBehaviour, IButtonPressReceiver
                 PopUpWindowManager.inst.Hide();
                 state.factions[1].rel[(int)state.party] += 100;
                 state.factions[1].data[1] += 50;
-                state.factions[1].data[4] = (int)(state.factions[0].data[4] * 1.1f);
+                state.factions[1].data[4] = (int)(state.factions[1].data[4] * 1.1f);
                 RepaintBuildings();
                 RepaintBuildingsSelect();
             } else if (num == 108 && state.parties[(int)state.party].admin >= 50 && state.regions[region].buildings[displayed_buildings_select] >= 0)
@@ -292,22 +292,22 @@ public class RegionWindowController : MonoBehaviour, IButtonPressReceiver
                 {
                     state.factions[4].rel[(int)state.party] -= 100;
                     state.factions[4].data[1] -= 50;
-                    state.factions[4].data[4] = (int)(state.factions[0].data[4] * 0.9f);
+                    state.factions[4].data[4] = (int)(state.factions[4].data[4] * 0.9f);
                 } else if (state.regions[region].buildings[displayed_buildings_select] == 3)
                 {
                     state.factions[5].rel[(int)state.party] -= 100;
                     state.factions[5].data[1] -= 50;
-                    state.factions[5].data[4] = (int)(state.factions[0].data[4] * 0.9f);
+                    state.factions[5].data[4] = (int)(state.factions[5].data[4] * 0.9f);
                 } else if (state.regions[region].buildings[displayed_buildings_select] == 4)
                 {
                     state.factions[2].rel[(int)state.party] -= 100;
                     state.factions[2].data[1] -= 50;
-                    state.factions[2].data[4] = (int)(state.factions[0].data[4] * 0.9f);
+                    state.factions[2].data[4] = (int)(state.factions[2].data[4] * 0.9f);
                 } else if (state.regions[region].buildings[displayed_buildings_select] == 6)
                 {
                     state.factions[1].rel[(int)state.party] -= 100;
                     state.factions[1].data[1] -= 50;
-                    state.factions[1].data[4] = (int)(state.factions[0].data[4] * 0.9f);
+                    state.factions[1].data[4] = (int)(state.factions[1].data[4] * 0.9f);
                 }
                 state.parties[(int)state.party].admin -= 50;
                 // -1 marks the slot as empty for the < 0 checks on building.

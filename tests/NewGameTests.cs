@@ -37,7 +37,7 @@ public class NewGameTests
     }
 
     /// <summary>Plays the new-game screen as a player: party, scenario, achievements, start.</summary>
-    static GameState NewGame(int party, int scenario, bool achievements)
+    internal static GameState NewGame(int party, int scenario, bool achievements)
     {
         NewGameScreen();
         Press("button" + party);

@@ -55,6 +55,7 @@ static class Program
         for (int i = 0; i < a.events.Length; i++) a.events[i] = new EventsClass();
         for (int i = 0; i < a.laws.Length; i++) a.laws[i] = Math.Min(LawMax[i], 1 + i % 3);
         a.decisions = new Decision[0];
+        a.somethings[430] = -1; // no region asked for a media event
 
         a.regions = new Region[5];
         for (int r = 0; r < a.regions.Length; r++)
@@ -65,7 +66,7 @@ static class Program
             region.class_data = new IntArray(0, 1000, new[] { 900, 920, 950, 200, 150, 100, 200, 300, 400 });
             region.data = new IntArray(0, 1000, new[] { 1, 200, 100, 300, 200, 400 + 100 * size, 300, 500, 100 });
             region.economy_data = new[] { 600 * size, 100 * size, 20 * size, 50, 30 * size, 50, 50, 50, 50, 50, 0, 0, 0 };
-            region.buildings = new int[3];
+            region.buildings = new[] { -100, -100, -100 }; // empty slots, open to building
             for (int c = 0; c < 3; c++)
             {
                 int[] share = (int[])Shares[c].Clone();
