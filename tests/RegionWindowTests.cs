@@ -146,4 +146,79 @@ public class RegionWindowTests
         Assert.Equal((-1, false), (window.region, window.gameObject.activeSelf));
         Assert.True(map.regions[1].color.r > red);
     }
+
+    [Fact]
+    public void MapModesCycleAndColourTheRegionsAModsMapIsUsedAndTheMediaEventOpensItsDialog()
+    {
+        Game.Start();
+        string mod = Path.GetFullPath("mod");
+        Directory.CreateDirectory(mod);
+        byte[] png = new byte[24];
+        new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R', 0, 0, 16, 0, 0, 0, 8, 0 }.CopyTo(png, 0);
+        File.WriteAllBytes(Path.Combine(mod, "map.png"), png);
+        LuaModManager.folder_here = mod;
+        GameState a;
+        try { a = MapScene(1); } finally { LuaModManager.folder_here = null; }
+        Assert.Equal((4096, 2048), (map.obj.sprite.texture.width, map.obj.sprite.texture.height));
+
+        MapControllerScript.mode = MapControllerScript.MapMode.Agr;
+        GameObject modes = map.transform.Find("map_mode").gameObject;
+        Engine.Click(modes);
+        Assert.Equal(MapControllerScript.MapMode.RegionParty, MapControllerScript.mode);
+        Assert.EndsWith("system 23\n<color=green>system 497</color>\n", Popup);
+        Assert.Equal((1f / 7, 6f / 7), (map.regions[2].color.r, map.special.color.r));
+        Engine.Hover(map.regions[2].gameObject);
+        Assert.Equal((0f, 1f), (map.regions[2].color.r, map.regions[2].color.b));
+        Engine.Leave(map.regions[2].gameObject);
+        Assert.Equal(1f / 7, map.regions[2].color.r);
+        Engine.Click(modes);
+        Assert.Equal((MapControllerScript.MapMode.Physic, Color.clear), (MapControllerScript.mode, map.regions[2].color));
+
+        // The media event needs the party's media popularity: refused without it, then it opens
+        // the dialog scene with the region chosen.
+        Engine.Click(map.regions[3].gameObject);
+        a.parties[1].data[0] = 700;
+        Press(42);
+        Assert.Equal((-1, 0), (a.somethings[430], a.somethings[535]));
+        a.parties[1].smi_popularity = true;
+        Press(42);
+        Engine.Step();
+        Assert.Equal((3, 5, 7), (a.somethings[430], a.somethings[535], SceneManager.GetActiveScene().buildIndex));
+    }
+
+    [Fact]
+    public void TheZonesControlsNeedThePowerThatLaw19GivesAndItsStatusChoiceWaitsForTheLastToRunOut()
+    {
+        Game.Start();
+        GameState a = MapScene(1);
+        a.events_done[80] = true;
+        Engine.Click(map.special.gameObject);
+        // Law 19 below 3 gives the power to the president, above 3 to minister 0, at 3 to either.
+        var cases = new[] { (2, 1, 2, true), (4, 1, 2, false), (2, 2, 1, false), (3, 2, 1, true), (4, 2, 1, true), (3, 1, 2, true) };
+        for (int i = 0; i < cases.Length; i++)
+        {
+            (a.laws[19], a.prez_num, a.ministers[0].owner, bool may) = cases[i];
+            int before = a.dmz[3];
+            Press(30 + i);
+            Assert.Equal(may ? i : before, a.dmz[3]);
+        }
+        Press(37, 36);
+        Assert.Equal(2, a.somethings[7]);
+    }
+
+    [Fact]
+    public void ARegionsSharesComeFromItsBusinessesTheirIncomeItsWorkersAndItsSupport()
+    {
+        GameState a = new GameState { regions = new[] { new Region(), new Region() } };
+        Region r = a.regions[0];
+        r.class_population = new[] { 1000, 400, 0 };
+        r.economy_data = new[] { 30, 10, 0, 0, 10, 2, 4, 0, 0, 1, 0, 0, 0 };
+        (r.class_data[0], r.class_data[1]) = (600, 250);
+        r.class_support[1] = new Support(new[] { 100, 200, 300, 400, 0, 0, 0 });
+        Assert.Equal((60f, 20f), (GameUtils.GetPercentOfRegionBusiness(r, 0), GameUtils.GetPercentOfRegionBusiness(r, 4)));
+        Assert.Equal(400f / 11, GameUtils.GetPercentOfRegionIncome(r, 1, a), 3);
+        Assert.Equal((600, 100, 0), (GameUtils.GetManpowerInNumbers(0, 0, a), GameUtils.GetManpowerInNumbers(1, 0, a), GameUtils.GetManpowerInNumbers(2, 0, a)));
+        Assert.Equal(40f, GameUtils.GetPercentOfPartyRegion(r, 3, 1));
+        Assert.Equal((0f, 0f), (GameUtils.GetPercentOfRegionBusiness(a.regions[1], 0), GameUtils.GetPercentOfRegionIncome(a.regions[1], 0, a)));
+    }
 }
