@@ -69,7 +69,7 @@ static class Program
             region.class_data = new IntArray(0, 1000, new[] { 900, 920, 950, 200, 150, 100, 200, 300, 400 });
             region.data = new IntArray(0, 1000, new[] { 1, 200, 100, 300, 200, 400 + 100 * size, 300, 500, 100 });
             region.economy_data = new[] { 600 * size, 100 * size, 20 * size, 50, 30 * size, 50, 50, 50, 50, 50, 0, 0, 0 };
-            region.buildings = new int[3];
+            region.buildings = new[] { -100, -100, -100 }; // empty slots, open to building
             for (int c = 0; c < 3; c++)
             {
                 int[] share = (int[])Shares[c].Clone();
