@@ -162,9 +162,10 @@ public static class GameUtils
         float[] f = new float[agr.Length];
         CalculateAvAgrFloat(a, f);
         for (int cls = 0; cls < agr.Length; cls++)
-            agr[cls] = (int)f[cls];
+            agr[cls] = (int)Math.Round(f[cls] * 1000) / 10;
     }
 
+    /// <summary>The same as a share (0..1), the weight by which LawsVotingMessageManager blends a class's wishes.</summary>
     public static void CalculateAvAgrFloat(GameState a, float[] agr)
     {
         for (int cls = 0; cls < agr.Length; cls++)
@@ -175,7 +176,7 @@ public static class GameUtils
                 sum += (float)r.class_population[cls] * r.class_data[3 + cls];
                 people += r.class_population[cls];
             }
-            agr[cls] = people > 0 ? sum / people / 10f : 0;
+            agr[cls] = people > 0 ? sum / people / 1000f : 0;
         }
     }
 
@@ -300,7 +301,7 @@ public static class GameUtils
     /// <summary>
     /// A party votes for a bill that brings the laws nearer to its wishes (major laws count 3, minor 2,
     /// others 1), plus the pressure on it, as far as its unity (0..1000) lets pressure hold it; each
-    /// changed law costs it a point per 50% of the classes' average aggression.
+    /// changed law costs it a point per 50% of the classes' average aggression (a share, 0..1).
     /// </summary>
     public static bool CalculateVote(int[] laws, int[] newLaws, Party party, int pressure, float[] aggression, int unity, GameRules rules)
     {
@@ -312,7 +313,7 @@ public static class GameUtils
             if (newLaws[l] == laws[l]) continue;
             int want = rules.laws[l].party[p];
             int weight = rules.laws[l].major[p] ? 3 : rules.laws[l].minor[p] ? 2 : 1;
-            score += (Math.Abs(laws[l] - want) - Math.Abs(newLaws[l] - want)) * weight - agr / 50f;
+            score += (Math.Abs(laws[l] - want) - Math.Abs(newLaws[l] - want)) * weight - agr * 2f;
         }
         return score + pressure * unity / 1000f > 0;
     }

@@ -16,8 +16,8 @@ public class LawsVotingController : ObjectSettingsScipt, IScrollReceiver, IButto
     public TextMesh[] faction_support_symbol = new TextMesh[7];
 
     /// <summary>
-    /// Per-party pressure passed to the vote prediction and to the reform. It is set only by
-    /// AIPropose and PlayerProposeFixedLaws.
+    /// Per-party pressure passed to the vote prediction and to the reform. It is set by AIPropose
+    /// and PlayerProposeFixedLaws; a free proposal has none.
     /// </summary>
     private static int[] pressure = new int[7];
     /// <summary>
@@ -226,12 +226,13 @@ public class LawsVotingController : ObjectSettingsScipt, IScrollReceiver, IButto
         scrollScript.can_mouse_scroll = (!messageManager.is_showed);
     }
     /// <summary>
-    /// Starts a free proposal from the current laws with no pressure change. The static state must
+    /// Starts a free proposal from the current laws with no pressure. The static state must
     /// be set before the scene loads, because Awake uses it.
     /// </summary>
     public static void PlayerPropose()
     {
         party_propose = -1;
+        pressure = new int[7];
         player_propose = true;
         player_fixed_laws = false;
         GlobalScript.inst.gameState.laws.CopyTo(new_laws, 0);

@@ -55,6 +55,7 @@ static class Program
         for (int i = 0; i < a.events.Length; i++) a.events[i] = new EventsClass();
         for (int i = 0; i < a.laws.Length; i++) a.laws[i] = Math.Min(LawMax[i], 1 + i % 3);
         a.decisions = new Decision[0];
+        a.somethings[445] = -1; // no faction sways the player's deputies (FactionController toggles it)
 
         a.regions = new Region[5];
         for (int r = 0; r < a.regions.Length; r++)
