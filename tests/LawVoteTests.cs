@@ -13,11 +13,12 @@ public class LawVoteTests
     static LawsVotingController screen;
 
     /// <summary>Scene 14: the fixed buttons 0..5, the seven parties (bribe buttons 100 + party), the
-    /// seat chart (20000) and a scroll list of 17 law rows, each a header with its five states and
+    /// seat chart (20000), the camera and a scroll list of 17 law rows, each a header with its five states and
     /// their description buttons, as SetObject and RepaintLaws read them.</summary>
     static void OnSceneLoaded(Scene scene, LoadSceneMode mode)
     {
         if (scene.buildIndex != 14) return;
+        new GameObject("camera").AddComponent<Camera>();
         screen = Game.Screen<LawsVotingController>(setup: c =>
         {
             c.buttons = Enumerable.Range(0, 6).Select(i => Button(c, c.transform, "button" + i, i).gameObject).ToArray();
@@ -112,6 +113,9 @@ public class LawVoteTests
         Assert.Equal(14, SceneManager.GetActiveScene().buildIndex);
         Assert.Equal(new[] { false, false, true, true, false, false }, screen.buttons.Select(b => b.activeSelf));
         Assert.Equal("gui 322", screen.parties[2].text);
+        Input.SetMousePosition(new Vector3(0, Screen.height / 2f, 0));
+        Engine.Hover(screen.diagramm.transform.GetChild(0).gameObject);
+        Assert.Equal("system 16 - 120 gui 1512", PopUpWindowManager.inst.textMesh.text);
         Press(-10000);
         Press(-1001);
         Assert.True(screen.messageManager.is_showed);
