@@ -11,7 +11,7 @@ using Xunit;
 public class PartyMinistryTests
 {
     /// <summary>The info panel that both screens repaint: its twelve values.</summary>
-    static void WireInfo(InfoController info)
+    internal static void WireInfo(InfoController info)
     {
         for (int i = 0; i < info.infos.Length; i++)
         {
@@ -22,7 +22,7 @@ public class PartyMinistryTests
     }
 
     /// <summary>Action buttons as the scene has them: a press sends 10 * (column + 1) + row.</summary>
-    static void Buttons(MonoBehaviour c, SimpleButtonScript[] column, int first)
+    internal static void Buttons(MonoBehaviour c, SimpleButtonScript[] column, int first)
     {
         for (int i = 0; i < column.Length; i++)
         {
@@ -33,7 +33,7 @@ public class PartyMinistryTests
         }
     }
 
-    static void Extra(MonoBehaviour c, params int[] nums)
+    internal static void Extra(MonoBehaviour c, params int[] nums)
     {
         foreach (int num in nums)
         {
@@ -108,7 +108,7 @@ public class PartyMinistryTests
 
     static void Press(string name) => Engine.Click(GameObject.Find(name));
 
-    static int[] Proposed() => (int[])typeof(LawsVotingController).GetField("new_laws", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+    internal static int[] Proposed() => (int[])typeof(LawsVotingController).GetField("new_laws", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
 
     [Fact]
     public void MinistriesRunTheChosenMinistrysActionsAndMoveTheBudgetShare()

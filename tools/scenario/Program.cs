@@ -59,6 +59,9 @@ static class Program
         a.somethings[84] = a.somethings[85] = -1; // no faction's closing event is due
         // Counters and choices that the events read as running once they are 0 or more (wars, a minister's change, a rival's name): none yet.
         foreach (int i in new[] { 212, 214, 215, 311, 312, 340, 423, 572, 573, 587, 627, 628, 629, 696 }) a.somethings[i] = -1;
+        // The foreign powers' actions that CountryController offers as available (1) until done (2).
+        for (int i = 32; i <= 55; i++) if (i != 44) a.somethings[i] = 1;
+        a.somethings[431] = 1;
 
         a.regions = new Region[5];
         for (int r = 0; r < a.regions.Length; r++)
