@@ -15,7 +15,7 @@ public class EndingTests
     {
         string steam = Path.Combine(folder, "steam");
         Environment.SetEnvironmentVariable("STEAM_STANDIN", steam);
-        Host.Boot();
+        Game.Boot();
         Environment.SetEnvironmentVariable("STEAM_STANDIN", null);
         return Path.Combine(steam, "achievements.txt");
     }
@@ -98,7 +98,6 @@ public class EndingTests
         File.WriteAllText(Path.Combine(mod, "StartData.lua"), "function SetRules(n) end\nfunction SetStates(n) end");
         File.WriteAllText(Path.Combine(mod, "Endings.lua"), "function GetEndingNum() return 5, 1 end\n"
             + "function GetEndingText(n) return true, n,1,2,3,4,5,6,7, 8,9,10,11,12,13,14,15, 16,17,18,19,20,21,22,23 end");
-        typeof(LuaModManager).GetField("global1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, GlobalScript.inst);
         ModManager.inst.mods.Add(new Mod { type = ModType.Lua, folder = mod });
         ModManager.inst.loadedMod = 0;
         Game.OnMap(3, 3, true);

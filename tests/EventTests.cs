@@ -153,7 +153,6 @@ end
 function GetEventResultAndProcessIt(n, a) if n ~= 900 then return -1 end states.budget = 77 return 5 end");
         foreach (string file in new[] { "Modifies.lua", "Endings.lua" }) File.WriteAllText(Path.Combine(mod, file), "");
         File.WriteAllText(Path.Combine(mod, "StartData.lua"), "function SetRules(n) end function SetStates(n) end");
-        typeof(LuaModManager).GetField("global1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, GlobalScript.inst);
         ModManager.inst.mods.Add(new Mod { type = ModType.Lua, folder = mod });
         ModManager.inst.loadedMod = 0;
         GameState a = Game.OnMap(2, 0, false);
@@ -171,7 +170,6 @@ function GetEventResultAndProcessIt(n, a) if n ~= 900 then return -1 end states.
         Assert.Equal(("main=mod 0 | desc=mod 5 | additional=gui 145", 77, 0), (Shown(), a.budget, a.events[900].result));
         Press("next");
         Assert.NotEqual(900, EventsScript.GetEvent(a));
-        LuaModManager.modIsTurnedOn = false;
     }
 
     [Fact]

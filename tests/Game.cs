@@ -28,7 +28,17 @@ public static class Game
     public static void Start()
     {
         NewFolder();
+        Boot();
+    }
+
+    /// <summary>
+    /// The program's start in the current folder, as a new run of it: LuaModManager keeps the
+    /// GlobalScript of its first use, and the game has one for its whole run, so it is handed this one.
+    /// </summary>
+    public static void Boot()
+    {
         Host.Boot();
+        typeof(LuaModManager).GetField("global1", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, GlobalScript.inst);
     }
 
     /// <summary>A new game played to the main map (scene 5): the new-game screen, then the prologue skipped.</summary>

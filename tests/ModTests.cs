@@ -7,14 +7,8 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>Mods: the Workshop list, text mods (J18), Lua mods (J19) and the upload (J20).</summary>
-public class ModTests : IDisposable
+public class ModTests
 {
-    /// <summary>A Lua mod stays on for the process; the next test's game has none.</summary>
-    public void Dispose()
-    {
-        LuaModManager.modIsTurnedOn = false;
-    }
-
     /// <summary>A fresh folder with the Steam stand-in running from its steam/ folder.</summary>
     static string Steam()
     {
@@ -233,9 +227,7 @@ public class ModTests : IDisposable
         for (int i = 0; i < files.Length; i += 2)
             File.WriteAllText(Path.Combine(folder, files[i]), files[i + 1]);
         PlayerPrefs.SetString("mod", "4");
-        Host.Boot();
-        // LuaModManager keeps the GlobalScript of its first use; the game has one for its whole run.
-        typeof(LuaModManager).GetField("global1", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, GlobalScript.inst);
+        Game.Boot();
     }
 
     /// <summary>A new game (party 2, scenario 2 as its list sets it, achievements on, the new-game

@@ -186,8 +186,6 @@ public class NewGameTests
         foreach (string file in new[] { "Events.lua", "Modifies.lua", "Endings.lua" })
             File.WriteAllText(Path.Combine(mod, file), "");
         File.WriteAllText(Path.Combine(mod, "StartData.lua"), "function SetRules(n) end\nfunction SetStates(n) states.budget = 1234 end");
-        // LuaModManager keeps the GlobalScript of its first use; the game has one for its whole run.
-        typeof(LuaModManager).GetField("global1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, GlobalScript.inst);
         foreach (ModType type in new[] { ModType.Lua, ModType.Pure })
         {
             ModManager.inst.mods.Clear();

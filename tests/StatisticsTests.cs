@@ -80,7 +80,6 @@ public class StatisticsTests
             + "function SetModifiesPlace(n) if n == 250 then return 2 end return -1 end\nfunction SetModifiesInfluence() end");
         byte[] png = { 0x89, 80, 78, 71, 13, 10, 26, 10, 0, 0, 0, 13, 73, 72, 68, 82, 0, 0, 0, 128, 0, 0, 0, 128 };
         File.WriteAllBytes(Path.Combine(mod, "modifImg", "250.png"), png);
-        typeof(LuaModManager).GetField("global1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, GlobalScript.inst);
         ModManager.inst.mods.Clear();
         ModManager.inst.mods.Add(new Mod { type = ModType.Lua, folder = mod });
         ModManager.inst.loadedMod = 0;
