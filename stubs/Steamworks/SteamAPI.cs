@@ -15,8 +15,9 @@ namespace Steamworks
         public static bool Init()
         {
             string dir = Environment.GetEnvironmentVariable("STEAM_STANDIN");
+            Dispatcher.Clear();
             if (string.IsNullOrEmpty(dir))
-                return false;
+                return running = false;
             folder = System.IO.Path.GetFullPath(dir);
             System.IO.Directory.CreateDirectory(folder);
             SteamUserStats.Forget();
@@ -28,12 +29,6 @@ namespace Steamworks
         {
             if (running)
                 Dispatcher.Run();
-        }
-
-        public static void Shutdown()
-        {
-            running = false;
-            Dispatcher.Clear();
         }
     }
 

@@ -147,7 +147,6 @@ namespace Steamworks
                 m_handle = handle,
                 m_eResult = EResult.k_EResultOK,
                 m_unNumResultsReturned = (uint)ids.Length,
-                m_unTotalMatchingResults = (uint)ids.Length,
             });
         }
 

@@ -119,6 +119,5 @@ namespace Steamworks
         public UGCQueryHandle_t m_handle;
         public EResult m_eResult;
         public uint m_unNumResultsReturned;
-        public uint m_unTotalMatchingResults;
     }
 }
