@@ -474,6 +474,7 @@ public static class GameUtils
     {
         foreach (int i in new[] { 201, 204, 205, 338, 339, 535, 720, 722 })
             if (a.somethings[i] > 0) a.somethings[i]--;
+        LuaModManager.ModModifiesInfluence();
     }
 
     /// <summary>The player may act abroad as CountryController checks it: holding the power that law 19 gives.</summary>

@@ -253,7 +253,8 @@ public class ModTests
         + "function GetEventText(n) return 11, 12 end\n"
         + "function GetEventAnswers(n) answers.answer[0] = 1 answers.text_num[0] = 13 return true end\n"
         + "function GetEventResultAndProcessIt(n, a) states.somethings[11] = a + 7 return 14 end";
-    const string Modifies = "function SetModifiesDesc(n) return 1, 0 end function SetModifiesPlace(n) return 2 end";
+    const string Modifies = "function SetModifiesDesc(n) return 1, 0 end function SetModifiesPlace(n) return 2 end "
+        + "function SetModifiesInfluence() states.somethings[12] = states.somethings[12] + 5 end";
     const string Endings = "function GetEndingNum() return 3, states.somethings[10] end";
 
     [Fact]
@@ -280,6 +281,9 @@ public class ModTests
         Assert.Equal("mod 1", LanguageManager.inst.GetModificatorName(3));
         LuaModManager.ModGetEndingNum();
         Assert.Equal(new[] { 42, 3, 10 }, new[] { state.somethings[285], state.somethings[100], state.somethings[286] });
+        int before = state.somethings[12];
+        GameUtils.DailyChanges(state);
+        Assert.Equal(before + 5, state.somethings[12]);
     }
 
     [Fact]
