@@ -193,7 +193,7 @@ function GetEventResultAndProcessIt(n, a) if n ~= 900 then return -1 end states.
         a.modifies[190] = 10;
         Assert.Equal(("event 6731", 6729), (EventsScript.GetEventText(a, 721, out name, out fromMod), name));
         Assert.False(a.events_done[721]);
-        Assert.Equal((null, 0, false), (EventsScript.GetEventText(a, 300, out name, out fromMod), name, fromMod));
+        Assert.Equal((null, 0, false, true), (EventsScript.GetEventText(a, 300, out name, out fromMod), name, fromMod, a.events_done[300]));
         EventsScript.GetEventAnswers(a, 300, out int[] answers, out string[] opis);
         Assert.Equal((6, 6), (answers.Count(n => n == -1), opis.Count(o => o == null)));
         Assert.Null(EventsScript.GetEventResultAndProcessIt(a, 300, 0));

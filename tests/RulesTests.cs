@@ -37,17 +37,4 @@ public class RulesTests
         Assert.True(GameUtils.CalculateVote(a.laws, wish, Party.conservative, 0, calm, 500, rules));
         Assert.False(GameUtils.CalculateVote(wish, a.laws, Party.conservative, 0, calm, 500, rules));
     }
-
-    [Fact]
-    public void AnEventWithoutCodeGivesNothingButIsMarkedDone()
-    {
-        Game.NewFolder();
-        GameState a = Load<GameState>("scenario0");
-        Assert.Null(EventsScript.GetEventText(a, 5, out int name, out bool fromMod));
-        Assert.True(a.events_done[5]);
-        Assert.False(fromMod);
-        EventsScript.GetEventAnswers(a, 5, out int[] answers, out string[] opis);
-        Assert.All(answers, x => Assert.Equal(-1, x));
-        Assert.Null(EventsScript.GetEventResultAndProcessIt(a, 5, 0));
-    }
 }
