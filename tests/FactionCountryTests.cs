@@ -22,7 +22,7 @@ public class FactionCountryTests
     /// border_indication five, as the code writes them.</summary>
     static FactionController FactionScreen()
     {
-        SceneManager.LoadScene(8);
+        Game.Load(8);
         new GameObject("camera").AddComponent<Camera>();
         FactionController screen = Game.Screen<FactionController>(setup: c =>
         {
@@ -59,7 +59,7 @@ public class FactionCountryTests
     /// the actions and the manual (-120); info_text holds four lines, as the code writes them.</summary>
     static CountryController CountryScreen()
     {
-        SceneManager.LoadScene(9);
+        Game.Load(9);
         new GameObject("camera").AddComponent<Camera>();
         CountryController screen = Game.Screen<CountryController>(setup: c =>
         {

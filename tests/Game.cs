@@ -57,6 +57,13 @@ public static class Game
         return OnMap(party, 0, false);
     }
 
+    /// <summary>Loads the scene and runs the frame in which the engine finishes the load.</summary>
+    public static void Load(int scene)
+    {
+        UnityEngine.SceneManagement.SceneManager.LoadScene(scene);
+        Engine.Step();
+    }
+
     /// <summary>
     /// Builds the controller's object inactive, gives each of its empty inspector fields a plain
     /// object (arrays get arraySize entries unless the code already sized them), lets setup wire

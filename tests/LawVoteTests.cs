@@ -82,7 +82,7 @@ public class LawVoteTests
         GlobalScript.inst.gameState = (GameState)bf.Deserialize(new MemoryStream((Resources.Load("scenario/scenario0") as TextAsset).bytes));
         GlobalScript.inst.gameRules = (GameRules)bf.Deserialize(new MemoryStream((Resources.Load("scenario/scenario_rules0") as TextAsset).bytes));
         GlobalScript.inst.gameState.party = (Party)2;
-        SceneManager.LoadScene(5);
+        Game.Load(5);
         return GlobalScript.inst.gameState;
     }
 

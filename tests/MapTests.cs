@@ -159,9 +159,14 @@ public class MapTests
         Day(a);
         Assert.Equal((5, 0), (Scene, a.somethings[286]));
         a.modTurnOffEndings = false;
-        // The crisis is overcome in 2005, but the debt crisis, checked later, is the ending recorded.
+        a.budget = 0;
+        // The last day of the full term: its event still opens on the map, then scene 16 loads.
+        TextWriter err = Console.Error;
+        StringWriter log = new StringWriter();
+        Console.SetError(log);
         DayOn(a, new DateTime(2005, 1, 1));
-        Assert.Equal((16, 0, 10), (Scene, a.somethings[285], a.somethings[100]));
+        Console.SetError(err);
+        Assert.Equal((16, 2, 1, ""), (Scene, a.somethings[285], a.somethings[100], log.ToString()));
     }
 
     [Fact]

@@ -49,6 +49,7 @@ public class MenuTests
         Engine.Hover(credits.gameObject);
         Assert.Equal("gui 615", PopUpWindowManager.inst.textMesh.text);
         Engine.Click(credits.gameObject);
+        Engine.Step();
         Assert.Equal(3, Scene);
         Assert.False(PopUpWindowManager.inst.is_visible);
 
@@ -66,7 +67,7 @@ public class MenuTests
         Button<SceneSwitch>(k => { k.keyCode = KeyCode.N; k.scene = 4; });
         Engine.Step();
         Input.PressKey(KeyCode.N);
-        Engine.Step();
+        Steps(2);
         Assert.Equal(4, Scene);
     }
 
@@ -103,8 +104,9 @@ public class MenuTests
         UnityEngine.Object.DontDestroyOnLoad(camera);
         MessageManager.inst.ButtonPress();
         SceneManager.sceneLoaded += (s, m) => { if (s.buildIndex == 2) SettingsScreen(); };
-        SceneManager.LoadScene(1);
+        Game.Load(1);
         Engine.Click(Button<SettingsOpen>().gameObject);
+        Engine.Step();
         Assert.Equal(2, Scene);
 
         ChangeAll(960 + 1.79f * 108);
@@ -122,6 +124,7 @@ public class MenuTests
         Assert.Equal(ResolutionManager.inst.current_res, ResolutionManager.inst.temp_res);
 
         Engine.Click(Button<SettingsOpen>().gameObject);
+        Engine.Step();
         ChangeAll(960 + 0.995f * 108);
         Engine.Click(settings[6].gameObject);
         Engine.Step();
@@ -133,6 +136,7 @@ public class MenuTests
         Host.Boot();
         Assert.Equal(SystemLanguage.Russian, LanguageManager.inst.language);
         Assert.Equal(AutoSaveType.Week, SaveLoadManager.inst.autoSave);
+        Assert.Equal((2, false), (ResolutionManager.inst.current_res, ResolutionManager.inst.current_mode));
         Assert.True(GlobalScript.inst.need_to_auto_start_after_pause);
         Assert.Equal(Mathf.Log10(1.25f), MusicController.inst.GetComponent<AudioSource>().volume, 3);
         Assert.Equal(Mathf.Log10(1.25f), NoiseController.inst.GetComponent<AudioSource>().volume, 3);
@@ -171,7 +175,7 @@ public class MenuTests
 
         PopUpWindowManager.inst.Show(GUIText.restart_the_game);
         Assert.Equal("gui 7", PopUpWindowManager.inst.textMesh.text);
-        SceneManager.LoadScene(1);
+        Game.Load(1);
         Assert.False(PopUpWindowManager.inst.gameObject.activeSelf);
     }
 
@@ -237,8 +241,12 @@ public class MenuTests
                 Game.Wire(c.scrollScript);
             });
         };
-        SceneManager.LoadScene(5);
-        Engine.Click(Button<ManualOpen>(o => { o.section = 3; o.subsection = 2; }).gameObject);
+        Game.Load(5);
+        SimpleSceneScwitch2 open = Button<SimpleSceneScwitch2>(b => b.scene = (int)GameScene.Manual);
+        ManualOpen page = open.gameObject.AddComponent<ManualOpen>();
+        (page.section, page.subsection) = (3, 2);
+        Engine.Click(open.gameObject);
+        Engine.Step();
         Assert.Equal(20, Scene);
         Assert.Equal("system 1214", manual.contents[0].text);
         Assert.Equal("system 1280", manual.textMesh.text);

@@ -99,6 +99,7 @@ public class MinistrySelectTests
         Input.HoldKey(KeyCode.LeftAlt, false);
         Assert.Equal(new[] { 77, 233, 0 }, new[] { money[12], money[3], points[0] });
         Engine.Click(finish);
+        Engine.Step();
         Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
         Assert.Equal(owner, a.ministers.Select(m => m.owner));
         Assert.Equal(money, a.ministers.Select(m => m.have_money));
@@ -144,6 +145,7 @@ public class MinistrySelectTests
         Input.HoldKey(KeyCode.Backspace, true);
         Engine.Click(plus[4]);
         Engine.Click(finish);
+        Engine.Step();
         Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
         Assert.Equal(new[] { 3500, 100 }, new[] { a.ministers[4].have_money, a.ministers[4].pecent });
     }
@@ -160,6 +162,7 @@ public class MinistrySelectTests
         Assert.Equal(0, State("points")[0]);
         Assert.Equal(new[] { 327, 327, 300 }, new[] { money[1], money[7], money[13] });
         Engine.Click(finish);
+        Engine.Step();
         Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
         Assert.Equal(100, a.ministers.Sum(m => m.pecent));
     }

@@ -18,7 +18,7 @@ public class NewGameTests
     static GameSelectController NewGameScreen()
     {
         SceneManager.sceneLoaded += (scene, mode) => { if (scene.buildIndex == 15) prologue = PrologueScreen(); };
-        SceneManager.LoadScene(4);
+        Game.Load(4);
         GameSelectController screen = Game.Screen<GameSelectController>(setup: c =>
         {
             foreach (int num in new[] { 0, 1, 2, 3, 4, 5, 6, 10, 20 })

@@ -48,7 +48,7 @@ public class PartyMinistryTests
     /// flag (120), budget share +/- (121, 122) and the manual (-120).</summary>
     static MinistryController MinistryScreen()
     {
-        SceneManager.LoadScene(10);
+        Game.Load(10);
         MinistryController screen = Game.Screen<MinistryController>(setup: c =>
         {
             WireInfo(c.infoController);
@@ -87,7 +87,7 @@ public class PartyMinistryTests
     /// -4 family, -120 manual) and the 25 action buttons, button i sending (i / 5 + 1) * 10 + i % 5.</summary>
     static PartyController PartyScreen()
     {
-        SceneManager.LoadScene(12);
+        Game.Load(12);
         PartyController screen = Game.Screen<PartyController>(setup: c =>
         {
             WireInfo(c.infoController);

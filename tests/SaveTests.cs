@@ -99,7 +99,7 @@ public class SaveTests
         Save listed = SaveLoadManager.inst.saves["ironman-7"];
         Assert.Equal((new DateTime(1993, 4, 5), (Party)2, 7), (listed.date, listed.party, listed.special_save_number));
         SceneManager.sceneLoaded += OnSceneLoaded;
-        SceneManager.LoadScene(1);
+        Game.Load(1);
         OpenScreen(true);
         Assert.False(Buttons[2].activeInHierarchy);
         Select(Array.FindIndex(Controller.saveLocalControllers, c => c.save == listed));
@@ -208,7 +208,7 @@ public static class SaveScreen
         GlobalScript.inst.gameState = (GameState)new BinaryFormatter().Deserialize(new MemoryStream(data.bytes));
         GlobalScript.inst.gameState.party = (Party)2;
         GlobalScript.inst.gameState.date = new DateTime(1993, 4, 5);
-        SceneManager.LoadScene(5);
+        Game.Load(5);
     }
 
     /// <summary>Clicks a save (or load-only) button put into the active scene.</summary>

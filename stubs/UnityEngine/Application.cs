@@ -32,9 +32,14 @@ namespace UnityEngine
         public int height { get; set; }
     }
 
-    /// <summary>A 1920x1080 full-screen display; SetResolution changes what width, height and fullScreen answer.</summary>
+    /// <summary>
+    /// A 1920x1080 full-screen display. SetResolution's size and window mode are kept with the
+    /// stored settings (PlayerPrefs), as the engine keeps them, and come back at the next start.
+    /// </summary>
     public static class Screen
     {
+        const string WidthKey = "Screenmanager Resolution Width", HeightKey = "Screenmanager Resolution Height", ModeKey = "Screenmanager Fullscreen mode";
+
         static readonly Resolution[] all =
         {
             new Resolution { width = 1280, height = 720 },
@@ -43,9 +48,20 @@ namespace UnityEngine
             new Resolution { width = 1920, height = 1080 },
         };
 
-        public static int width { get; private set; } = 1920;
-        public static int height { get; private set; } = 1080;
-        public static bool fullScreen { get; set; } = true;
+        public static int width
+        {
+            get { return PlayerPrefs.HasKey(WidthKey) ? PlayerPrefs.GetInt(WidthKey) : 1920; }
+        }
+
+        public static int height
+        {
+            get { return PlayerPrefs.HasKey(HeightKey) ? PlayerPrefs.GetInt(HeightKey) : 1080; }
+        }
+
+        public static bool fullScreen
+        {
+            get { return !PlayerPrefs.HasKey(ModeKey) || PlayerPrefs.GetInt(ModeKey) == 1; }
+        }
 
         public static Resolution[] resolutions
         {
@@ -54,14 +70,9 @@ namespace UnityEngine
 
         public static void SetResolution(int width, int height, bool fullscreen)
         {
-            Screen.width = width;
-            Screen.height = height;
-            fullScreen = fullscreen;
-        }
-
-        internal static void ResetState()
-        {
-            SetResolution(1920, 1080, true);
+            PlayerPrefs.SetInt(WidthKey, width);
+            PlayerPrefs.SetInt(HeightKey, height);
+            PlayerPrefs.SetInt(ModeKey, fullscreen ? 1 : 0);
         }
     }
 

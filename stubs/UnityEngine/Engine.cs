@@ -49,7 +49,7 @@ namespace UnityEngine
 
     /// <summary>
     /// The driver: what the engine itself does, called by the host program and the tests.
-    /// A frame (Step) runs, in order: pending LoadSceneAsync loads, Start for scripts not yet
+    /// A frame (Step) runs, in order: pending scene loads, Start for scripts not yet
     /// started, OnMouseOver on the hovered object, Update, coroutines resumed after yield null or
     /// WaitForSeconds, LateUpdate, OnGUI for each key typed with TypeKey, coroutines resumed after
     /// WaitForEndOfFrame, then the objects marked by Destroy are destroyed. Time.time is advanced
@@ -142,7 +142,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Back to a fresh state: every object (kept ones too) is dropped without messages; scene handlers, scene 0, time, input, Event.current and the Random seed are reset. PlayerPrefs is not touched.</summary>
+        /// <summary>Back to a fresh state: every object (kept ones too) is dropped without messages; scene handlers, scene 0, time, input, Event.current and the Random seed are reset. PlayerPrefs (with the screen's resolution) is not touched.</summary>
         public static void Reset()
         {
             foreach (GameObject go in objects)
@@ -162,7 +162,6 @@ namespace UnityEngine
             Input.ResetState();
             Event.current = null;
             Random.InitState(0);
-            Screen.ResetState();
         }
 
         /// <summary>A click on the object's collider: OnMouseDown to its scripts (the object must be active).</summary>

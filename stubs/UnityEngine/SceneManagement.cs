@@ -47,15 +47,25 @@ namespace UnityEngine.SceneManagement
             return new Scene(active);
         }
 
-        /// <summary>Loads at once: destroys every object not kept by DontDestroyOnLoad, makes the scene active, raises sceneLoaded and activeSceneChanged.</summary>
+        /// <summary>
+        /// Loads at the start of the next Step, as the engine finishes a load in the next frame: the
+        /// rest of this frame still runs on the old scene. Then every object not kept by
+        /// DontDestroyOnLoad is destroyed, the scene becomes active and sceneLoaded and
+        /// activeSceneChanged are raised. An index that no scene has (below 0) is refused with an error.
+        /// </summary>
         public static void LoadScene(int sceneBuildIndex)
         {
-            Engine.LoadScene(sceneBuildIndex);
+            LoadSceneAsync(sceneBuildIndex);
         }
 
-        /// <summary>The same load, run at the start of the next Step.</summary>
+        /// <summary>The same load; null for an index that no scene has.</summary>
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
         {
+            if (sceneBuildIndex < 0)
+            {
+                Debug.LogError("Scene with build index " + sceneBuildIndex + " couldn't be loaded because it is not in the build settings.");
+                return null;
+            }
             AsyncOperation op = new AsyncOperation();
             Engine.LoadSceneNextFrame(sceneBuildIndex, op);
             return op;
