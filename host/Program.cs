@@ -39,7 +39,7 @@ public static class Host
         script.modmanager = Service<ModManager>("modmanager");
         script.message = MessageBox();
         script.language = Service<LanguageManager>("language");
-        script.sound = Service<NoiseController>("sound", typeof(AudioSource));
+        script.sound = Sound();
         script.music = Music();
         script.popup = PopUp();
         script.resolution = Service<ResolutionManager>("resolution");
@@ -89,6 +89,16 @@ public static class Host
         manager.scrollScript = manager.ScrollSystem.AddComponent<TextScrollScript>();
         manager.scrollScript.up = Child("up", go.transform);
         manager.scrollScript.down = Child("down", go.transform);
+        Child("button", go.transform).AddComponent<TextMessagerButtonScript>();
+        return go;
+    }
+
+    static GameObject Sound()
+    {
+        GameObject go = Service<NoiseController>("sound", typeof(AudioSource));
+        AudioClip[] clips = go.GetComponent<NoiseController>().clips;
+        for (int i = 0; i < clips.Length; i++)
+            clips[i] = new AudioClip();
         return go;
     }
 

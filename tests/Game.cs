@@ -41,6 +41,9 @@ public static class Game
         typeof(LuaModManager).GetField("global1", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, GlobalScript.inst);
     }
 
+    /// <summary>The close button that the start puts in the message box.</summary>
+    public static GameObject MessageButton => MessageManager.inst.transform.Find("button").gameObject;
+
     /// <summary>A new game played to the main map (scene 5): the new-game screen, then the prologue skipped.</summary>
     public static GameState OnMap(int party, int scenario, bool achievements)
     {

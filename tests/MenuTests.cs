@@ -143,7 +143,6 @@ public class MenuTests
     {
         Game.Start();
         MessageManager box = MessageManager.inst;
-        var next = Button<TextMessagerButtonScript>(parent: box);
         box.Message("mod text");
         box.Message(7);
         box.Message(7);
@@ -152,7 +151,7 @@ public class MenuTests
         var shown = new List<string>();
         while (box.gameObject.activeSelf)
         {
-            Engine.Click(next.gameObject);
+            Engine.Click(Game.MessageButton);
             shown.Add(box.gameObject.activeSelf ? box.textMesh.text : "closed");
         }
         Assert.Equal(new[] { "gui 7", "gui 6", "mod text", "closed" }, shown);

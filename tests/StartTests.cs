@@ -18,6 +18,19 @@ public class StartTests
         Assert.Equal("en", PlayerPrefs.GetString("language"));
         Assert.Equal(-1, ModManager.inst.loadedMod);
         Assert.NotNull(GameObject.Find("global"));
+        Engine.Click(Game.MessageButton);
+        Assert.False(MessageManager.inst.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void AButtonsHoverSoundsAreTheStartsClips()
+    {
+        Game.Start();
+        GameObject button = new GameObject("button");
+        button.AddComponent<SimpleSoundScript>();
+        Engine.Hover(button);
+        Engine.Leave(button);
+        Assert.All(NoiseController.inst.clips, Assert.NotNull);
     }
 
     [Fact]
