@@ -33,10 +33,10 @@ public class LanguageManager : MonoBehaviour, IInit
     /// </summary>
     int HandleMod()
     {
-        Debug.Log("handle: " + uint.Parse(PlayerPrefs.GetString("mod")));
+        Debug.Log("handle: " + ulong.Parse(PlayerPrefs.GetString("mod")));
         try
         {
-            PublishedFileId_t moddedFileID = new PublishedFileId_t(uint.Parse(PlayerPrefs.GetString("mod")));
+            PublishedFileId_t moddedFileID = new PublishedFileId_t(ulong.Parse(PlayerPrefs.GetString("mod")));
             ulong sizeOnDisk = 0;
             string filec;
             uint timeStamp;

@@ -96,7 +96,7 @@ public class SaveLoadManager : MonoBehaviour, IInit
     {
         if (saves.ContainsKey(name))
         {
-            if (saves[name].special_save_number == last_free_special_save_number - 1)
+            if (saves[name].special_save_number != -1 && saves[name].special_save_number == last_free_special_save_number - 1)
             {
                 last_free_special_save_number--;
             }

@@ -18,7 +18,7 @@ public class ModTests
     }
 
     /// <summary>A Workshop item: its folder with short_name.txt and compatibility.txt, and its details.</summary>
-    static string Item(string workshop, int id, string compatibility, string title = "")
+    static string Item(string workshop, long id, string compatibility, string title = "")
     {
         string folder = Path.Combine(workshop, id.ToString());
         Directory.CreateDirectory(folder);
@@ -30,7 +30,7 @@ public class ModTests
     }
 
     /// <summary>A text mod: the built-in English tables with each line marked "mod".</summary>
-    static string TextMod(string workshop, int id)
+    static string TextMod(string workshop, long id)
     {
         string folder = Item(workshop, id, "145", "title " + id);
         foreach (string table in new[] { "event_text", "gui_text", "system_text", "other_text", "credits_text" })
@@ -81,25 +81,26 @@ public class ModTests
     public void J18_TheModsScreenEnablesATextModWhoseTextsTheNextStartLoads()
     {
         string workshop = Steam();
-        TextMod(workshop, 5);
-        Item(workshop, 9, "lua");
+        TextMod(workshop, 5000000000);
+        Item(workshop, 9000000000, "lua");
         Host.Boot();
         ModLoader screen = ModsScreen();
-        Assert.Equal("short 5", screen.mods[0].transform.GetChild(0).GetComponent<TextMesh>().text);
-        Assert.Equal("short 9", screen.mods[1].transform.GetChild(0).GetComponent<TextMesh>().text);
+        Assert.Equal("short 5000000000", screen.mods[0].transform.GetChild(0).GetComponent<TextMesh>().text);
+        Assert.Equal("short 9000000000", screen.mods[1].transform.GetChild(0).GetComponent<TextMesh>().text);
         Assert.False(screen.mods[2].activeSelf);
 
         Engine.Click(screen.mods[0]);
         Engine.Step();
-        Assert.Equal("title 5\ngui 1922", screen.title.text);
-        Assert.Equal("desc 5", screen.descriptionHandler.textMesh.text);
+        Assert.Equal("title 5000000000\ngui 1922", screen.title.text);
+        Assert.Equal("desc 5000000000", screen.descriptionHandler.textMesh.text);
         Assert.NotNull(screen.img_mag.mainTexture);
         Engine.Click(screen.enableButton);
-        Assert.Equal("title 5\ngui 1456", screen.title.text);
+        Assert.Equal("title 5000000000\ngui 1456", screen.title.text);
         Assert.Equal("gui 7", Message());
-        Assert.Equal("5", PlayerPrefs.GetString("mod"));
+        Assert.Equal("5000000000", PlayerPrefs.GetString("mod"));
 
         Restart();
+        Assert.Equal(19, SceneManager.GetActiveScene().buildIndex);
         Assert.Equal(0, ModManager.inst.loadedMod);
         Assert.True(ModManager.inst.mods[0].activated);
         Assert.Equal("mod gui 6", LanguageManager.inst.gui_text[6]);

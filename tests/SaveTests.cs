@@ -60,6 +60,10 @@ public class SaveTests
         Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
         Assert.NotSame(played, GlobalScript.inst.gameState);
         Assert.Equal(new DateTime(1993, 5, 15), GlobalScript.inst.gameState.date);
+
+        GameState ironman = Game.OnMap(0, 2, true);
+        Assert.Equal((true, 0), (ironman.can_get_achivments, ironman.special_save_number));
+        Assert.True(File.Exists("saves/ironman-0.save"));
     }
 
     [Fact]
