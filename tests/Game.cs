@@ -60,6 +60,17 @@ public static class Game
         return OnMap(party, 0, false);
     }
 
+    /// <summary>What the engine logs as errors and exceptions while the action runs.</summary>
+    public static string Errors(Action action)
+    {
+        TextWriter err = Console.Error;
+        StringWriter log = new StringWriter();
+        Console.SetError(log);
+        try { action(); }
+        finally { Console.SetError(err); }
+        return log.ToString();
+    }
+
     /// <summary>Loads the scene and runs the frame in which the engine finishes the load.</summary>
     public static void Load(int scene)
     {

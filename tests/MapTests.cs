@@ -161,12 +161,8 @@ public class MapTests
         a.modTurnOffEndings = false;
         a.budget = 0;
         // The last day of the full term: its event still opens on the map, then scene 16 loads.
-        TextWriter err = Console.Error;
-        StringWriter log = new StringWriter();
-        Console.SetError(log);
-        DayOn(a, new DateTime(2005, 1, 1));
-        Console.SetError(err);
-        Assert.Equal((16, 2, 1, ""), (Scene, a.somethings[285], a.somethings[100], log.ToString()));
+        string errors = Game.Errors(() => DayOn(a, new DateTime(2005, 1, 1)));
+        Assert.Equal((16, 2, 1, ""), (Scene, a.somethings[285], a.somethings[100], errors));
     }
 
     [Fact]

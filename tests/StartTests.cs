@@ -28,9 +28,12 @@ public class StartTests
         Game.Start();
         GameObject button = new GameObject("button");
         button.AddComponent<SimpleSoundScript>();
-        Engine.Hover(button);
-        Engine.Leave(button);
-        Assert.All(NoiseController.inst.clips, Assert.NotNull);
+        Assert.Equal("", Game.Errors(() =>
+        {
+            Engine.Hover(button);
+            Engine.Leave(button);
+            for (int i = 0; i < 3; i++) Engine.Step();
+        }));
     }
 
     [Fact]

@@ -68,8 +68,10 @@ namespace UnityEngine
             from = Time.time;
         }
 
+        /// <summary>Sounds nothing; a null clip is refused with the engine's error.</summary>
         public void PlayOneShot(AudioClip clip)
         {
+            if (clip == null) Debug.LogError("PlayOneShot was called with a null AudioClip.");
         }
     }
 }
