@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -428,7 +429,8 @@ public static class GameUtils
     /// <summary>
     /// Parliament's deputies are shared out by support: each party's share of all voters, with the
     /// player's share times playerFactor, by largest remainder (as many seats as now, or 100).
-    /// A presidential vote also gives the presidency to the winner; a recorded one adds it to history.
+    /// A presidential vote also gives the presidency to the winner; a recorded one adds it to history
+    /// and each party's share of the vote, in percent, to its graph.
     /// </summary>
     public static void Elections(GameState a, float playerFactor, bool presidential, bool record)
     {
@@ -443,7 +445,11 @@ public static class GameUtils
             a.deputies[p]++;
         int winner = Array.IndexOf(share, share.Max());
         if (presidential) a.prez_num = winner;
-        if (record) a.elections.Add(new ElectionHistory { party = winner, percent = Mathf.RoundToInt(share[winner] / all * 100), date = a.date });
+        if (!record) return;
+        a.elections.Add(new ElectionHistory { party = winner, percent = Mathf.RoundToInt(share[winner] / all * 100), date = a.date });
+        List<float>[] graphs = { a.graph_party0_elections, a.graph_party1_elections, a.graph_party2_elections, a.graph_party3_elections, a.graph_party4_elections, a.graph_party5_elections, a.graph_party6_elections };
+        for (int p = 0; p < n; p++)
+            graphs[p].Add(Mathf.RoundToInt(share[p] / all * 100));
     }
 
     /// <summary>
@@ -469,12 +475,49 @@ public static class GameUtils
         return best;
     }
 
-    /// <summary>Runs down by one day the countdowns that the screens set (cooldowns and event timers).</summary>
+    /// <summary>
+    /// Runs down by one day the countdowns: the slots that the screens and events set to a number
+    /// of days and read as time left (cooldowns and event timers). A new year adds its graph points.
+    /// </summary>
     public static void DailyChanges(GameState a)
     {
-        foreach (int i in new[] { 201, 204, 205, 338, 339, 535, 720, 722 })
+        foreach (int i in Countdowns)
             if (a.somethings[i] > 0) a.somethings[i]--;
+        if (a.date.DayOfYear == 1) NewYear(a);
         LuaModManager.ModModifiesInfluence();
+    }
+
+    static readonly int[] Countdowns =
+    {
+        196, 200, 201, 202, 203, 204, 205, 206, 208, 209, 338, 339, 535, 566, 718, 720, 722, 724, 725, 726,
+        728, 729, 730, 731, 732, 733, 735, 736, 737, 738, 741, 743, 745, 748, 750, 751, 752, 753, 755, 762,
+        763, 765, 767, 770, 771, 772, 774, 776, 778, 779,
+    };
+
+    /// <summary>
+    /// Each region's life expectancy follows its prosperity again, and every yearly series gains a
+    /// point: those the prologue starts, counted as it counts them, and the economy panel's figures.
+    /// </summary>
+    static void NewYear(GameState a)
+    {
+        foreach (Region r in a.regions)
+            r.lifeData[0] = (int)CalculateLifeExpectancy(r);
+        a.graph_budget.Add(a.budget);
+        a.graphLefeExpectancy.Add(GetAvrgLifeExpectancy(a));
+        List<float>[] classes = { a.graph_low_cl, a.graph_moddle_cl, a.graph_high_cl }, prosperity = { a.graph_low_dost, a.graph_moddle_dost, a.graph_high_dost };
+        for (int c = 0; c < 3; c++)
+        {
+            classes[c].Add(a.regions.Sum(r => r.class_population[c]));
+            prosperity[c].Add(a.regions.Sum(r => r.class_population.Sum() * r.class_data[6 + c] / 10) / GetNumberOfPopulation(a));
+        }
+        List<float>[] types = { a.graph_type_gos, a.graph_type_smesh, a.graph_type_kr, a.graph_type_ko, a.graph_type_small };
+        for (int t = 0; t < types.Length; t++)
+            types[t].Add(GetNumberOfBusiness(t, a));
+        var (industry, gdp, perPerson, index) = StatisticsEconomyController.Figures(a);
+        a.graph_promka.Add((float)industry);
+        a.graph_vvp.Add((float)(gdp / 1000000000));
+        a.graph_vvp_people.Add((float)perPerson);
+        a.graph_ichr.Add((float)index);
     }
 
     /// <summary>The player may act abroad as CountryController checks it: holding the power that law 19 gives.</summary>

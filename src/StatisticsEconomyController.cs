@@ -165,6 +165,76 @@ public class StatisticsEconomyController : MonoBehaviour, IButtonPressReceiver
     public GameObject[] vkl = new GameObject[8];
 
     /// <summary>
+    /// The figures that the comparison view (region 7) shows beside its graphs: industry, GDP, GDP
+    /// per person and the development index. The new year's points on those graphs are these.
+    /// </summary>
+    public static (double, double, double, double) Figures(GameState gamestate)
+    {
+        double indicator1 = 0;
+        double[] indicator2 = new double[8];
+        double[] indicator3 = new double[3];
+        double indicator4 = 0;
+        double indicator5 = 0;
+        double indicator6 = 0;
+        foreach (Region x in gamestate.regions)
+        {
+            // Within one region, economy_data[0..2] is multiplied by economy_data[5..7]
+            // pairwise, then summed over all regions.
+            indicator2[0] += ((x.economy_data[0] * x.economy_data[5]));
+            indicator2[1] += ((x.economy_data[1] * x.economy_data[6]));
+            indicator2[2] += ((x.economy_data[2] * x.economy_data[7]));
+            indicator3[0] += x.class_population[0];
+            indicator3[1] += x.class_population[1];
+            indicator3[2] += x.class_population[2];
+            // Each class value is divided by 1000 and weighted by that class's population, so
+            // dividing the total by indicator3.Sum() gives a population-weighted average.
+            indicator4 += x.class_data[0] / 1000F * x.class_population[0] + x.class_data[1] / 1000F * x.class_population[1] + x.class_data[2] / 1000F * x.class_population[2];
+            // The three classes mix data[1] and data[6] with different weights. In each case
+            // the divisor equals the sum of the weights: (1 + 1) / 2, (1/2 + 1) / 1.5, and
+            // (1/3 + 1) / 1.33.
+            indicator5 += (((x.data[1] + x.data[6]) / 2) / 1000F * x.class_population[0])
+                + ((x.data[1] / 2 + x.data[6]) / 1.5F / 1000F * x.class_population[1])
+                + ((x.data[1] / 3 + x.data[6]) / 1.33F / 1000F * x.class_population[2]);
+            indicator6 += x.data[6] / 1000F * x.class_population[0] + x.data[6] / 1000F * x.class_population[1] + x.data[6] / 1000F * x.class_population[2];
+        }
+        // Each weighted sum is divided by that type's percentage of all income.
+        indicator1 = (indicator2[0] / GameUtils.GetPercentOfAllIncome(0, gamestate) + indicator2[1] / GameUtils.GetPercentOfAllIncome(1, gamestate) + indicator2[2] / GameUtils.GetPercentOfAllIncome(2, gamestate)) / 10;
+        // The modifiers are applied one after another as multipliers. For example,
+        // modifies[128] = 10 scales the value by 1 - 0.2 = 0.8.
+        if (gamestate.modifies[97] > 0)
+            indicator1 *= 0.75f;
+        if (gamestate.modifies[128] > 0)
+            indicator1 *= 1 - gamestate.modifies[128] / 100f * 2f;
+        if (gamestate.modifies[129] > 0)
+            indicator1 *= 1 - gamestate.modifies[129] / 100f * 2f;
+        if (gamestate.modifies[130] > 0)
+            indicator1 *= 1 + gamestate.modifies[130] / 100f * 2f;
+        double mmm;
+        // The population-weighted average of data[6] / 1000 is scaled to a percentage and then
+        // divided back by 100. A value of 0.1 therefore multiplies indicator1 by 0.9.
+        mmm = indicator6 / indicator3.Sum();
+        mmm *= 100;
+        if (mmm > 0)
+            indicator1 *= 1 - mmm / 100;
+        (double, double) tup = GameUtils.GetVVP(gamestate);
+        double indicator1Other = tup.Item1;
+        double indicator2Other = tup.Item2;
+        // class_data[6..8] are weighted by the population of classes 0..2 and divided by 10
+        // before they enter the development index.
+        indicator2[7] += gamestate.regions.Sum(b => b.class_population[0] * b.class_data[6] / 10);
+        indicator2[7] += gamestate.regions.Sum(b => b.class_population[1] * b.class_data[7] / 10);
+        indicator2[7] += gamestate.regions.Sum(b => b.class_population[2] * b.class_data[8] / 10);
+        // Three population-averaged components are summed, the cube root is taken, and the
+        // result is divided by 8. For example, a sum of 216 gives 6 / 8 = 0.75.
+        double indicator8 = Mathf.Pow((float)((indicator4 / indicator3.Sum() * 100 + indicator2[7] / indicator3.Sum() + (1 - indicator5 / indicator3.Sum()) * 100)), 1f/3) / 8;
+        // Before 1995 a fixed amount is subtracted for each year, the largest in 1992. From
+        // 1995 onward nothing is subtracted.
+        if (gamestate.date.Year < 1995)
+            indicator8 -= gamestate.date.Year == 1992 ? 0.036f : gamestate.date.Year == 1993 ? 0.026f : gamestate.date.Year == 1994 ? 0.016f : gamestate.date.Year == 1994 ? 0.006f : 0;
+        return (indicator1, indicator1Other, indicator2Other, indicator8);
+    }
+
+    /// <summary>
     /// Region 6 shows the national summary, region 7 shows the neighbour comparison graphs, and any
     /// other value is an index into gamestate.regions.
     /// </summary>
@@ -345,67 +415,7 @@ public class StatisticsEconomyController : MonoBehaviour, IButtonPressReceiver
             inside_graphController[15].StartMakingMultipleGraph(inside_ichr_pol.ToList(), arr1.Min(), arr1.Max());
             graphController[9].MakeShkalsByMyslef(arr1.Min(), arr1.Max());
 
-            double indicator1 = 0;
-            double[] indicator2 = new double[8];
-            double[] indicator3 = new double[3];
-            double indicator4 = 0;
-            double indicator5 = 0;
-            double indicator6 = 0;
-            foreach (Region x in gamestate.regions)
-            {
-                // Within one region, economy_data[0..2] is multiplied by economy_data[5..7]
-                // pairwise, then summed over all regions.
-                indicator2[0] += ((x.economy_data[0] * x.economy_data[5]));
-                indicator2[1] += ((x.economy_data[1] * x.economy_data[6]));
-                indicator2[2] += ((x.economy_data[2] * x.economy_data[7]));
-                indicator3[0] += x.class_population[0];
-                indicator3[1] += x.class_population[1];
-                indicator3[2] += x.class_population[2];
-                // Each class value is divided by 1000 and weighted by that class's population, so
-                // dividing the total by indicator3.Sum() gives a population-weighted average.
-                indicator4 += x.class_data[0] / 1000F * x.class_population[0] + x.class_data[1] / 1000F * x.class_population[1] + x.class_data[2] / 1000F * x.class_population[2];
-                // The three classes mix data[1] and data[6] with different weights. In each case
-                // the divisor equals the sum of the weights: (1 + 1) / 2, (1/2 + 1) / 1.5, and
-                // (1/3 + 1) / 1.33.
-                indicator5 += (((x.data[1] + x.data[6]) / 2) / 1000F * x.class_population[0])
-                    + ((x.data[1] / 2 + x.data[6]) / 1.5F / 1000F * x.class_population[1])
-                    + ((x.data[1] / 3 + x.data[6]) / 1.33F / 1000F * x.class_population[2]);
-                indicator6 += x.data[6] / 1000F * x.class_population[0] + x.data[6] / 1000F * x.class_population[1] + x.data[6] / 1000F * x.class_population[2];
-            }
-            // Each weighted sum is divided by that type's percentage of all income.
-            indicator1 = (indicator2[0] / GameUtils.GetPercentOfAllIncome(0, gamestate) + indicator2[1] / GameUtils.GetPercentOfAllIncome(1, gamestate) + indicator2[2] / GameUtils.GetPercentOfAllIncome(2, gamestate)) / 10;
-            // The modifiers are applied one after another as multipliers. For example,
-            // modifies[128] = 10 scales the value by 1 - 0.2 = 0.8.
-            if (gamestate.modifies[97] > 0)
-                indicator1 *= 0.75f;
-            if (gamestate.modifies[128] > 0)
-                indicator1 *= 1 - gamestate.modifies[128] / 100f * 2f;
-            if (gamestate.modifies[129] > 0)
-                indicator1 *= 1 - gamestate.modifies[129] / 100f * 2f;
-            if (gamestate.modifies[130] > 0)
-                indicator1 *= 1 + gamestate.modifies[130] / 100f * 2f;
-            double mmm;
-            // The population-weighted average of data[6] / 1000 is scaled to a percentage and then
-            // divided back by 100. A value of 0.1 therefore multiplies indicator1 by 0.9.
-            mmm = indicator6 / indicator3.Sum();
-            mmm *= 100;
-            if (mmm > 0)
-                indicator1 *= 1 - mmm / 100;
-            (double, double) tup = GameUtils.GetVVP(gamestate);
-            double indicator1Other = tup.Item1;
-            double indicator2Other = tup.Item2;
-            // class_data[6..8] are weighted by the population of classes 0..2 and divided by 10
-            // before they enter the development index.
-            indicator2[7] += gamestate.regions.Sum(b => b.class_population[0] * b.class_data[6] / 10);
-            indicator2[7] += gamestate.regions.Sum(b => b.class_population[1] * b.class_data[7] / 10);
-            indicator2[7] += gamestate.regions.Sum(b => b.class_population[2] * b.class_data[8] / 10);
-            // Three population-averaged components are summed, the cube root is taken, and the
-            // result is divided by 8. For example, a sum of 216 gives 6 / 8 = 0.75.
-            double indicator8 = Mathf.Pow((float)((indicator4 / indicator3.Sum() * 100 + indicator2[7] / indicator3.Sum() + (1 - indicator5 / indicator3.Sum()) * 100)), 1f/3) / 8;
-            // Before 1995 a fixed amount is subtracted for each year, the largest in 1992. From
-            // 1995 onward nothing is subtracted.
-            if (gamestate.date.Year < 1995)
-                indicator8 -= gamestate.date.Year == 1992 ? 0.036f : gamestate.date.Year == 1993 ? 0.026f : gamestate.date.Year == 1994 ? 0.016f : gamestate.date.Year == 1994 ? 0.006f : 0;
+            var (indicator1, indicator1Other, indicator2Other, indicator8) = Figures(gamestate);
             // The second half of the arguments rescales the same values: GDP by 160000000, the
             // second GDP value by 16, and the index as a percentage of 0.7.
             text.text = string.Format(LanguageManager.inst.gui_text[1610], '\n', indicator1, indicator1Other / 1000000000, indicator2Other, indicator8, indicator1Other / 160000000, indicator2Other / 16.0, indicator8 / 0.7 * 100.0, LanguageManager.inst.gui_text[1616]);

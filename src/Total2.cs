@@ -22,12 +22,12 @@ public class Total2 : MonoBehaviour {
         float min_point = get_points.Min();
         float y = 0f;
         // y is normalized to the list's own range. For the points 100..11000, the value 5000 maps
-        // to 4900/10900 ≈ 0.45.
+        // to 4900/10900 ≈ 0.45. A list that keeps one value has no range and lies at the bottom.
         float diapazon = max_point - min_point;
         for (int i = 0; i < get_points.Count; i++)
         {
             y = get_points[i] - min_point;
-            points_here[i] = new Vector4(x * i , y / diapazon , 0, 0);
+            points_here[i] = new Vector4(x * i , diapazon > 0 ? y / diapazon : 0, 0, 0);
         }
         MakeGraph(get_points.Count, points_here);
         if (is_for_elections == false)

@@ -121,7 +121,7 @@ public class EventTests
         Assert.Equal(7, SceneManager.GetActiveScene().buildIndex);
         Assert.Equal("main=event 6698 | desc2=event 4958 | desc=event 6699 | textevent=720", Shown());
         Press("next");
-        Assert.Equal("buttons_meshes0=event 6700 | buttons_meshes1=event 6706 | buttons_meshes2=event 6706 | buttons_meshes3=event 6706 | buttons_meshes4=event 6706 | buttons_meshes5=event 6716 | main=event 6698 | textevent=720", Shown());
+        Assert.Equal("buttons_meshes0=event 6700 | buttons_meshes1=event 6711 | buttons_meshes2=event 6711 | buttons_meshes3=event 6707 | buttons_meshes4=event 6707 | buttons_meshes5=event 6716 | main=event 6698 | textevent=720", Shown());
         Assert.False(GameObject.Find("buttons1"));
         Engine.Hover(GameObject.Find("buttons0"));
         Assert.Contains("text=event 6214: - 15", Shown());

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -8,7 +9,7 @@ using Xunit;
 /// <summary>J6: the main map (scene 5) as its scene wires it; the days pass.</summary>
 public class MapTests
 {
-    static TimeManager time;
+    internal static TimeManager time;
 
     static T Inactive<T>() where T : MonoBehaviour
     {
@@ -17,7 +18,7 @@ public class MapTests
         return go.AddComponent<T>();
     }
 
-    /// <summary>Scene 5: the event window and region panel (closed), the top bar, the map, the clock and its speed buttons.</summary>
+    /// <summary>Scene 5: the event window (its answers and Next) and region panel (closed), the top bar, the map, the clock and its speed buttons.</summary>
     static void MapScene()
     {
         new GameObject("Main Camera").AddComponent<Camera>();
@@ -51,11 +52,13 @@ public class MapTests
             (b.controller, b.num) = (events, i);
             events.ButtonScripts[i] = events.buttons[i].AddComponent<SimpleButtonScript>();
         }
+        EventButton next = new GameObject("next").AddComponent<EventButton>();
+        (next.controller, next.num) = (events, -1);
         foreach (MonoBehaviour c in new MonoBehaviour[] { info, map, time }) c.gameObject.SetActive(true);
     }
 
     /// <summary>A new game (the given party and scenario) with the prologue skipped: scene 5, the clock paused.</summary>
-    static GameState NewGameOnTheMap(int party = 2, int scenario = 0)
+    internal static GameState NewGameOnTheMap(int party = 2, int scenario = 0)
     {
         SceneManager.sceneLoaded += (scene, mode) => { if (scene.buildIndex == 5) MapScene(); };
         GameState a = NewGameTests.NewGame(party, scenario, false);
@@ -85,6 +88,26 @@ public class MapTests
     {
         a.date = day.AddDays(-1);
         Day(a);
+    }
+
+    /// <summary>
+    /// Plays the days at full speed, the rivals kept from putting bills (no means); an event that
+    /// opens is closed as a test closes it and the clock runs on. Gives the events that opened.
+    /// </summary>
+    internal static List<string> Play(GameState a, int days)
+    {
+        List<string> opened = new List<string>();
+        foreach (ThisParty p in a.parties.Where((p, i) => i != (int)a.party)) p.money = p.admin = 0;
+        Key(KeyCode.Alpha3);
+        for (int d = 0; d < days; d++)
+        {
+            Day(a);
+            if (!time.eventController.gameObject.activeSelf) continue;
+            opened.Add(time.textevent.text);
+            time.eventController.gameObject.SetActive(false);
+            Key(KeyCode.Alpha3);
+        }
+        return opened;
     }
 
     static string[] Saves() => Directory.Exists("saves") ? Directory.GetFiles("saves", "*.save").Select(Path.GetFileName).OrderBy(n => n).ToArray() : new string[0];
@@ -202,5 +225,14 @@ public class MapTests
         Key(KeyCode.Space);
         Day(a);
         Assert.Equal(7, Scene);
+    }
+
+    [Fact]
+    public void InScenario0Party1StartsWithoutTotalControlSoItsEventStaysAway()
+    {
+        Game.Start();
+        GameState a = NewGameOnTheMap(1);
+        Assert.DoesNotContain("429", Play(a, 30));
+        Assert.Equal((5, new DateTime(1991, 10, 1)), (Scene, a.date));
     }
 }

@@ -247,4 +247,25 @@ public class PartyMinistryTests
         Press("button10");
         Assert.Equal((99, 0), (p.money, a.cipr));
     }
+
+    [Fact]
+    public void AfterEvent740TheSocialistsPartyActionOpensAgainOnceItsDaysRunOut()
+    {
+        Game.Start();
+        GameState a = MapTests.NewGameOnTheMap(4);
+        (a.parties[4].smi_popularity, a.parties[4].data[0]) = (true, 1000); // unity kept above event 184's 400
+        a.factions[0].rel[4] = 0; // faction 0, not the player's ally, can be asked
+        a.date = new DateTime(1991, 10, 4); // 180 days on, the action's season (April 1992) has come
+        PartyScreen();
+        Press("button32");
+        for (int i = 0; i < 3; i++) Engine.Step();
+        Assert.Equal((5, "740"), (SceneManager.GetActiveScene().buildIndex, MapTests.time.textevent.text));
+        foreach (string button in new[] { "next", "buttons0", "next", "next" }) Press(button);
+        Assert.Equal((0, 180), (a.somethings[744], a.somethings[745]));
+        MapTests.Play(a, 180);
+        Assert.Equal((0, new DateTime(1992, 4, 1)), (a.somethings[745], a.date));
+        PartyScreen();
+        Press("button32");
+        Assert.Equal(1, a.somethings[744]);
+    }
 }

@@ -101,6 +101,7 @@ public class RegionWindowTests
         GameState a = MapScene(1);
         ThisParty me = a.parties[1];
         Region r = a.regions[1];
+        r.data[0] = 1; // the player holds the capital
         MapControllerScript.mode = MapControllerScript.MapMode.Support;
         time.speed = 4;
         map.RepaintMap();
@@ -166,11 +167,11 @@ public class RegionWindowTests
         Engine.Click(modes);
         Assert.Equal(MapControllerScript.MapMode.RegionParty, MapControllerScript.mode);
         Assert.EndsWith("system 23\n<color=green>system 497</color>\n", Popup);
-        Assert.Equal((1f / 7, 6f / 7), (map.regions[2].color.r, map.special.color.r));
-        Engine.Hover(map.regions[2].gameObject);
-        Assert.Equal((0f, 1f), (map.regions[2].color.r, map.regions[2].color.b));
-        Engine.Leave(map.regions[2].gameObject);
-        Assert.Equal(1f / 7, map.regions[2].color.r);
+        Assert.Equal((2f / 7, 6f / 7), (map.regions[3].color.r, map.special.color.r));
+        Engine.Hover(map.regions[3].gameObject);
+        Assert.Equal((0f, 1f), (map.regions[3].color.r, map.regions[3].color.b));
+        Engine.Leave(map.regions[3].gameObject);
+        Assert.Equal(2f / 7, map.regions[3].color.r);
         Engine.Click(modes);
         Assert.Equal((MapControllerScript.MapMode.Physic, Color.clear), (MapControllerScript.mode, map.regions[2].color));
 

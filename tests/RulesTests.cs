@@ -17,10 +17,10 @@ public class RulesTests
     {
         GameState a = Load<GameState>("scenario0");
         GameRules rules = Load<GameRules>("scenario_rules0");
-        a.somethings[201] = 10;
+        a.somethings[201] = a.somethings[198] = 10;
         GameUtils.DailyChanges(a);
-        Assert.Equal(9, a.somethings[201]);
-        Assert.Equal(0, a.somethings[338]);
+        // A cooldown runs down; a switch that is on (10) stays on, and a spent countdown stays at 0.
+        Assert.Equal((9, 10, 0), (a.somethings[201], a.somethings[198], a.somethings[338]));
 
         int seats = a.deputies.Sum() > 0 ? a.deputies.Sum() : 100;
         GameUtils.Elections(a, 1f, true, false);

@@ -1,5 +1,8 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -156,5 +159,32 @@ public class StatisticsTests
         Assert.Equal((0f, 50f), (GameUtils.GetPercentOfRegionIncome(a.regions[0], 0, a), GameUtils.GetPercentOfRegionBusiness(a.regions[0], 1)));
         a.regions = new[] { new Region() };
         Assert.Equal((0f, 0f, 0f), (GameUtils.GetPercentOfAllIncome(1, a), GameUtils.GetPercentOfAllBusiness(a, 1), GameUtils.GetPercentOfRegionIncome(a.regions[0], 1, a)));
+    }
+
+    /// <summary>What a graph hands its shader: one point per value, each at an x and a y in the panel.</summary>
+    static Vector4[] Points(Total2 t) => (Vector4[])((Dictionary<string, object>)typeof(Material).GetField("values", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(t.GetComponent<MeshRenderer>().sharedMaterial))["points"];
+
+    [Fact]
+    public void ANewYearGivesEveryGraphItsSecondPointAndTheRegionsTheirLifeExpectancyAndAnElectionEachPartyItsResult()
+    {
+        Game.Start();
+        GameState a = MapTests.NewGameOnTheMap(3);
+        Region capital = a.regions[1];
+        capital.class_data[6] += 100; // the capital's poor prosper
+        a.date = new DateTime(1991, 12, 31);
+        MapTests.Play(a, 1);
+        Engine.Click(GameObject.Find("speed0"));
+        Assert.Equal((new DateTime(1992, 1, 1), 713, "69.1 69.83"), (a.date, capital.lifeData[0], string.Join(" ", a.graphLefeExpectancy.Select(y => y.ToString("0.##")))));
+        GameUtils.Elections(a, 1f, false, true);
+        List<float>[] parties = { a.graph_party0_elections, a.graph_party1_elections, a.graph_party2_elections, a.graph_party3_elections, a.graph_party4_elections, a.graph_party5_elections, a.graph_party6_elections };
+        Assert.Equal("0 5;0 16;0 17;0 17;0 16;0 13;0 18", string.Join(";", parties.Select(g => string.Join(" ", g))));
+        StatisticControlller s = Screen();
+        foreach (int button in new[] { 1, 16, 2, 23, 3, 36, 37 }) Press(s, button);
+        StatisticsEconomyController economy = s.statisticsEconomyController;
+        foreach (Total2 graph in s.statisticsRegionController.graphController.Concat(economy.graphController).Concat(economy.inside_graphController).Append(s.statisticsPartyController.graphController))
+        {
+            Vector4[] points = Points(graph);
+            Assert.True(points.Length == 2 && points.All(p => p.x >= 0 && p.x <= 1 && p.y >= 0 && p.y <= 1), graph.name + ": " + string.Join(" ", points.Select(p => $"({p.x}, {p.y})")));
+        }
     }
 }

@@ -88,6 +88,9 @@ static class Program
             a.parties[p] = new ThisParty { money = 500, admin = 100 };
             a.parties[p].data = new IntArray(0, 1000, new[] { 500, 500, 500, 0 });
         }
+        // Each region is held by the party with the most supporters there, so no party starts with
+        // all five (total control, event 429, is what play is to win).
+        for (int r = 0; r < a.regions.Length; r++) a.regions[r].data[0] = GameUtils.GetMostPopularParty(a, r);
 
         int[] ally = { 2, 5, 1, 3, 1, 4, 6, 5 };
         a.factions = new Faction[Factions];
