@@ -4363,9 +4363,19 @@ public static class EventsScript {
     }
 
     /// <summary>
+    /// Scenario 5's MysticalScript takes its own chain (540..590, 595) and every number from 720 up.
+    /// </summary>
+    static bool Mystical(GameState a, int event_number) {
+        return a.scenario == 5 && (event_number >= 720 || MysticalScript.GetEventType(event_number) != 0);
+    }
+
+    /// <summary>
     /// The event's text, routed as GetEventType routes it: a running Lua mod first (its mod_text),
     /// then scenario 5's MysticalScript, then EventOblarixScript from 720 up. Marks the event done
-    /// before routing, so a script can clear its own flag. Other events have no text: null, name 0.
+    /// before routing, so a script can clear its own flag.
+    /// Stand-in: the other events (below 720, outside scenario 5's chain) have no code here; they show
+    /// no text (name 0), one answer (event text 6716, the scripts' shared decline answer) and their
+    /// result changes nothing.
     /// </summary>
     public static string GetEventText(GameState a, int event_number, out int event_name, out bool from_mod) {
         a.events_done[event_number] = true;
@@ -4376,14 +4386,14 @@ public static class EventsScript {
             return string.Format(LanguageManager.inst.mod_text[res], '\n');
         }
         event_name = 0;
-        if (a.scenario == 5) return MysticalScript.GetEventText(a, event_number, out event_name);
+        if (Mystical(a, event_number)) return MysticalScript.GetEventText(a, event_number, out event_name);
         if (event_number >= 720) return EventOblarixScript.GetEventText(a, event_number, out event_name);
-        return null;
+        return "";
     }
 
     /// <summary>
     /// The answers (text numbers, negative: shown but not selectable, -1: hidden) and their hover
-    /// hints, routed as GetEventText. Events with no answer code get none.
+    /// hints, routed as GetEventText (the stand-in's one answer included).
     /// </summary>
     public static void GetEventAnswers(GameState a, int event_number, out int[] answers, out string[] opis) {
         int[] mod_opis = null;
@@ -4396,8 +4406,9 @@ public static class EventsScript {
         }
         answers = Enumerable.Repeat(-1, 6).ToArray();
         opis = new string[6];
-        if (a.scenario == 5) MysticalScript.GetEventAnswers(a, event_number, answers, out opis);
+        if (Mystical(a, event_number)) MysticalScript.GetEventAnswers(a, event_number, answers, out opis);
         else if (event_number >= 720) EventOblarixScript.GetEventAnswers(a, event_number, ref answers, out opis);
+        else answers[0] = 6716;
     }
 
     /// <summary>
@@ -4406,7 +4417,7 @@ public static class EventsScript {
     public static string GetEventResultAndProcessIt(GameState a, int event_number, int answer) {
         int res = LuaModManager.ModGetRes(event_number, answer);
         if (res >= 0) return string.Format(LanguageManager.inst.mod_text[res], '\n');
-        if (a.scenario == 5) return MysticalScript.GetEventResultAndProcessIt(a, event_number, answer);
+        if (Mystical(a, event_number)) return MysticalScript.GetEventResultAndProcessIt(a, event_number, answer);
         if (event_number >= 720) return EventOblarixScript.GetEventResultAndProcessIt(a, event_number, answer);
         return null;
     }

@@ -29,7 +29,7 @@ public class EventTests
         return w;
     }
 
-    static DialogEventController DialogScene()
+    internal static DialogEventController DialogScene()
     {
         new GameObject("camera").AddComponent<Camera>();
         return Game.Screen<DialogEventController>(setup: d =>
@@ -173,7 +173,7 @@ function GetEventResultAndProcessIt(n, a) if n ~= 900 then return -1 end states.
     }
 
     [Fact]
-    public void Scenario5GoesToMysticalScriptFor720AndUpTooAnEventIsMarkedDoneBeforeItsScriptRunsAndEarlyEventsGetNothing()
+    public void Scenario5GoesToMysticalScriptFor720AndUpTooAnEventIsMarkedDoneBeforeItsScriptRunsAndOneWithNoCodeHasOneAnswerInScene7()
     {
         Game.Start();
         GameState a = Game.OnMap(2, 5, false);
@@ -188,14 +188,21 @@ function GetEventResultAndProcessIt(n, a) if n ~= 900 then return -1 end states.
         Assert.Equal((1, true, 0), (a.somethings[531], a.events_done[541], a.eventResults[541]));
         Press("next");
         Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
+        // 184 (type 2) lies outside scenario 5's chain and below 720: no code, the stand-in.
+        DialogEventController.StartEvent(184);
+        Engine.Step();
+        Assert.Equal("main=event 0 | desc2=event 4958 | textevent=184", Shown());
+        Press("next");
+        Assert.Equal("buttons_meshes0=event 6716 | main=event 0 | textevent=184", Shown());
+        Press("buttons0");
+        Press("next");
+        Assert.Equal(("main=event 0 | desc2=event 4958 | textevent=184", 0), (Shown(), a.events[184].result));
+        Press("next");
+        Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
         Assert.Equal(("event 1", 0), (EventsScript.GetEventText(a, 808, out int name, out bool fromMod), name));
         a.scenario = 0;
         a.modifies[190] = 10;
         Assert.Equal(("event 6731", 6729), (EventsScript.GetEventText(a, 721, out name, out fromMod), name));
         Assert.False(a.events_done[721]);
-        Assert.Equal((null, 0, false, true), (EventsScript.GetEventText(a, 300, out name, out fromMod), name, fromMod, a.events_done[300]));
-        EventsScript.GetEventAnswers(a, 300, out int[] answers, out string[] opis);
-        Assert.Equal((6, 6), (answers.Count(n => n == -1), opis.Count(o => o == null)));
-        Assert.Null(EventsScript.GetEventResultAndProcessIt(a, 300, 0));
     }
 }

@@ -15,7 +15,7 @@ public class LawVoteTests
     /// <summary>Scene 14: the fixed buttons 0..5, the seven parties (bribe buttons 100 + party), the
     /// seat chart (20000), the camera and a scroll list of 17 law rows, each a header with its five states and
     /// their description buttons, as SetObject and RepaintLaws read them.</summary>
-    static void OnSceneLoaded(Scene scene, LoadSceneMode mode)
+    internal static void OnSceneLoaded(Scene scene, LoadSceneMode mode)
     {
         if (scene.buildIndex != 14) return;
         new GameObject("camera").AddComponent<Camera>();
@@ -87,7 +87,7 @@ public class LawVoteTests
     }
 
     /// <summary>Clicks the active button of the screen that carries num.</summary>
-    static void Press(int num)
+    internal static void Press(int num)
     {
         GameObject go = All(screen.transform).First(t => t.gameObject.activeInHierarchy && t.GetComponent<GenericButtonPressScript>() is GenericButtonPressScript b && b.num == num).gameObject;
         Engine.Click(go);

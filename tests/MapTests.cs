@@ -17,7 +17,8 @@ public class MapTests
         return go.AddComponent<T>();
     }
 
-    /// <summary>Scene 5: the event window and region panel (closed), the top bar, the map, the clock and its speed buttons.</summary>
+    /// <summary>Scene 5: the event window (its answers under its answer panel, and Next) and region panel (closed),
+    /// the top bar, the map, the clock and its speed buttons.</summary>
     static void MapScene()
     {
         new GameObject("Main Camera").AddComponent<Camera>();
@@ -47,10 +48,16 @@ public class MapTests
         foreach (GameObject warning in time.info_crisis) warning.SetActive(false);
         for (int i = 0; i < 6; i++)
         {
+            events.buttons[i].transform.SetParent(events.buttons_system.transform);
+            events.buttons_text[i].transform.SetParent(events.buttons_system.transform);
+            events.buttons_meshes[i].transform.SetParent(events.buttons_text[i].transform);
             EventButton b = events.buttons[i].AddComponent<EventButton>();
             (b.controller, b.num) = (events, i);
             events.ButtonScripts[i] = events.buttons[i].AddComponent<SimpleButtonScript>();
         }
+        EventButton next = new GameObject("next").AddComponent<EventButton>();
+        next.transform.SetParent(events.transform);
+        (next.controller, next.num) = (events, -1);
         foreach (MonoBehaviour c in new MonoBehaviour[] { info, map, time }) c.gameObject.SetActive(true);
     }
 
@@ -202,5 +209,58 @@ public class MapTests
         Key(KeyCode.Space);
         Day(a);
         Assert.Equal(7, Scene);
+    }
+
+    /// <summary>
+    /// Plays on until the day given or an ending, as a player who answers each event with its first open answer, votes
+    /// each rival bill down and sets the clock running again. An event with no code here shows no text and one answer.
+    /// </summary>
+    static void PlayOn(GameState a, DateTime until)
+    {
+        for (int n = 0; n < 100000 && a.date < until && Scene is 5 or 7 or 14; n++)
+        {
+            GameObject answer = Enumerable.Range(0, 6).Select(i => GameObject.Find("buttons" + i)).FirstOrDefault(b => b);
+            EventController w = Scene == 5 ? time.eventController : null;
+            if (w && w.gameObject.activeSelf && int.Parse(time.textevent.text) < 720)
+            {
+                Assert.Equal("", w.desc.text);
+                if (w.buttons_system.activeSelf) Assert.Equal(new[] { "event 6716" }, w.buttons_meshes.Where(m => m.transform.parent.gameObject.activeSelf).Select(m => m.text));
+            }
+            if (Scene == 14)
+            {
+                LawVoteTests.Press(1);
+                LawVoteTests.Press(3);
+                Engine.Step();
+            }
+            else if (Scene == 7 || w.gameObject.activeSelf)
+            {
+                if (answer) Engine.Click(answer);
+                Engine.Click(GameObject.Find("next"));
+                Engine.Step();
+            }
+            else if (time.speed == 0) Key(KeyCode.Alpha3);
+            else Day(a);
+        }
+    }
+
+    [Fact]
+    public void PlayedOnEachEventWithNoCodeHereClosesWithItsOneAnswerAndTheFullTermEnds()
+    {
+        GameState Play(int party, int seed)
+        {
+            Game.Start();
+            UnityEngine.Random.InitState(seed);
+            SceneManager.sceneLoaded += (scene, mode) => { if (scene.buildIndex == 7) EventTests.DialogScene(); };
+            SceneManager.sceneLoaded += LawVoteTests.OnSceneLoaded;
+            return NewGameOnTheMap(party);
+        }
+        GameState a = Play(5, 0);
+        PlayOn(a, new DateTime(1992, 6, 1));
+        Assert.Equal((5, new DateTime(1992, 6, 1), 0, 0), (Scene, a.date, a.events[367].result, a.events[11].result));
+        // Another roll of the prologue: at somethings[28] = 1 (seed 0) event 420 comes back each time the map opens
+        // from 1994-07-05 on, as its result, which would end that, has no code here.
+        a = Play(2, 1);
+        PlayOn(a, DateTime.MaxValue);
+        Assert.Equal((16, new DateTime(2005, 1, 1), 2, 1), (Scene, a.date, a.somethings[285], a.somethings[100]));
     }
 }

@@ -86,7 +86,8 @@ static class Program
         for (int p = 0; p < Parties; p++)
         {
             a.parties[p] = new ThisParty { money = 500, admin = 100 };
-            a.parties[p].data = new IntArray(0, 1000, new[] { 500, 500, 500, 0 });
+            // Event 184 comes due while data[0] is below 600 for the nationalists (5), 400 for the others.
+            a.parties[p].data = new IntArray(0, 1000, new[] { p == 5 ? 600 : 500, 500, 500, 0 });
         }
 
         int[] ally = { 2, 5, 1, 3, 1, 4, 6, 5 };
