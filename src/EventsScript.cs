@@ -1041,8 +1041,17 @@ public static class EventsScript {
     /// run top to bottom and the first condition that holds wins, so moving a block up or down
     /// changes which event fires when several are eligible at once. Most one-off events guard
     /// themselves with events_done, so they stop matching once they have fired.
+    /// Stand-in: an event with no code here that was answered today does not come again that day
+    /// (scene 7 hands back to the map, which looks for an event as it opens).
     /// </summary>
     public static int GetEvent(GameState a) {
+        int ev = PickEvent(a);
+        return answered == (a, ev, a.date) ? -1 : ev;
+    }
+
+    static (GameState, int, System.DateTime) answered;
+
+    static int PickEvent(GameState a) {
         int res = -1;
         // The mod request is read before anything else so that it can answer even when the
         // built-in events are switched off.
@@ -4419,6 +4428,7 @@ public static class EventsScript {
         if (res >= 0) return string.Format(LanguageManager.inst.mod_text[res], '\n');
         if (Mystical(a, event_number)) return MysticalScript.GetEventResultAndProcessIt(a, event_number, answer);
         if (event_number >= 720) return EventOblarixScript.GetEventResultAndProcessIt(a, event_number, answer);
+        answered = (a, event_number, a.date);
         return null;
     }
 }

@@ -288,10 +288,10 @@ public class MapTests
         GameState a = OnMap(5, 0);
         PlayOn(a, new DateTime(1992, 6, 1));
         Assert.Equal((5, new DateTime(1992, 6, 1), 0, 0), (Scene, a.date, a.events[367].result, a.events[11].result));
-        // Another roll of the prologue: at somethings[28] = 1 (seed 0) event 420 comes back each time the map opens
-        // from 1994-07-05 on, as its result, which would end that, has no code here.
-        a = OnMap(2, 1);
+        // At seed 0 the prologue's roll somethings[28] is 1: from 1994-07-05 event 420 opens scene 7 once a day, as its
+        // result, which would end that, has no code here.
+        a = OnMap(2, 0);
         PlayOn(a, DateTime.MaxValue);
-        Assert.Equal((16, new DateTime(2005, 1, 1), 2, 1), (Scene, a.date, a.somethings[285], a.somethings[100]));
+        Assert.Equal((16, new DateTime(2005, 1, 1), 2, 1, 1, 0), (Scene, a.date, a.somethings[285], a.somethings[100], a.somethings[28], a.events[420].result));
     }
 }
