@@ -1,6 +1,7 @@
 // Stand-in for the game engine's API (not the engine): Resources read from files beside the built assembly, text and image assets (images are blank placeholders of the right size), WWW for file URLs.
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace UnityEngine
@@ -146,6 +147,14 @@ namespace UnityEngine
                 if (systemTypeInstance.IsInstanceOfType(asset)) return asset;
             }
             return null;
+        }
+
+        /// <summary>Every asset of the type in Resources/&lt;path&gt;/ (the Lua library looks for its scripts so).</summary>
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
+        {
+            string dir = Path.Combine(AppContext.BaseDirectory, "Resources", path);
+            if (!Directory.Exists(dir)) return new Object[0];
+            return Directory.GetFiles(dir).Select(f => Load(Path.Combine(path, Path.GetFileNameWithoutExtension(f)), systemTypeInstance)).Where(o => o != null).ToArray();
         }
 
         /// <summary>Does nothing.</summary>
