@@ -1041,17 +1041,8 @@ public static class EventsScript {
     /// run top to bottom and the first condition that holds wins, so moving a block up or down
     /// changes which event fires when several are eligible at once. Most one-off events guard
     /// themselves with events_done, so they stop matching once they have fired.
-    /// Stand-in: an event with no code here that was answered today does not come again that day
-    /// (scene 7 hands back to the map, which looks for an event as it opens).
     /// </summary>
     public static int GetEvent(GameState a) {
-        int ev = PickEvent(a);
-        return answered == (a, ev, a.date) ? -1 : ev;
-    }
-
-    static (GameState, int, System.DateTime) answered;
-
-    static int PickEvent(GameState a) {
         int res = -1;
         // The mod request is read before anything else so that it can answer even when the
         // built-in events are switched off.
@@ -4369,6 +4360,16 @@ public static class EventsScript {
         } else if (res >= 0) return res;
         // -1 means no event this turn.
         return -1;
+    }
+
+    static (GameState, int, System.DateTime) answered;
+
+    /// <summary>
+    /// Stand-in: whether the event is one with no code here that was answered today. The map, which
+    /// looks for an event as it opens (scene 7 hands back to it), does not show such an event again.
+    /// </summary>
+    public static bool AnsweredToday(GameState a, int event_number) {
+        return answered == (a, event_number, a.date);
     }
 
     /// <summary>

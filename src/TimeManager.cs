@@ -220,7 +220,7 @@ public class TimeManager : MonoBehaviour
 
     public void EventSearch() {
         int ev = EventsScript.GetEvent(GlobalScript.inst.gameState);
-        if(ev != -1) {
+        if(ev != -1 && !EventsScript.AnsweredToday(GlobalScript.inst.gameState, ev)) {
             ButtonDown(0);
             textevent.text = ev.ToString();
             eventController.MakeNewEvent(ev);
