@@ -61,9 +61,7 @@ public static class Host
 
     static TextMesh Text(string name, Transform parent)
     {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent);
-        TextMesh text = go.AddComponent<TextMesh>();
+        TextMesh text = Child(name, parent).AddComponent<TextMesh>();
         text.font = new Font();
         text.characterSize = 0.1f;
         Texts.Add(text);
@@ -79,8 +77,8 @@ public static class Host
 
     static GameObject MessageBox()
     {
-        GameObject go = new GameObject("message");
-        MessageManager manager = go.AddComponent<MessageManager>();
+        GameObject go = Service<MessageManager>("message");
+        MessageManager manager = go.GetComponent<MessageManager>();
         manager.textMesh = Text("text", go.transform);
         manager.fontMaterial = new Material();
         manager.text_max = Child("text_max", go.transform);
@@ -95,7 +93,7 @@ public static class Host
 
     static GameObject Sound()
     {
-        GameObject go = Service<NoiseController>("sound", typeof(AudioSource));
+        GameObject go = Service<NoiseController>("sound");
         AudioClip[] clips = go.GetComponent<NoiseController>().clips;
         for (int i = 0; i < clips.Length; i++)
             clips[i] = new AudioClip();
@@ -104,7 +102,7 @@ public static class Host
 
     static GameObject Music()
     {
-        GameObject go = Service<MusicController>("music", typeof(AudioSource));
+        GameObject go = Service<MusicController>("music");
         MusicController music = go.GetComponent<MusicController>();
         music.track_names = new int[music.clips.Length];
         for (int i = 0; i < music.clips.Length; i++)

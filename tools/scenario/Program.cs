@@ -13,12 +13,13 @@ static class Program
 
     static void Main(string[] args)
     {
-        string folder = args.Length > 0 ? args[0] : Path.Combine("Resources", "scenario");
+        string folder = Path.Combine("Resources", "scenario");
         Directory.CreateDirectory(folder);
+        GameRules rules = Rules();
         for (int n = 0; n < Scenarios; n++)
         {
             Write(Path.Combine(folder, $"scenario{n}.bytes"), State(n));
-            Write(Path.Combine(folder, $"scenario_rules{n}.bytes"), Rules());
+            Write(Path.Combine(folder, $"scenario_rules{n}.bytes"), rules);
         }
         Console.WriteLine($"{Scenarios} scenarios written to {folder}");
     }
@@ -51,20 +52,17 @@ static class Program
         a.agression = new[] { 200, 150, 100 };
         a.events_done = new bool[1000];
         a.eventResults = new int[1000];
-        a.events = new EventsClass[1000];
         for (int i = 0; i < a.events.Length; i++) a.events[i] = new EventsClass();
         for (int i = 0; i < a.laws.Length; i++) a.laws[i] = Math.Min(LawMax[i], 1 + i % 3);
         a.decisions = new Decision[0];
-        a.somethings[430] = -1; // no region chosen for a media campaign (event 291 waits for one)
-        a.somethings[84] = a.somethings[85] = -1; // no faction's closing event is due
-        // Counters and choices that the events read as running once they are 0 or more (wars, a minister's change, a rival's name): none yet.
-        foreach (int i in new[] { 212, 214, 215, 311, 312, 340, 423, 572, 573, 587, 627, 628, 629, 696 }) a.somethings[i] = -1;
-        a.somethings[445] = -1; // no faction sways the player's deputies (FactionController toggles it)
+        // Counters and choices that the events read as running once they are 0 or more (no region chosen for a media campaign
+        // 430, which event 291 waits for; no faction's closing event due 84, 85; wars, a minister's change, a rival's name),
+        // and 445, no faction sways the player's deputies (FactionController toggles it): none yet.
+        foreach (int i in new[] { 84, 85, 212, 214, 215, 311, 312, 340, 423, 430, 445, 572, 573, 587, 627, 628, 629, 696 }) a.somethings[i] = -1;
         // The foreign powers' actions that CountryController offers as available (1) until done (2).
         for (int i = 32; i <= 55; i++) if (i != 44) a.somethings[i] = 1;
         a.somethings[431] = 1;
 
-        a.regions = new Region[5];
         for (int r = 0; r < a.regions.Length; r++)
         {
             Region region = a.regions[r] = new Region();
@@ -82,11 +80,10 @@ static class Program
             }
         }
 
-        a.parties = new ThisParty[Parties];
         for (int p = 0; p < Parties; p++)
         {
             a.parties[p] = new ThisParty { money = 500, admin = 100 };
-            // Event 184 comes due while data[0] is below 600 for the nationalists (5), 400 for the others.
+            // After event 493, event 184 comes due while data[0] is below 600 for the nationalists (5), 250 for party 0, 400 for the others.
             a.parties[p].data = new IntArray(0, 1000, new[] { p == 5 ? 600 : 500, 500, 500, 0 });
         }
         // Each region is held by the party with the most supporters there, so no party starts with
@@ -103,24 +100,19 @@ static class Program
         }
 
         int[] owner = { 1, 1, 2, 3, 1, 6, 6, 4, 3, 1, 2, 6, 5, 1 };
-        a.ministers = new Minister[owner.Length];
         for (int m = 0; m < owner.Length; m++)
         {
             a.ministers[m] = new Minister { owner = owner[m], price = 100, nado = 300 };
             a.ministers[m].data = new IntArray(0, 1000, new[] { 0, 500 });
         }
 
-        a.countries = new Foreigner[2];
         a.countries[0] = new Foreigner { data = new IntArray(0, 1000, new[] { 300, 500, 300, 500, 500 }) };
         a.countries[1] = new Foreigner { data = new IntArray(0, 1000, new[] { 600, 500, 500, 500, 500 }) };
 
-        a.family = new Relative[3];
         for (int i = 0; i < 3; i++) a.family[i] = new Relative { loyal = 500, est = true };
         a.neighbors = new Neighbors[8];
         for (int i = 0; i < a.neighbors.Length; i++) a.neighbors[i] = new Neighbors();
-        a.coalitions = new Coalition[3];
         for (int i = 0; i < 3; i++) a.coalitions[i] = new Coalition(false, -1, -1, 0);
-        a.balanceinfoes = new BalansInfo[6];
         for (int i = 0; i < 6; i++) a.balanceinfoes[i] = new BalansInfo();
         a.dmz = new IntArray(0, 100, new[] { 20, 50, 50, 50, 40, 50, 0 });
         return a;
