@@ -145,7 +145,6 @@ namespace Steamworks
             return Dispatcher.Finish(new SteamUGCQueryCompleted_t
             {
                 m_handle = handle,
-                m_eResult = EResult.k_EResultOK,
                 m_unNumResultsReturned = (uint)ids.Length,
             });
         }

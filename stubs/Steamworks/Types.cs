@@ -5,7 +5,6 @@ namespace Steamworks
     public enum EResult
     {
         k_EResultOK = 1,
-        k_EResultFail = 2,
         k_EResultInvalidParam = 8,
         k_EResultFileNotFound = 9,
     }
@@ -33,16 +32,14 @@ namespace Steamworks
         public ulong m_GameID;
         public CGameID(AppId_t nAppID) { m_GameID = nAppID.m_AppId; }
         public static explicit operator ulong(CGameID that) { return that.m_GameID; }
-        public override string ToString() { return m_GameID.ToString(); }
     }
 
-    public struct PublishedFileId_t : System.IEquatable<PublishedFileId_t>
+    public struct PublishedFileId_t
     {
         public ulong m_PublishedFileId;
         public PublishedFileId_t(ulong value) { m_PublishedFileId = value; }
         public override string ToString() { return m_PublishedFileId.ToString(); }
-        public bool Equals(PublishedFileId_t other) { return m_PublishedFileId == other.m_PublishedFileId; }
-        public override bool Equals(object other) { return other is PublishedFileId_t o && Equals(o); }
+        public override bool Equals(object other) { return other is PublishedFileId_t o && m_PublishedFileId == o.m_PublishedFileId; }
         public override int GetHashCode() { return m_PublishedFileId.GetHashCode(); }
         public static bool operator ==(PublishedFileId_t x, PublishedFileId_t y) { return x.m_PublishedFileId == y.m_PublishedFileId; }
         public static bool operator !=(PublishedFileId_t x, PublishedFileId_t y) { return !(x == y); }
@@ -54,7 +51,6 @@ namespace Steamworks
         public static readonly SteamAPICall_t Invalid = new SteamAPICall_t(0);
         public ulong m_SteamAPICall;
         public SteamAPICall_t(ulong value) { m_SteamAPICall = value; }
-        public override string ToString() { return m_SteamAPICall.ToString(); }
     }
 
     public struct UGCUpdateHandle_t
@@ -62,7 +58,6 @@ namespace Steamworks
         public static readonly UGCUpdateHandle_t Invalid = new UGCUpdateHandle_t(0xffffffffffffffff);
         public ulong m_UGCUpdateHandle;
         public UGCUpdateHandle_t(ulong value) { m_UGCUpdateHandle = value; }
-        public override string ToString() { return m_UGCUpdateHandle.ToString(); }
     }
 
     public struct UGCQueryHandle_t
@@ -70,7 +65,6 @@ namespace Steamworks
         public static readonly UGCQueryHandle_t Invalid = new UGCQueryHandle_t(0xffffffffffffffff);
         public ulong m_UGCQueryHandle;
         public UGCQueryHandle_t(ulong value) { m_UGCQueryHandle = value; }
-        public override string ToString() { return m_UGCQueryHandle.ToString(); }
     }
 
     /// <summary>One Workshop item's details, as a UGC query returns them.</summary>
@@ -117,7 +111,6 @@ namespace Steamworks
     public struct SteamUGCQueryCompleted_t
     {
         public UGCQueryHandle_t m_handle;
-        public EResult m_eResult;
         public uint m_unNumResultsReturned;
     }
 }

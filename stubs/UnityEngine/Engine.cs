@@ -36,25 +36,13 @@ namespace UnityEngine
     {
     }
 
-    /// <summary>Resumes the coroutine in the first later frame whose Time.time is at least the given seconds after the yield.</summary>
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal readonly float seconds;
-
-        public WaitForSeconds(float seconds)
-        {
-            this.seconds = seconds;
-        }
-    }
-
     /// <summary>
     /// The driver: what the engine itself does, called by the host program and the tests.
     /// A frame (Step) runs, in order: pending scene loads, Start for scripts not yet
-    /// started, OnMouseOver on the hovered object, Update, coroutines resumed after yield null or
-    /// WaitForSeconds, LateUpdate, OnGUI for each key typed with TypeKey, coroutines resumed after
-    /// WaitForEndOfFrame, then the objects marked by Destroy are destroyed. Time.time is advanced
-    /// by Time.deltaTime at the start of each Step. An exception thrown by a script is written to
-    /// the console and the frame goes on, as the engine does.
+    /// started, OnMouseOver on the hovered object, Update, LateUpdate, OnGUI for each key typed
+    /// with TypeKey, coroutines resumed after WaitForEndOfFrame, then the objects marked by Destroy
+    /// are destroyed. Time.time is advanced by Time.deltaTime at the start of each Step. An
+    /// exception thrown by a script is written to the console and the frame goes on, as the engine does.
     /// </summary>
     public static class Engine
     {
@@ -62,15 +50,12 @@ namespace UnityEngine
         {
             public MonoBehaviour owner;
             public IEnumerator body;
-            public int frame;
-            public double wake;
         }
 
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Object> toDestroy = new List<Object>();
-        static readonly List<Routine> routines = new List<Routine>();
         static List<Routine> endOfFrame = new List<Routine>();
-        static readonly List<KeyValuePair<int, AsyncOperation>> pendingLoads = new List<KeyValuePair<int, AsyncOperation>>();
+        static readonly List<int> pendingLoads = new List<int>();
         static readonly Queue<Event> typed = new Queue<Event>();
         static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> messages = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
         static GameObject hovered;
@@ -87,13 +72,9 @@ namespace UnityEngine
             frame++;
             Input.BeginFrame();
 
-            List<KeyValuePair<int, AsyncOperation>> loads = new List<KeyValuePair<int, AsyncOperation>>(pendingLoads);
+            List<int> loads = new List<int>(pendingLoads);
             pendingLoads.Clear();
-            foreach (KeyValuePair<int, AsyncOperation> load in loads)
-            {
-                LoadScene(load.Key);
-                load.Value.isDone = true;
-            }
+            foreach (int load in loads) LoadScene(load);
 
             foreach (MonoBehaviour mb in Running())
             {
@@ -110,10 +91,6 @@ namespace UnityEngine
             {
                 if (mb.started && Runs(mb)) Send(mb, "Update");
             }
-
-            List<Routine> due = routines.FindAll(r => r.frame < frame && Now >= r.wake - 1e-6);
-            routines.RemoveAll(due.Contains);
-            foreach (Routine r in due) Resume(r);
 
             foreach (MonoBehaviour mb in Running())
             {
@@ -152,7 +129,6 @@ namespace UnityEngine
             }
             objects.Clear();
             toDestroy.Clear();
-            routines.Clear();
             endOfFrame.Clear();
             pendingLoads.Clear();
             typed.Clear();
@@ -176,7 +152,7 @@ namespace UnityEngine
             if (go == null || !go.activeInHierarchy) return;
             if (hovered != go)
             {
-                if (hovered != null && hovered.activeInHierarchy) SendAll(hovered, "OnMouseExit");
+                Leave(hovered);
                 hovered = go;
                 SendAll(go, "OnMouseEnter");
             }
@@ -341,9 +317,9 @@ namespace UnityEngine
             SceneManager.Activate(index);
         }
 
-        internal static void LoadSceneNextFrame(int index, AsyncOperation op)
+        internal static void LoadSceneNextFrame(int index)
         {
-            pendingLoads.Add(new KeyValuePair<int, AsyncOperation>(index, op));
+            pendingLoads.Add(index);
         }
 
         // ---- messages ----
@@ -411,21 +387,11 @@ namespace UnityEngine
                 Debug.LogException(e);
                 return;
             }
-            if (!more) return;
-            r.frame = frame;
-            object y = r.body.Current;
-            if (y is WaitForEndOfFrame)
-            {
-                endOfFrame.Add(r);
-                return;
-            }
-            r.wake = y is WaitForSeconds w ? Now + w.seconds : 0;
-            routines.Add(r);
+            if (more && r.body.Current is WaitForEndOfFrame) endOfFrame.Add(r);
         }
 
         static void StopCoroutines(MonoBehaviour mb)
         {
-            routines.RemoveAll(r => r.owner == mb);
             endOfFrame.RemoveAll(r => r.owner == mb);
         }
     }

@@ -239,11 +239,6 @@ namespace UnityEngine
         internal bool awoken;
         internal bool started;
 
-        public Coroutine StartCoroutine(IEnumerator routine)
-        {
-            return Engine.StartCoroutine(this, routine);
-        }
-
         public Coroutine StartCoroutine(string methodName)
         {
             MethodInfo m = Engine.FindMessage(GetType(), methodName);

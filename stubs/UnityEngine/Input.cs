@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
     /// <summary>
-    /// PressKey/PressMouse queue a press for the next Step: during that frame GetKeyDown (GetMouseButtonDown)
+    /// PressKey queues a press for the next Step: during that frame GetKeyDown (GetMouseButtonDown)
     /// and GetKey answer true and anyKeyDown is true; in the frame after, GetMouseButtonUp is true.
     /// Mouse button b is the key KeyCode.Mouse0 + b. HoldKey keeps GetKey true until released.
     /// </summary>
@@ -60,11 +60,6 @@ namespace UnityEngine
         {
             if (isHeld) held.Add(key);
             else held.Remove(key);
-        }
-
-        public static void PressMouse(int button)
-        {
-            queued.Add(KeyCode.Mouse0 + button);
         }
 
         public static void SetMousePosition(Vector3 position)

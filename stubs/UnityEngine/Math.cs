@@ -170,12 +170,5 @@ namespace UnityEngine
             if (minInclusive < maxExclusive) return (int)(minInclusive + (long)(rng.NextDouble() * ((long)maxExclusive - minInclusive)));
             return (int)(maxExclusive + 1 + (long)(rng.NextDouble() * ((long)minInclusive - maxExclusive)));
         }
-
-        /// <summary>Both ends inclusive.</summary>
-        public static float Range(float minInclusive, float maxInclusive)
-        {
-            float t = rng.Next(16777217) / 16777216f;
-            return minInclusive + (maxInclusive - minInclusive) * t;
-        }
     }
 }

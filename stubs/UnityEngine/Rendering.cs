@@ -10,7 +10,6 @@ namespace UnityEngine
         public Texture mainTexture { get; set; }
 
         public void SetFloat(string name, float value) { values[name] = value; }
-        public float GetFloat(string name) { return values.TryGetValue(name, out object v) && v is float f ? f : 0f; }
         public void SetInt(string name, int value) { values[name] = (float)value; }
         public void SetColor(string name, Color value) { values[name] = value; }
         public void SetColorArray(string name, Color[] values) { this.values[name] = values; }
@@ -171,20 +170,6 @@ namespace UnityEngine
         internal virtual bool Contains(Vector2 point)
         {
             return false;
-        }
-    }
-
-    /// <summary>A box of the given size (scaled by the object's scale) centred on the object.</summary>
-    public class BoxCollider2D : Collider2D
-    {
-        public Vector2 size { get; set; } = new Vector2(1, 1);
-
-        internal override bool Contains(Vector2 point)
-        {
-            Vector3 s = transform.lossyScale;
-            Vector3 c = transform.position;
-            float hx = System.Math.Abs(size.x * s.x) / 2, hy = System.Math.Abs(size.y * s.y) / 2;
-            return point.x >= c.x - hx && point.x <= c.x + hx && point.y >= c.y - hy && point.y <= c.y + hy;
         }
     }
 

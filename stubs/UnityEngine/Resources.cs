@@ -124,7 +124,8 @@ namespace UnityEngine
 
         public static Object Load(string path, Type systemTypeInstance)
         {
-            string basePath = Path.Combine(AppContext.BaseDirectory, "Resources", path.Replace('\\', '/'));
+            path = path.Replace('\\', '/');
+            string basePath = Path.Combine(AppContext.BaseDirectory, "Resources", path);
             foreach (string ext in new[] { ".txt", ".bytes", ".png" })
             {
                 string file = basePath + ext;
@@ -143,7 +144,7 @@ namespace UnityEngine
                         ? Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f))
                         : tex;
                 }
-                asset.name = Path.GetFileName(path.Replace('\\', '/'));
+                asset.name = Path.GetFileName(path);
                 if (systemTypeInstance.IsInstanceOfType(asset)) return asset;
             }
             return null;

@@ -3,10 +3,9 @@ using System;
 
 namespace UnityEngine
 {
-    /// <summary>What LoadSceneAsync returns; isDone turns true when the load has run (in the next Step).</summary>
+    /// <summary>What LoadSceneAsync returns.</summary>
     public class AsyncOperation : YieldInstruction
     {
-        public bool isDone { get; internal set; }
     }
 }
 
@@ -66,9 +65,8 @@ namespace UnityEngine.SceneManagement
                 Debug.LogError("Scene with build index " + sceneBuildIndex + " couldn't be loaded because it is not in the build settings.");
                 return null;
             }
-            AsyncOperation op = new AsyncOperation();
-            Engine.LoadSceneNextFrame(sceneBuildIndex, op);
-            return op;
+            Engine.LoadSceneNextFrame(sceneBuildIndex);
+            return new AsyncOperation();
         }
 
         internal static void Activate(int index)
