@@ -40,18 +40,16 @@ public class EndingTests
             });
         };
         if (GlobalScript.inst.gameState.somethings[286] == 10) SceneManager.LoadScene(16);
-        Step();
+        Game.Step();
         return screen;
     }
 
     static string[] Page(int button)
     {
         if (button >= 0) Engine.Click(screen.buttons[button].gameObject);
-        Step();
+        Game.Step();
         return new[] { screen.title.text, screen.textMesh.text, string.Join(",", screen.thenames.Select(t => t.text)) };
     }
-
-    static void Step() { for (int i = 0; i < 3; i++) Engine.Step(); }
 
     [Fact]
     public void AFullTermOpensTheEndingPagesStoresWhatItEarnsAndRemovesTheIronmanSave()
@@ -115,7 +113,7 @@ public class EndingTests
         Directory.CreateDirectory(Path.Combine(folder, "steam"));
         File.WriteAllText(Path.Combine(folder, "steam", "achievements.txt"), "NEW_ACHIEVEMENT_2_0\n");
         string store = Steam(folder);
-        Step();
+        Game.Step();
         AchManager ach = AchManager.inst;
         Assert.Equal(new[] { 32 }, Enumerable.Range(0, 100).Where(i => ach.Aches[i]));
         GlobalScript.inst.gameState = new GameState { scenario = 1, can_get_achivments = true };
@@ -125,10 +123,10 @@ public class EndingTests
         Assert.False(ach.Aches[5] || ach.Aches[6]);
         GlobalScript.inst.gameState.can_get_achivments = true;
         foreach (int n in new[] { 31, 64, 99 }) ach.UnlockAchievement(n);
-        Step();
+        Game.Step();
         Assert.Equal(new[] { "NEW_ACHIEVEMENT_1_31", "NEW_ACHIEVEMENT_2_0", "NEW_ACHIEVEMENT_3_0", "NEW_ACHIEVEMENT_3_35" }, File.ReadAllLines(store));
         ach.UnlockAchievement(-1);
-        Step();
+        Game.Step();
         Assert.Empty(File.ReadAllLines(store));
         Assert.DoesNotContain(true, ach.Aches);
     }

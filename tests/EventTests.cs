@@ -64,7 +64,7 @@ public class EventTests
         return n;
     }
 
-    static void Press(string name) { Engine.Click(GameObject.Find(name)); Engine.Step(); }
+    static void Press(string name) { Game.Press(name); Engine.Step(); }
 
     /// <summary>The texts on screen in the event window or dialog scene, and the hint box.</summary>
     static string Shown() => string.Join(" | ", Texts(GameObject.Find("EventController") ?? GameObject.Find("DialogEventController")).Concat(Texts(PopUpWindowManager.inst.gameObject)));

@@ -77,8 +77,6 @@ public class FactionCountryTests
         return screen;
     }
 
-    static void Press(string name) => Engine.Click(GameObject.Find(name));
-
     static int Scene() { Engine.Step(); return SceneManager.GetActiveScene().buildIndex; }
 
     static bool Green(TextMesh t) => t.color.Equals((Color)new Color32(0, 106, 39, 255));
@@ -89,26 +87,26 @@ public class FactionCountryTests
         GameState a = Game.OnMap(1);
         FactionController screen = FactionScreen();
         Assert.Equal("<color=#0027FF>gui 1505</color>", GameObject.Find("entry0").GetComponent<TextMesh>().text);
-        Press("button10");
+        Game.Press("button10");
         Assert.Equal((6400, 303, 325, 275), (a.parties[1].money, a.factions[0].data[4], a.factions[0].rel[1], a.factions[6].rel[1]));
         Assert.Equal("gui 255 32.5", screen.info_text[1].text);
-        Press("button30");
+        Game.Press("button30");
         Assert.Equal((303, 8), (a.factions[0].data[4], Scene()));
 
         a.factions[2].rel[1] = 500;
-        Press("entry2");
+        Game.Press("entry2");
         int law = GameUtils.LawFactionNo(a, GlobalScript.inst.gameRules, 2);
-        Press("button30");
+        Game.Press("button30");
         Assert.Equal((250, 14), (a.factions[2].data[4], Scene()));
         Assert.Equal(GlobalScript.inst.gameRules.laws[law].factions[2], PartyMinistryTests.Proposed()[law]);
 
         screen = FactionScreen();
         a.somethings[210] = 1;
-        Press("entry8");
-        Press("button12");
+        Game.Press("entry8");
+        Game.Press("button12");
         Assert.Equal((168, 1, "gui 641"), (a.somethings[211], a.somethings[168], screen.info_text[1].text));
-        Press("entry0");
-        Press("button17");
+        Game.Press("entry0");
+        Game.Press("button17");
         Assert.Equal((1, 5), (a.somethings[11], Scene()));
     }
 
@@ -118,39 +116,39 @@ public class FactionCountryTests
         GameState a = Game.OnMap(6);
         FactionController screen = FactionScreen();
         Assert.Equal((0, false), (a.factions[0].rel[6], screen.actions_buttons_column_0[0].active));
-        Press("button10");
+        Game.Press("button10");
         Assert.Equal(300, a.factions[0].data[4]);
         // A group whose every law is in force takes the cost of a vote but sends none; no coup to end.
         a.factions[1].rel[6] = 500;
-        Press("entry1");
+        Game.Press("entry1");
         for (int l = 0; l < a.laws.Length; l++) a.laws[l] = GlobalScript.inst.gameRules.laws[l].factions[1];
-        Press("button30");
-        Press("button16");
+        Game.Press("button30");
+        Game.Press("button16");
         Assert.Equal((250, 0, 8), (a.factions[1].data[4], a.somethings[12], Scene()));
 
         // Research: a later column waits for its year; a finished topic is not chosen again.
         a.somethings[210] = 6;
-        Press("entry8");
-        Press("button21");
+        Game.Press("entry8");
+        Game.Press("button21");
         a.somethings[166] = 20;
-        Press("button10");
+        Game.Press("button10");
         Assert.Equal(0, a.somethings[211]);
         Assert.True(Green(screen.actions_buttons_text[0]));
 
         // Radical movement: a column opens by relation, or by support unless the relation is past it;
         // 21 is never taken; 20 toggles its flag between -1 and the movement.
         (a.somethings[445], a.factions[7].rel[6]) = (-1, 300);
-        Press("entry7");
-        Press("button30");
-        Press("button23");
+        Game.Press("entry7");
+        Game.Press("button30");
+        Game.Press("button23");
         Assert.Equal((300, 500), (a.factions[7].rel[6], a.parties[6].data[0]));
         a.factions[7].rel[6] = 1000;
-        Press("button50");
+        Game.Press("button50");
         Assert.Equal((7, true), (a.somethings[445], Green(screen.actions_buttons_text[20])));
-        Press("button51");
-        Press("button50");
+        Game.Press("button51");
+        Game.Press("button50");
         a.factions[7].rel[6] = 800;
-        Press("button41");
+        Game.Press("button41");
         Assert.Equal((-1, 0, 810, 14), (a.somethings[445], a.modifies[215], a.factions[7].rel[6], Scene()));
     }
 
@@ -161,26 +159,26 @@ public class FactionCountryTests
         CountryController screen = CountryScreen();
         Assert.Equal(("gui 262 30", "1995"), (screen.info_text[0].text, screen.up_text[1].text));
         a.ministers[2].have_money = 300;
-        Press("button10");
+        Game.Press("button10");
         Assert.Equal((2, true), (a.somethings[32], Green(screen.actions_buttons_text[0])));
-        Press("button20");
+        Game.Press("button20");
         Assert.Equal(1, a.somethings[37]);
-        Press("button50");
+        Game.Press("button50");
         Assert.Equal((0, 3500), (a.modifies[85], a.budget));
         a.somethings[34] = 2;
-        Press("button50");
+        Game.Press("button50");
         Assert.Equal((500, 4000, 400, 590), (a.modifies[85], a.budget, a.countries[1].data[1], a.countries[1].data[0]));
 
-        Press("tab2");
+        Game.Press("tab2");
         Assert.Equal("gui 939", screen.actions_buttons_text[0].text);
         (a.somethings[211], a.somethings[168]) = (168, 1);
-        Press("button12");
+        Game.Press("button12");
         Assert.Equal((3, 3050, 250, 310), (a.somethings[168], a.parties[1].admin, a.ministers[2].have_money, a.countries[0].data[0]));
-        Press("button13");
-        Press("button13");
+        Game.Press("button13");
+        Game.Press("button13");
         Assert.Equal((10, 540, 3990), (a.somethings[339], a.countries[1].data[0], a.budget));
         for (int d = 0; d < 10; d++) GameUtils.DailyChanges(a);
-        Press("button13");
+        Game.Press("button13");
         Assert.Equal((10, 490), (a.somethings[339], a.countries[1].data[0]));
     }
 
@@ -192,24 +190,24 @@ public class FactionCountryTests
         (a.ministers[0].owner, a.prez_num, a.ministers[2].owner, a.ministers[2].have_money) = (1, 2, 1, 300);
         Assert.False(GameUtils.CanChooseInForeignEvents(a));
         CountryController screen = CountryScreen();
-        Press("button10");
+        Game.Press("button10");
         Assert.Equal(1, a.somethings[32]);
         a.ministers[2].owner = 2;
         Assert.True(GameUtils.CanChooseInForeignEvents(a));
         (a.somethings[45], a.date) = (2, new DateTime(1991, 9, 6));
-        Press("tab1");
-        Press("button50");
+        Game.Press("tab1");
+        Game.Press("button50");
         Assert.Equal((0, 3500), (a.modifies[86], a.budget));
-        Press("button10");
+        Game.Press("button10");
         Assert.Equal(2, a.somethings[32 + 13]);
 
         // The shared tab's second column opens at 25.0 influence and acts from 75.0.
-        Press("tab2");
-        Press("button20");
+        Game.Press("tab2");
+        Game.Press("button20");
         Assert.Equal(0, a.somethings[261]);
         a.countries[0].data[1] = 750;
-        Press("button20");
-        Press("button20");
+        Game.Press("button20");
+        Game.Press("button20");
         Assert.Equal((1, 350), (a.somethings[261], a.countries[1].data[1]));
     }
 }

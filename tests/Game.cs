@@ -41,8 +41,24 @@ public static class Game
         typeof(LuaModManager).GetField("global1", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, GlobalScript.inst);
     }
 
+    /// <summary>A new run of the program in the current folder: a fresh engine, then the host's start.</summary>
+    public static void Restart()
+    {
+        Engine.Reset();
+        Host.Boot();
+    }
+
     /// <summary>The close button that the start puts in the message box.</summary>
     public static GameObject MessageButton => MessageManager.inst.transform.Find("button").gameObject;
+
+    /// <summary>Clicks the object of that name.</summary>
+    public static void Press(string name) => Engine.Click(GameObject.Find(name));
+
+    /// <summary>The build index of the active scene.</summary>
+    public static int Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex;
+
+    /// <summary>Runs that many frames.</summary>
+    public static void Step(int frames = 3) { for (int i = 0; i < frames; i++) Engine.Step(); }
 
     /// <summary>A new game played to the main map (scene 5): the new-game screen, then the prologue skipped.</summary>
     public static GameState OnMap(int party, int scenario, bool achievements)

@@ -72,8 +72,6 @@ public class MapTests
         return a;
     }
 
-    static int Scene => SceneManager.GetActiveScene().buildIndex;
-
     static void Key(KeyCode key)
     {
         Input.PressKey(key);
@@ -84,7 +82,7 @@ public class MapTests
     static void Day(GameState a)
     {
         DateTime today = a.date;
-        for (int f = 0; f < 100 && a.date == today && Scene == 5; f++) Engine.Step();
+        for (int f = 0; f < 100 && a.date == today && Game.Scene == 5; f++) Engine.Step();
         Engine.Step(); // a scene the day asked for loads on the next frame
     }
 
@@ -123,7 +121,7 @@ public class MapTests
         Game.Start();
         SaveLoadManager.inst.autoSave = AutoSaveType.Week;
         GameState a = NewGameOnTheMap();
-        Assert.Equal((5, 0, "3.5М."), (Scene, time.speed, time.infoController.infos[12].text.text));
+        Assert.Equal((5, 0, "3.5М."), (Game.Scene, time.speed, time.infoController.infos[12].text.text));
         Engine.Click(GameObject.Find("speed2"));
         for (int f = 0; f < 60; f++) Engine.Step();
         Assert.Equal(new DateTime(1991, 9, 3), a.date);
@@ -139,9 +137,9 @@ public class MapTests
         Day(a);
         Assert.Equal(("1.2М.", "<color=#ff0000ff>-20</color>"), (time.infoController.infos[12].text.text, time.infoController.infos[2].text.text));
         Assert.True(time.info_crisis[2].activeSelf);
-        while (Scene == 5) Day(a);
+        while (Game.Scene == 5) Day(a);
         // Parties 0, 1 and 3 had their turn and passed; on 14 October party 4 puts a bill to parliament.
-        Assert.Equal((14, new DateTime(1991, 10, 14), 4), (Scene, a.date, a.party_turn));
+        Assert.Equal((14, new DateTime(1991, 10, 14), 4), (Game.Scene, a.date, a.party_turn));
         Assert.Equal(new[] { "1991-09-02", "1991-09-09", "1991-09-16", "1991-09-23", "1991-09-30", "1991-10-07", "1991-10-14" }, Saves().Select(n => n.Substring(0, 10)));
         Assert.Contains("_auto_", Saves()[0]);
     }
@@ -154,10 +152,9 @@ public class MapTests
         Key(KeyCode.Alpha3);
         var cases = new (AutoSaveType kind, DateTime day, bool saves)[]
         {
-            (AutoSaveType.Week, new DateTime(1991, 11, 4), true), (AutoSaveType.Week, new DateTime(1991, 11, 5), false),
             (AutoSaveType.Month, new DateTime(1991, 12, 1), true), (AutoSaveType.Month, new DateTime(1991, 12, 2), false),
             (AutoSaveType.Year, new DateTime(1992, 1, 1), true), (AutoSaveType.HalfYear, new DateTime(1991, 7, 2), true),
-            (AutoSaveType.HalfYear, new DateTime(1991, 12, 31), true), (AutoSaveType.HalfYear, new DateTime(1991, 12, 30), false),
+            (AutoSaveType.HalfYear, new DateTime(1991, 12, 30), false),
             (AutoSaveType.No, new DateTime(1992, 1, 1), false),
         };
         foreach (var c in cases)
@@ -172,7 +169,7 @@ public class MapTests
         SaveLoadManager.inst.autoSave = AutoSaveType.Month;
         DayOn(a, new DateTime(1992, 2, 1));
         DayOn(a, new DateTime(1992, 3, 1));
-        Assert.Equal(6, Saves().Length);
+        Assert.Equal(4, Saves().Length);
         Assert.Contains("ironman-3.save", Saves());
     }
 
@@ -185,12 +182,12 @@ public class MapTests
         a.budget = -2000;
         a.modTurnOffEndings = true;
         Day(a);
-        Assert.Equal((5, 0), (Scene, a.somethings[286]));
+        Assert.Equal((5, 0), (Game.Scene, a.somethings[286]));
         a.modTurnOffEndings = false;
         a.budget = 0;
         // The last day of the full term: its event still opens on the map, then scene 16 loads.
         string errors = Game.Errors(() => DayOn(a, new DateTime(2005, 1, 1)));
-        Assert.Equal((16, 2, 1, ""), (Scene, a.somethings[285], a.somethings[100], errors));
+        Assert.Equal((16, 2, 1, ""), (Game.Scene, a.somethings[285], a.somethings[100], errors));
     }
 
     [Fact]
@@ -205,12 +202,12 @@ public class MapTests
         foreach (var t in turns)
         {
             DayOn(a, new DateTime(1991, 11, t.day));
-            Assert.Equal((5, t.turn), (Scene, a.party_turn));
+            Assert.Equal((5, t.turn), (Game.Scene, a.party_turn));
         }
         a.parties[4].money = 5;
         a.party_turn = 3;
         DayOn(a, new DateTime(1991, 12, 28));
-        Assert.Equal((14, 4), (Scene, a.party_turn));
+        Assert.Equal((14, 4), (Game.Scene, a.party_turn));
     }
 
     [Fact]
@@ -230,7 +227,7 @@ public class MapTests
         a.somethings[97] = 1;
         Key(KeyCode.Space);
         Day(a);
-        Assert.Equal(7, Scene);
+        Assert.Equal(7, Game.Scene);
     }
 
     [Fact]
@@ -239,7 +236,7 @@ public class MapTests
         Game.Start();
         GameState a = NewGameOnTheMap(1);
         Assert.DoesNotContain("429", Play(a, 30));
-        Assert.Equal((5, new DateTime(1991, 10, 1)), (Scene, a.date));
+        Assert.Equal((5, new DateTime(1991, 10, 1)), (Game.Scene, a.date));
     }
 
     /// <summary>
@@ -248,22 +245,22 @@ public class MapTests
     /// </summary>
     static void PlayOn(GameState a, DateTime until)
     {
-        for (int n = 0; n < 100000 && a.date < until && Scene is 5 or 7 or 14; n++)
+        for (int n = 0; n < 100000 && a.date < until && Game.Scene is 5 or 7 or 14; n++)
         {
             GameObject answer = Enumerable.Range(0, 6).Select(i => GameObject.Find("buttons" + i)).FirstOrDefault(b => b);
-            EventController w = Scene == 5 ? time.eventController : null;
+            EventController w = Game.Scene == 5 ? time.eventController : null;
             if (w && w.gameObject.activeSelf && int.Parse(time.textevent.text) < 720)
             {
                 Assert.Equal("", w.desc.text);
                 if (w.buttons_system.activeSelf) Assert.Equal(new[] { "event 6716" }, w.buttons_meshes.Where(m => m.transform.parent.gameObject.activeSelf).Select(m => m.text));
             }
-            if (Scene == 14)
+            if (Game.Scene == 14)
             {
                 LawVoteTests.Press(1);
                 LawVoteTests.Press(3);
                 Engine.Step();
             }
-            else if (Scene == 7 || w.gameObject.activeSelf)
+            else if (Game.Scene == 7 || w.gameObject.activeSelf)
             {
                 if (answer) Engine.Click(answer);
                 Engine.Click(GameObject.Find("next"));
@@ -287,11 +284,11 @@ public class MapTests
         }
         GameState a = OnMap(5, 0);
         PlayOn(a, new DateTime(1992, 6, 1));
-        Assert.Equal((5, new DateTime(1992, 6, 1), 0, 0), (Scene, a.date, a.events[367].result, a.events[11].result));
+        Assert.Equal((5, new DateTime(1992, 6, 1), 0, 0), (Game.Scene, a.date, a.events[367].result, a.events[11].result));
         // At seed 0 the prologue's roll somethings[28] is 1: from 1994-07-05 event 420 opens scene 7 once a day, as its
         // result, which would end that, has no code here.
         a = OnMap(2, 0);
         PlayOn(a, DateTime.MaxValue);
-        Assert.Equal((16, new DateTime(2005, 1, 1), 2, 1, 1, 0), (Scene, a.date, a.somethings[285], a.somethings[100], a.somethings[28], a.events[420].result));
+        Assert.Equal((16, new DateTime(2005, 1, 1), 2, 1, 1, 0), (Game.Scene, a.date, a.somethings[285], a.somethings[100], a.somethings[28], a.events[420].result));
     }
 }

@@ -8,13 +8,6 @@ using Xunit;
 /// <summary>Menus, settings, messages and tooltips, music and the manual, on their screens as a scene wires them.</summary>
 public class MenuTests
 {
-    static int Scene => SceneManager.GetActiveScene().buildIndex;
-
-    static void Steps(int n)
-    {
-        for (int i = 0; i < n; i++) Engine.Step();
-    }
-
     static T Button<T>(Action<T> setup = null, Component parent = null) where T : MonoBehaviour
     {
         T button = Game.Screen(1, setup);
@@ -34,23 +27,23 @@ public class MenuTests
         Game.Start();
         new GameObject("camera").AddComponent<Camera>();
         Game.Screen<DisclamerScript>();
-        Steps(290);
-        Assert.Equal(19, Scene);
-        Steps(20);
-        Assert.Equal(1, Scene);
+        Game.Step(290);
+        Assert.Equal(19, Game.Scene);
+        Game.Step(20);
+        Assert.Equal(1, Game.Scene);
 
         var tipOnly = Button<SimpleSceneScwitch2>(b => b.scene = -(int)GameScene.Tutorial);
         Engine.Hover(tipOnly.gameObject);
         Assert.Equal("gui 830", PopUpWindowManager.inst.textMesh.text);
         Engine.Click(tipOnly.gameObject);
         Engine.Step();
-        Assert.Equal(1, Scene);
+        Assert.Equal(1, Game.Scene);
         var credits = Button<SimpleSceneScwitch2>(b => b.scene = (int)GameScene.Credits);
         Engine.Hover(credits.gameObject);
         Assert.Equal("gui 615", PopUpWindowManager.inst.textMesh.text);
         Engine.Click(credits.gameObject);
         Engine.Step();
-        Assert.Equal(3, Scene);
+        Assert.Equal(3, Game.Scene);
         Assert.False(PopUpWindowManager.inst.is_visible);
 
         var screen = Game.Screen<CreditsScript>(setup: c => c.gameObject.AddComponent<TextMesh>());
@@ -60,15 +53,15 @@ public class MenuTests
         Input.PressKey(KeyCode.Space);
         Engine.Step();
         Input.PressKey(KeyCode.Return);
-        Steps(3);
-        Assert.Equal(1, Scene);
+        Game.Step(3);
+        Assert.Equal(1, Game.Scene);
         Assert.Equal(1, loads);
 
         Button<SceneSwitch>(k => { k.keyCode = KeyCode.N; k.scene = 4; });
         Engine.Step();
         Input.PressKey(KeyCode.N);
-        Steps(2);
-        Assert.Equal(4, Scene);
+        Game.Step(2);
+        Assert.Equal(4, Game.Scene);
     }
 
     static readonly List<Component> settings = new List<Component>();
@@ -107,15 +100,15 @@ public class MenuTests
         Game.Load(1);
         Engine.Click(Button<SettingsOpen>().gameObject);
         Engine.Step();
-        Assert.Equal(2, Scene);
+        Assert.Equal(2, Game.Scene);
 
         ChangeAll(960 + 1.79f * 108);
         Assert.Equal("Russian", ((LanguageSwitchScript)settings[0]).text.text);
         Assert.Equal("1600x900", ((ResolutionSettings)settings[1]).text.text);
         Assert.Equal(0.5f, PlayerPrefs.GetFloat("mus_v"), 3);
         Input.PressKey(KeyCode.Escape);
-        Steps(2);
-        Assert.Equal(1, Scene);
+        Game.Step(2);
+        Assert.Equal(1, Game.Scene);
         Assert.Equal(0.1f, PlayerPrefs.GetFloat("mus_v"));
         Assert.Equal(1f, PlayerPrefs.GetFloat("sound_v"));
         Assert.Equal(SystemLanguage.English, LanguageManager.inst.temp_language);
@@ -128,12 +121,11 @@ public class MenuTests
         ChangeAll(960 + 0.995f * 108);
         Engine.Click(settings[6].gameObject);
         Engine.Step();
-        Assert.Equal(1, Scene);
+        Assert.Equal(1, Game.Scene);
         Assert.Equal("gui 7", MessageManager.inst.textMesh.text);
         Assert.Equal((1600, 900, false), (Screen.width, Screen.height, Screen.fullScreen));
 
-        Engine.Reset();
-        Host.Boot();
+        Game.Restart();
         Assert.Equal(SystemLanguage.Russian, LanguageManager.inst.language);
         Assert.Equal(AutoSaveType.Week, SaveLoadManager.inst.autoSave);
         Assert.Equal((2, false), (ResolutionManager.inst.current_res, ResolutionManager.inst.current_mode));
@@ -198,29 +190,28 @@ public class MenuTests
         });
         void Button(int num) => Engine.Click(Button<MusicButton>(b => { b.num = num; b.controller = panel; }, panel).gameObject);
         Button(7);
-        Steps(65);
+        Game.Step(65);
         Assert.Equal(2, music.now_playing);
         Assert.True(panel.tracks_sc[2].now_playing);
         Button(1);
         Assert.False(panel.tracks[2].activeSelf);
         Engine.Click(panel.tracks_sc[1].gameObject);
         Assert.Equal(6, music.now_playing);
-        Steps(65);
+        Game.Step(65);
         Assert.Equal(0, music.now_playing);
         Button(6);
         Engine.Step();
         Button(4);
-        Steps(130);
+        Game.Step(130);
         Assert.Equal(6, music.now_playing);
         Button(3);
         Button(8);
-        Steps(65);
+        Game.Step(65);
         Assert.Equal(6, music.now_playing);
         Button(9);
         Assert.False(panel.random.active);
 
-        Engine.Reset();
-        Host.Boot();
+        Game.Restart();
         Assert.True(MusicController.inst.repeat && MusicController.inst.random_order);
     }
 
@@ -246,7 +237,7 @@ public class MenuTests
         (page.section, page.subsection) = (3, 2);
         Engine.Click(open.gameObject);
         Engine.Step();
-        Assert.Equal(20, Scene);
+        Assert.Equal(20, Game.Scene);
         Assert.Equal("system 1214", manual.contents[0].text);
         Assert.Equal("system 1280", manual.textMesh.text);
         Press(manual, 104, 12, 104);
@@ -257,11 +248,11 @@ public class MenuTests
         Assert.Same(manual.vsprites[7], manual.spriteRenderer.sprite);
         Press(manual, 2);
         Engine.Step();
-        Assert.Equal(5, Scene);
+        Assert.Equal(5, Game.Scene);
 
         ManualController.OpenManual(1);
         Input.PressKey(KeyCode.Escape);
-        Steps(2);
-        Assert.Equal(1, Scene);
+        Game.Step(2);
+        Assert.Equal(1, Game.Scene);
     }
 }

@@ -22,7 +22,7 @@ public class MinistrySelectTests
         Engine.Step();
         GameState a = GlobalScript.inst.gameState;
         change?.Invoke(a);
-        screen = Game.Screen<MinistrySelectController>(setup: s =>
+        Game.Screen<MinistrySelectController>(setup: s =>
         {
             screen = s;
             new GameObject("Main Camera").AddComponent<Camera>();

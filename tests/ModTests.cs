@@ -41,12 +41,6 @@ public class ModTests
         return folder;
     }
 
-    static void Restart()
-    {
-        Engine.Reset();
-        Host.Boot();
-    }
-
     /// <summary>The mods screen wired as its scene: 12 rows (a label and a button each), the
     /// enable (100) and disable (200) buttons.</summary>
     static ModLoader ModsScreen()
@@ -99,7 +93,7 @@ public class ModTests
         Assert.Equal("gui 7", Message());
         Assert.Equal("5000000000", PlayerPrefs.GetString("mod"));
 
-        Restart();
+        Game.Restart();
         Assert.Equal(19, SceneManager.GetActiveScene().buildIndex);
         Assert.Equal(0, ModManager.inst.loadedMod);
         Assert.True(ModManager.inst.mods[0].activated);
@@ -129,11 +123,11 @@ public class ModTests
         Engine.Click(screen.disableButton);
         Assert.Equal("gui 7", Message());
         Assert.False(PlayerPrefs.HasKey("mod"));
-        Restart();
+        Game.Restart();
         Assert.Equal(-1, ModManager.inst.loadedMod);
 
         Environment.SetEnvironmentVariable("STEAM_STANDIN", null);
-        Restart();
+        Game.Restart();
         Assert.Empty(ModManager.inst.mods);
     }
 
@@ -149,7 +143,7 @@ public class ModTests
 
         File.WriteAllText(Path.Combine(folder, "compatibility.txt"), "145");
         File.Delete(Path.Combine(folder, "other_text.txt"));
-        Restart();
+        Game.Restart();
         Assert.Equal("gui 936", Message());
         Assert.Equal("gui 6", LanguageManager.inst.gui_text[6]);
     }
@@ -165,11 +159,6 @@ public class ModTests
         return screen;
     }
 
-    static void NextMessage()
-    {
-        MessageManager.inst.ButtonPress();
-    }
-
     [Fact]
     public void J20_UploadCreatesAWorkshopItemAndThenUpdatesTheOneInModId()
     {
@@ -182,9 +171,9 @@ public class ModTests
         File.WriteAllText("mod_developing/content/compatibility.txt", "lua");
         Upload();
         Assert.Equal("gui 529", Message());
-        NextMessage();
+        MessageManager.inst.ButtonPress();
         Assert.Equal("gui 530", Message());
-        NextMessage();
+        MessageManager.inst.ButtonPress();
         Assert.Equal("1", File.ReadAllText("mod_developing/mod_id.txt"));
         Assert.Equal("lua", File.ReadAllText(Path.Combine(workshop, "1", "compatibility.txt")));
         Assert.Equal("title: title\nlanguage: english\npreview: 1.preview.jpg\ndescription:\ndesc", File.ReadAllText(Path.Combine(workshop, "1.txt")));
@@ -212,8 +201,8 @@ public class ModTests
 
         File.WriteAllText("mod_developing/content/short_name.txt", "short");
         Environment.SetEnvironmentVariable("STEAM_STANDIN", null);
-        Restart();
-        NextMessage();
+        Game.Restart();
+        MessageManager.inst.ButtonPress();
         Upload();
         Assert.Equal("gui 528", Message());
         Assert.False(File.Exists("mod_developing/mod_id.txt"));
@@ -293,9 +282,9 @@ public class ModTests
         LuaMod("StartData.lua", "function SetRules(n) end", "Events.lua", "function GetEvent(", "Modifies.lua", Modifies, "Endings.lua", Endings);
         GameState state = NewGameToTheProloguesEnd();
         Assert.Equal("gui 1618", Message());
-        NextMessage();
+        MessageManager.inst.ButtonPress();
         Assert.Equal("gui 1619", Message());
-        NextMessage();
+        MessageManager.inst.ButtonPress();
         Assert.Null(Message());
         Assert.Equal(2, LuaModManager.ModModifiesPlace(0));
         LuaModManager.ModGetEndingNum();

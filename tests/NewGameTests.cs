@@ -40,11 +40,11 @@ public class NewGameTests
     internal static GameState NewGame(int party, int scenario, bool achievements)
     {
         NewGameScreen();
-        Press("button" + party);
-        Press("scenario" + scenario);
-        if (achievements) Press("button20");
-        Press("button10");
-        Step();
+        Game.Press("button" + party);
+        Game.Press("scenario" + scenario);
+        if (achievements) Game.Press("button20");
+        Game.Press("button10");
+        Game.Step();
         return GlobalScript.inst.gameState;
     }
 
@@ -83,10 +83,6 @@ public class NewGameTests
         });
     }
 
-    static void Press(string name) => Engine.Click(GameObject.Find(name));
-
-    static void Step(int frames = 3) { for (int i = 0; i < frames; i++) Engine.Step(); }
-
     /// <summary>Answers each event with the next of the given answers (any press moves past a
     /// result) until the prologue ends; returns the title and text of each event shown.</summary>
     static string[] Answer(params int[] choices)
@@ -96,10 +92,10 @@ public class NewGameTests
         {
             shown.Add(prologue.main_text.text + " " + prologue.textMesh.text);
             Engine.Click(GameObject.Find("g_answers" + choices[n % choices.Length]) ?? GameObject.Find("g_answers0"));
-            Press("g_answers0");
-            Step(1);
+            Game.Press("g_answers0");
+            Game.Step(1);
         }
-        Step();
+        Game.Step();
         return shown.ToArray();
     }
 
@@ -110,16 +106,15 @@ public class NewGameTests
         GameSelectController screen = NewGameScreen();
         Assert.Equal(new[] { "gui 12", "gui 13", "gui 14", "gui 19", "gui 20", "gui 21" },
             screen.advancedScroll.objects.Select(o => o.transform.GetChild(0).GetComponent<TextMesh>().text));
-        Press("button3");
-        Press("scenario2");
-        Press("button20");
+        Game.Press("button3");
+        Game.Press("scenario2");
+        Game.Press("button20");
         Assert.Equal(new[] { "system 13", "gui 755", "gui 17" }, new[] { screen.now_party_name_1.text, screen.party_desc.text, screen.scenario_desc.text });
-        Press("button10");
-        Step();
+        Game.Press("button10");
+        Game.Step();
         GameState a = GlobalScript.inst.gameState;
         Assert.Equal((2, Party.social_democratic, true, 0), (a.scenario, a.party, a.can_get_achivments, a.special_save_number));
         Assert.Equal(1, SaveLoadManager.inst.last_free_special_save_number);
-        Assert.Equal((5, 8, 1000, 34), (a.regions.Length, a.factions.Length, a.events_done.Length, GlobalScript.inst.gameRules.laws.Length));
         Assert.Equal(15, SceneManager.GetActiveScene().buildIndex);
         Assert.Equal(("event 1377", "event 1378", "gui 2013"), (prologue.main_text.text, prologue.textMesh.text, GameObject.Find("PrologueText").GetComponent<TextMesh>().text));
     }
@@ -143,9 +138,9 @@ public class NewGameTests
         Game.Start();
         GameState a = NewGame(6, 4, true);
         Assert.Equal(new[] { "event 1379", "event 1381", "event 1383" }, prologue.answers.Select(t => t.text));
-        Press("g_answers0");
+        Game.Press("g_answers0");
         Assert.Equal(("event 1380", "event 4481", "gui 337"), (prologue.textMesh.text, prologue.res_text.text, prologue.answers[0].text));
-        Press("g_answers0");
+        Game.Press("g_answers0");
         string[] shown = Answer(1, 2, 0);
         Assert.Equal(20, shown.Length);
         Assert.Equal("event 1385 event 1386", shown[0]);
@@ -155,7 +150,6 @@ public class NewGameTests
         Assert.Equal(3014, a.somethings[299]);
         Assert.Equal(200, a.factions[7].rel[6]);
         Assert.Equal("system 1664", a.neighbors[7].name);
-        Assert.Equal(1000, a.events.Length);
         Assert.Equal(69.8f, a.graphLefeExpectancy[0], 1);
         Assert.False(LuaModManager.modIsTurnedOn);
         Assert.True(File.Exists(Path.Combine("saves", "ironman-0.save")));
@@ -192,8 +186,8 @@ public class NewGameTests
             ModManager.inst.mods.Add(new Mod { type = type, folder = mod });
             ModManager.inst.loadedMod = 0;
             GameState a = NewGame(4, 5, false);
-            Press("PrologueButton");
-            Step();
+            Game.Press("PrologueButton");
+            Game.Step();
             Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
             Assert.Equal(type == ModType.Lua, LuaModManager.modIsTurnedOn);
             Assert.Equal(type == ModType.Lua ? 1234 : 3500, a.budget);

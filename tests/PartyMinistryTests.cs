@@ -106,8 +106,6 @@ public class PartyMinistryTests
         return screen;
     }
 
-    static void Press(string name) => Engine.Click(GameObject.Find(name));
-
     internal static int[] Proposed() => (int[])typeof(LawsVotingController).GetField("new_laws", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
 
     [Fact]
@@ -118,16 +116,16 @@ public class PartyMinistryTests
         (m.pecent, m.rabota, m.have_money) = (3, 500, 340);
         MinistryController screen = MinistryScreen();
         Assert.Equal("<color=#0027FF>gui 265</color>", GameObject.Find("ministry1").GetComponent<TextMesh>().text);
-        Press("ministry1");
+        Game.Press("ministry1");
         Assert.False(screen.factions_buttons[1].active);
-        Press("button10");
+        Game.Press("button10");
         Assert.Equal((6400, 350), (a.parties[1].money, m.have_money));
         int[] before = { a.somethings[343], a.somethings[344] };
-        Press("button30");
+        Game.Press("button30");
         Assert.Equal((before[0] + 5, before[1] - 5, 340, 490), (a.somethings[343], a.somethings[344], m.have_money, m.rabota));
-        Press("button32");
+        Game.Press("button32");
         Assert.Equal(0, m.value[12]);
-        Press("button122");
+        Game.Press("button122");
         Assert.Equal((2, 1, 2), (m.pecent, a.somethings[444], a.somethings[443]));
     }
 
@@ -138,23 +136,23 @@ public class PartyMinistryTests
         ThisParty p = a.parties[1];
         PartyController screen = PartyScreen();
         int[] support = (int[])a.our_popularity.Clone();
-        Press("button11");
+        Game.Press("button11");
         Assert.Equal((6450, 650), (p.money, p.data[0]));
         Assert.True(a.our_popularity[0] < support[0]);
-        Press("button12");
+        Game.Press("button12");
         Assert.Equal((5950, 2600, true), (p.money, p.admin, p.smi_popularity));
         p.money = 40;
-        Press("button11");
+        Game.Press("button11");
         Assert.Equal((40, 650), (p.money, p.data[0]));
         a.prez_num = 2;
-        Press("button30");
+        Game.Press("button30");
         Assert.Equal((new DateTime(1991, 12, 1), 400, 2350), (a.next_elections, p.data[0], p.admin));
 
         a.somethings[587] = 2;
-        Press("tab3");
+        Game.Press("tab3");
         Assert.Equal("gui 1624", screen.info_text[3].text);
         int law = GameUtils.LawNo(a, GlobalScript.inst.gameRules, 2);
-        Press("button14");
+        Game.Press("button14");
         Engine.Step();
         Assert.Equal(14, SceneManager.GetActiveScene().buildIndex);
         int[] proposed = Proposed();
@@ -169,32 +167,32 @@ public class PartyMinistryTests
         Minister m = a.ministers[1];
         a.ministers[2].owner = 3;
         MinistryScreen();
-        Press("ministry2");
-        Press("button10");
+        Game.Press("ministry2");
+        Game.Press("button10");
         Assert.Equal((6500, 0), (a.parties[1].money, a.ministers[2].have_money));
-        Press("ministry1");
-        Press("button121");
-        Press("button122");
+        Game.Press("ministry1");
+        Game.Press("button121");
+        Game.Press("button122");
         Assert.Equal((0, 0), (m.pecent, a.somethings[444]));
         m.value[12] = 1;
-        Press("button20");
-        Press("button32");
+        Game.Press("button20");
+        Game.Press("button32");
         Assert.Equal((0, 0), (m.value[5], m.value[12]));
         (m.rabota, m.have_money) = (750, 20);
-        Press("button54");
+        Game.Press("button54");
         Assert.Equal((0, 650, 400), (m.have_money, m.rabota, m.data[1]));
-        Press("button43");
+        Game.Press("button43");
         Assert.Equal(0, m.value[18]);
 
         // Ministry 6: each measure on adds 10 to its need; a refused one changes nothing.
         (a.ministers[6].rabota, a.ministers[6].have_money) = (1000, 500);
-        Press("ministry6");
-        Press("button32");
+        Game.Press("ministry6");
+        Game.Press("button32");
         Assert.Equal((0, 300), (a.ministers[6].value[12], a.ministers[6].nado));
-        Press("button34");
-        Press("button20");
+        Game.Press("button34");
+        Game.Press("button20");
         Assert.Equal(320, a.ministers[6].nado);
-        Press("button20");
+        Game.Press("button20");
         Assert.Equal(310, a.ministers[6].nado);
     }
 
@@ -204,30 +202,30 @@ public class PartyMinistryTests
         GameState a = Game.OnMap(1);
         ThisParty p = a.parties[1];
         PartyController screen = PartyScreen();
-        Press("button30");
+        Game.Press("button30");
         Assert.Equal(new DateTime(1995, 9, 1), a.next_elections);
         (a.prez_num, a.date) = (2, new DateTime(1991, 10, 5));
-        Press("button30");
+        Game.Press("button30");
         Assert.Equal(new DateTime(1992, 2, 1), a.next_elections);
-        Press("button12");
-        Press("button13");
+        Game.Press("button12");
+        Game.Press("button13");
         int money = p.money;
-        Press("button13");
+        Game.Press("button13");
         Assert.Equal((10, money), (a.somethings[201], p.money));
 
-        Press("tab1");
+        Game.Press("tab1");
         Assert.Equal("0,25,50,75,100", string.Join(",", screen.up_text.Select(t => t.text)));
         p.data[0] = 400;
-        Press("button30");
+        Game.Press("button30");
         Assert.Equal((0, 0), (a.somethings[204], p.anti_actions));
         p.data[0] = 500;
-        Press("button30");
+        Game.Press("button30");
         Assert.Equal((10, 1, 1), (a.somethings[204], p.anti_actions, a.somethings[368]));
 
-        Press("tab3");
-        Press("button14");
+        Game.Press("tab3");
+        Game.Press("button14");
         Assert.Equal(0, a.somethings[566]);
-        Press("button10");
+        Game.Press("button10");
         Engine.Step();
         Assert.Equal((1, 5), (a.somethings[562], SceneManager.GetActiveScene().buildIndex));
     }
@@ -238,13 +236,13 @@ public class PartyMinistryTests
         GameState a = Game.OnMap(1);
         ThisParty p = a.parties[1];
         PartyScreen();
-        Press("tab4");
-        Press("button10");
+        Game.Press("tab4");
+        Game.Press("button10");
         Assert.Equal((6400, 1, 450), (p.money, a.cipr, p.data[0]));
-        Press("button11");
+        Game.Press("button11");
         Assert.Equal((6500, 0, 490), (p.money, a.cipr, a.family[0].loyal));
         p.money = 99;
-        Press("button10");
+        Game.Press("button10");
         Assert.Equal((99, 0), (p.money, a.cipr));
     }
 
@@ -257,15 +255,15 @@ public class PartyMinistryTests
         a.factions[0].rel[4] = 0; // faction 0, not the player's ally, can be asked
         a.date = new DateTime(1991, 10, 4); // 180 days on, the action's season (April 1992) has come
         PartyScreen();
-        Press("button32");
+        Game.Press("button32");
         for (int i = 0; i < 3; i++) Engine.Step();
         Assert.Equal((5, "740"), (SceneManager.GetActiveScene().buildIndex, MapTests.time.textevent.text));
-        foreach (string button in new[] { "next", "buttons0", "next", "next" }) Press(button);
+        foreach (string button in new[] { "next", "buttons0", "next", "next" }) Game.Press(button);
         Assert.Equal((0, 180), (a.somethings[744], a.somethings[745]));
         MapTests.Play(a, 180);
         Assert.Equal((0, new DateTime(1992, 4, 1)), (a.somethings[745], a.date));
         PartyScreen();
-        Press("button32");
+        Game.Press("button32");
         Assert.Equal(1, a.somethings[744]);
     }
 }

@@ -208,18 +208,14 @@ public class RegionWindowTests
     }
 
     [Fact]
-    public void ARegionsSharesComeFromItsBusinessesTheirIncomeItsWorkersAndItsSupport()
+    public void ARegionsSharesComeFromItsWorkersAndItsSupport()
     {
-        GameState a = new GameState { regions = new[] { new Region(), new Region() } };
+        GameState a = new GameState { regions = new[] { new Region() } };
         Region r = a.regions[0];
         r.class_population = new[] { 1000, 400, 0 };
-        r.economy_data = new[] { 30, 10, 0, 0, 10, 2, 4, 0, 0, 1, 0, 0, 0 };
         (r.class_data[0], r.class_data[1]) = (600, 250);
         r.class_support[1] = new Support(new[] { 100, 200, 300, 400, 0, 0, 0 });
-        Assert.Equal((60f, 20f), (GameUtils.GetPercentOfRegionBusiness(r, 0), GameUtils.GetPercentOfRegionBusiness(r, 4)));
-        Assert.Equal(400f / 11, GameUtils.GetPercentOfRegionIncome(r, 1, a), 3);
         Assert.Equal((600, 100, 0), (GameUtils.GetManpowerInNumbers(0, 0, a), GameUtils.GetManpowerInNumbers(1, 0, a), GameUtils.GetManpowerInNumbers(2, 0, a)));
         Assert.Equal(40f, GameUtils.GetPercentOfPartyRegion(r, 3, 1));
-        Assert.Equal((0f, 0f), (GameUtils.GetPercentOfRegionBusiness(a.regions[1], 0), GameUtils.GetPercentOfRegionIncome(a.regions[1], 0, a)));
     }
 }

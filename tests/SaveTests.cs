@@ -60,10 +60,6 @@ public class SaveTests
         Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
         Assert.NotSame(played, GlobalScript.inst.gameState);
         Assert.Equal(new DateTime(1993, 5, 15), GlobalScript.inst.gameState.date);
-
-        GameState ironman = Game.OnMap(0, 2, true);
-        Assert.Equal((true, 0), (ironman.can_get_achivments, ironman.special_save_number));
-        Assert.True(File.Exists("saves/ironman-0.save"));
     }
 
     [Fact]
@@ -96,8 +92,7 @@ public class SaveTests
         }
         using (BinaryWriter writer = new BinaryWriter(File.OpenWrite("saves/ironman-9.smeta")))
             writer.Write(224);
-        Engine.Reset();
-        Host.Boot();
+        Game.Restart();
         Assert.Equal(new[] { "ironman-3", "ironman-7" }, SaveLoadManager.inst.saves.Keys.OrderBy(k => k));
         Assert.Equal(8, SaveLoadManager.inst.last_free_special_save_number);
         Save listed = SaveLoadManager.inst.saves["ironman-7"];

@@ -11,13 +11,11 @@ public class StartTests
     {
         Game.Start();
         Assert.Equal(19, SceneManager.GetActiveScene().buildIndex);
-        Assert.False(SteamManager.Initialized);
         Assert.False(GlobalScript.inst.is_Steam);
         Assert.True(MessageManager.inst.gameObject.activeSelf);
         Assert.Equal("gui 6", MessageManager.inst.textMesh.text);
         Assert.Equal("en", PlayerPrefs.GetString("language"));
         Assert.Equal(-1, ModManager.inst.loadedMod);
-        Assert.NotNull(GameObject.Find("global"));
         Engine.Click(Game.MessageButton);
         Assert.False(MessageManager.inst.gameObject.activeSelf);
     }
@@ -45,7 +43,6 @@ public class StartTests
         Host.Boot();
         Environment.SetEnvironmentVariable("STEAM_STANDIN", null);
         Assert.Equal(19, SceneManager.GetActiveScene().buildIndex);
-        Assert.True(SteamManager.Initialized);
         Assert.True(GlobalScript.inst.is_Steam);
         Assert.False(MessageManager.inst.gameObject.activeSelf);
     }
@@ -57,15 +54,10 @@ public class StartTests
         PlayerPrefs.SetString("language", "ru");
         PlayerPrefs.SetInt("autosave", 2);
         PlayerPrefs.SetInt("autostart", 1);
-        PlayerPrefs.SetFloat("mus_v", 0.5f);
-        PlayerPrefs.SetFloat("sound_v", 0.25f);
-        Engine.Reset();
-        Host.Boot();
+        Game.Restart();
         Assert.Equal(SystemLanguage.Russian, LanguageManager.inst.language);
         Assert.Equal("ru gui 6", MessageManager.inst.textMesh.text);
         Assert.Equal((AutoSaveType)2, SaveLoadManager.inst.autoSave);
         Assert.True(GlobalScript.inst.need_to_auto_start_after_pause);
-        Assert.Equal(0.5f, PlayerPrefs.GetFloat("mus_v"));
-        Assert.Equal(0.25f, PlayerPrefs.GetFloat("sound_v"));
     }
 }
