@@ -756,9 +756,9 @@ public class CountryController : MonoBehaviour, IButtonPressReceiver
                 {
                     if (GlobalScript.inst.gameState.party != Party.nationalist)
                     {
-                        // This mirror of a = 3 needs 5000 data[1], not 500. Both share the
+                        // This mirror of a = 3 needs 500 data[1], like a = 3. Both share the
                         // somethings[339] cooldown, so using one blocks the other.
-                        if (state.countries[1].data[1] >= 5000 && state.somethings[339] <= 0)
+                        if (state.countries[1].data[1] >= 500 && state.somethings[339] <= 0)
                         {
                             if (state.countries[0].data[0] > 0)
                             {

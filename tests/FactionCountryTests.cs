@@ -180,6 +180,11 @@ public class FactionCountryTests
         for (int d = 0; d < 10; d++) GameUtils.DailyChanges(a);
         Game.Press("button13");
         Assert.Equal((10, 490), (a.somethings[339], a.countries[1].data[0]));
+        // Its mirror for the other power (33) acts from the same 50.0 influence, sharing the cooldown.
+        for (int d = 0; d < 10; d++) GameUtils.DailyChanges(a);
+        (a.countries[1].data[1], a.countries[0].data[0]) = (500, 300);
+        Game.Press("button33");
+        Assert.Equal((10, 250), (a.somethings[339], a.countries[0].data[0]));
     }
 
     [Fact]
