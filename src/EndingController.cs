@@ -1819,7 +1819,7 @@ public class EndingController : MonoBehaviour, IScrollReceiver, IButtonPressRece
 			{
 				AchManager.inst.UnlockAchievement(62);
 			}
-			if ((a.party == Party.social_democratic || a.party == Party.socialist || a.party == Party.nationalist) && a.somethings[263] * 100 / 24 <= -65 && a.somethings[264] >= 75 && avgInvestment > 950 && avgWelfare > 800)
+			if ((a.party == Party.social_democratic || a.party == Party.socialist || a.party == Party.nationalist) && a.somethings[263] * 100 / 24 <= -65 && a.somethings[264] * 100 / 34 >= 75 && avgInvestment > 950 && avgWelfare > 800)
 			{
 				AchManager.inst.UnlockAchievement(63);
 			}
