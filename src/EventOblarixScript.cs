@@ -1349,7 +1349,7 @@ public class EventOblarixScript : MonoBehaviour
             {
                 event_name = 6811;
                 a.modifies[195] = 0;
-                a.events_done[728] = false;
+                a.events_done[730] = false;
                 return string.Format(LanguageManager.inst.event_text[6813], '\n');
             }
 
@@ -5757,11 +5757,11 @@ public class EventOblarixScript : MonoBehaviour
                 {
                     a.cipr -= 15;
                 }
-                else if (answer < 4)
+                else if (answer < 3)
                 {
                     a.cipr -= 10;
                 }
-                else
+                else if (answer > 3)
                 {
                     a.cipr -= 25;
                 }
@@ -5785,6 +5785,15 @@ public class EventOblarixScript : MonoBehaviour
                 int stoimost = 0;
                 if (a.somethings[789] <= 0 && a.somethings[786] > 0)
                 {
+                    cifra = a.somethings[786];
+                }
+                else
+                {
+                    cifra = a.somethings[787];
+                }
+
+                if (a.somethings[789] <= 0 && a.somethings[786] > 0)
+                {
                     a.somethings[789] = 12;
                     a.somethings[791]++;
                 }
@@ -5792,15 +5801,6 @@ public class EventOblarixScript : MonoBehaviour
                 {
                     a.somethings[790] = 12;
                     a.somethings[792]++;
-                }
-
-                if (a.somethings[789] <= 0 && a.somethings[786] > 0)
-                {
-                    cifra = a.somethings[786];
-                }
-                else
-                {
-                    cifra = a.somethings[787];
                 }
                 // Cost table here uses below 5 for 10.
                 if (cifra == 9)
