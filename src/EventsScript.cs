@@ -2177,7 +2177,7 @@ public static class EventsScript {
         {
             return 281; // 579
         }
-        if (a.modifies[74]>0 && a.modifies[74]<=0 && (a.countries[0].data[1]<300 || a.countries[0].data[0]>300))
+        if (a.modifies[74]>0 && (a.countries[0].data[1]<300 || a.countries[0].data[0]>300))
         {
             return 282; // 584
         }
@@ -4049,7 +4049,7 @@ public static class EventsScript {
             {
                 return 622; // 712 6 SD
             }
-            if (a.somethings[611]==6)
+            if (a.somethings[611]==7)
             {
                 return 624; // 713 7 US
             }
@@ -4179,7 +4179,7 @@ public static class EventsScript {
             {
                 return 650;
             }
-            if (a.modifies[133]==6)
+            if (a.modifies[133]==7)
             {
                 return 652;
             }
