@@ -105,7 +105,7 @@ public class FactionController : ObjectSettingsScipt, IButtonPressReceiver
 							// somethings[somethings[211]].
 							GlobalScript.inst.gameState.somethings[211] = 166 + num % 10 + 5 * (num / 10 - 1);
 						}
-						else if (GlobalScript.inst.gameState.somethings[166 + num % 10] <= 19)
+						else if (num / 10 <= 1 && GlobalScript.inst.gameState.somethings[166 + num % 10] <= 19)
 						{
 							if (GlobalScript.inst.gameState.somethings[166 + num % 10] < 1)
 							{

@@ -132,6 +132,8 @@ public class FactionCountryTests
         Game.Press("button21");
         a.somethings[166] = 20;
         Game.Press("button10");
+        (a.date, a.somethings[172]) = (new DateTime(1995, 1, 1), 20);
+        Game.Press("button21");
         Assert.Equal(0, a.somethings[211]);
         Assert.True(Green(screen.actions_buttons_text[0]));
 
