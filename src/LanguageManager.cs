@@ -284,7 +284,7 @@ public class LanguageManager : MonoBehaviour, IInit
             // than the three named ones shares line 1522.
             if (GlobalScript.inst.gameState.party == Party.Alone)
             {
-                return string.Format(system_text[1470], '\n', GlobalScript.inst.gameState.modifies[num]);
+                return string.Format(system_text[1510], '\n', GlobalScript.inst.gameState.modifies[num]);
             }
             else if (GlobalScript.inst.gameState.party == Party.conservative)
             {
@@ -466,7 +466,7 @@ public class LanguageManager : MonoBehaviour, IInit
             int service = 0;
             for (int i = 0; i < 10; i++)
             {
-                if (temp_state.ministers[0].owner == (int)temp_state.party)
+                if (temp_state.ministers[i].owner == (int)temp_state.party)
                 {
                     service += 5;
                 }
@@ -1380,8 +1380,7 @@ public class LanguageManager : MonoBehaviour, IInit
             {
                 int[] rasprop_67 = new int[5];
                 int[] rasprop_68 = new int[5];
-                // Reaching this branch writes to regions' class_data[5] and data[8] in the live
-                // state each time the description is built.
+                // Only regions whose data[0] is 2 contribute to the shown figures.
                 for (int i = 0; i < 5; i++)
                 {
                     int work = temp_state.regions[i].class_data[7] / 100;
@@ -1389,8 +1388,6 @@ public class LanguageManager : MonoBehaviour, IInit
                     {
                         rasprop_67[i] += work / 2;
                         rasprop_68[i] += work;
-                        temp_state.regions[i].class_data[5] += work / 2;
-                        temp_state.regions[i].data[8] -= work;
                     }
                 }
                 return string.Format(system_text[1428 + GlobalScript.inst.gameState.modifies[num]], '\n', GlobalScript.inst.gameState.modifies[num], rasprop_67[0] / 10f, rasprop_68[0] / 10f, rasprop_67[1] / 10f, rasprop_68[1] / 10f, rasprop_67[2] / 10f, rasprop_68[2] / 10f, rasprop_67[3] / 10f, rasprop_68[3] / 10f, rasprop_67[4] / 10f, rasprop_68[4] / 10f);
@@ -2281,7 +2278,7 @@ public class LanguageManager : MonoBehaviour, IInit
         TextAsset temp_txt;
         // Both sources must keep exactly the same line order, because every lookup in this class
         // is a fixed index into these arrays.
-        temp_txt = Resources.Load(lang_name + "_text\\event_text") as TextAsset;
+        temp_txt = Resources.Load(lang_name + "_text/event_text") as TextAsset;
         // Split on '\n' alone leaves any '\r' at the end of each line if the asset uses CRLF
         // endings. The mod path uses File.ReadAllLines, which strips both, so the same index can
         // differ by a trailing '\r' depending on the source.

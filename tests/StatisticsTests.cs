@@ -127,6 +127,11 @@ public class StatisticsTests
         Press(s, 56);
         Assert.Equal("\n<color=#0000FF>gui 985</color>: -16.0\n\ngui 956\n\ngui 1544\n\nsystem 24\nsystem 30\n",
             s.statisticModificatorsController.Text.GetComponent<TextMesh>().text);
+        // Reading modifier 167's description changes no region.
+        (a.modifies[167], a.regions[0].data[0], a.regions[0].class_data[7]) = (1, 2, 1000);
+        int[] before = a.regions[0].class_data.array.ToArray();
+        LanguageManager.inst.GetModificatorDesc(167);
+        Assert.Equal(before, a.regions[0].class_data.array);
     }
 
     [Fact]
