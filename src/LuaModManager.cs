@@ -294,8 +294,10 @@ public static class LuaModManager
 
         script1.Globals["GetAgression"] = (Func<int, int>)GetAgression;
         // Same Lua name as the three-argument GetPopularity above, so this later assignment
-        // replaces it: Lua scripts only get the one-argument version.
-        script1.Globals["GetPopularity"] = (Func<int, int>)GetPopularity;
+        // picks the version by argument count: three arguments or one.
+        script1.Globals["GetPopularity"] = DynValue.NewCallback((ctx, args) => DynValue.NewNumber(args.Count >= 3
+            ? GetPopularity((int)args[0].Number, (int)args[1].Number, (int)args[2].Number)
+            : GetPopularity((int)args[0].Number)));
 
     }
 
