@@ -123,6 +123,7 @@ public class MessageManager : MonoBehaviour, IInit
         if (strings_num <= max_lines)
         {
             is_scrolled = false;
+            SetK(1f);
             ScrollSystem.SetActive(false);
             textMesh.text = Perenos(font, max_length / textMesh.characterSize, text, textMesh.fontSize, ref strings_num);
         }
@@ -153,6 +154,7 @@ public class MessageManager : MonoBehaviour, IInit
         if (strings_num <= max_lines)
         {
             is_scrolled = false;
+            SetK(1f);
             ScrollSystem.SetActive(false);
             textMesh.text = Perenos(font, max_length / textMesh.characterSize, text, textMesh.fontSize, ref strings_num);
         }
@@ -205,6 +207,7 @@ public class MessageManager : MonoBehaviour, IInit
     /// </summary>
     public static int CountLines(Font font, float max_length, string str, int text_size)
     {
+        str = str.Replace('|', '\n');
         font.RequestCharactersInTexture(str);
 
         int strings_number = 0;
@@ -446,8 +449,8 @@ public class MessageManager : MonoBehaviour, IInit
             }
         }
 
-        // With no breaks at all, the only line is the one still being measured.
-        if (strings_number == 0)
+        // The last line, still being measured, has no break after it and is compared here.
+        if (l_c > max_line_length_found)
         {
             max_line_length_found = l_c;
         }
