@@ -323,22 +323,22 @@ public class MinistryController : MonoBehaviour, IButtonPressReceiver, IScrollRe
                 a.regions[kol - 14].class_data[4] += 500;
 
                 int temp = 0;
-                if (a.regions[0].data[1] > 700) {
+                if (a.regions[kol - 14].data[1] > 700) {
                     temp += 1;
                 }
-                if (a.regions[0].data[2] > 700) {
+                if (a.regions[kol - 14].data[2] > 700) {
                     temp += 1;
                 }
-                if (a.regions[0].data[6] > 700) {
+                if (a.regions[kol - 14].data[6] > 700) {
                     temp += 1;
                 }
-                if (a.regions[0].data[8] > 700) {
+                if (a.regions[kol - 14].data[8] > 700) {
                     temp += 1;
                 }
-                if (a.regions[0].class_data[3] > 700) {
+                if (a.regions[kol - 14].class_data[3] > 700) {
                     temp += 1;
                 }
-                if (a.regions[0].class_data[4] > 700) {
+                if (a.regions[kol - 14].class_data[4] > 700) {
                     temp += 1;
                 }
                 if (temp >= 3) {
@@ -352,7 +352,7 @@ public class MinistryController : MonoBehaviour, IButtonPressReceiver, IScrollRe
                     var temp1 = a.next_elections.Day;
                     var temp2 = a.next_elections.Month;
                     var temp3 = a.next_elections.Year;
-                    a.next_elections = new DateTime(temp3, temp2 + 3, temp1);
+                    a.next_elections = new DateTime(temp3, temp2, temp1).AddMonths(3);
                 }
             } else if (kol == 13) //Досрочные выборы
             {
@@ -361,12 +361,12 @@ public class MinistryController : MonoBehaviour, IButtonPressReceiver, IScrollRe
                     var temp1 = a.next_elections.Day;
                     var temp2 = a.next_elections.Month;
                     var temp3 = a.next_elections.Year;
-                    // For months 1..3 the month wraps to 10..12 while the year stays the same.
+                    // For months 1..3 the month wraps to 10..12 of the previous year.
                     // Example: month 2 becomes 11.
                     if (temp2 > 3) {
                         a.next_elections = new DateTime(temp3, temp2 - 3, temp1);
                     } else {
-                        a.next_elections = new DateTime(temp3, 12 + a.next_elections.Month - 3, temp1);
+                        a.next_elections = new DateTime(temp3 - 1, 12 + a.next_elections.Month - 3, temp1);
                     }
                 }
             } else if (kol == 14) {
@@ -960,7 +960,7 @@ public class MinistryController : MonoBehaviour, IButtonPressReceiver, IScrollRe
                     var temp1 = a.next_elections.Day;
                     var temp2 = a.next_elections.Month;
                     var temp3 = a.next_elections.Year;
-                    a.next_elections = new DateTime(temp3, temp2 + 3, temp1);
+                    a.next_elections = new DateTime(temp3, temp2, temp1).AddMonths(3);
                 }
             } else if (kol == 18) {
                 if (a.ministers[selected_ministry].value[kol] == 0 && a.date.Year != a.next_elections.Year) {
@@ -971,7 +971,7 @@ public class MinistryController : MonoBehaviour, IButtonPressReceiver, IScrollRe
                     if (temp2 > 3) {
                         a.next_elections = new DateTime(temp3, temp2 - 3, temp1);
                     } else {
-                        a.next_elections = new DateTime(temp3, 12 + a.next_elections.Month - 3, temp1);
+                        a.next_elections = new DateTime(temp3 - 1, 12 + a.next_elections.Month - 3, temp1);
                     }
                 }
             } else if (kol == 20) {

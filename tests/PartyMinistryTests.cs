@@ -194,6 +194,14 @@ public class PartyMinistryTests
         Assert.Equal(320, a.ministers[6].nado);
         Game.Press("button20");
         Assert.Equal(310, a.ministers[6].nado);
+
+        // Ministry 0 moves the elections three months on, past the year's end, then three months back.
+        (a.ministers[0].rabota, a.ministers[0].have_money, a.next_elections) = (1000, 500, new DateTime(1995, 11, 1));
+        Game.Press("ministry0");
+        Game.Press("button32");
+        Assert.Equal(new DateTime(1996, 2, 1), a.next_elections);
+        Game.Press("button33");
+        Assert.Equal(new DateTime(1995, 11, 1), a.next_elections);
     }
 
     [Fact]
