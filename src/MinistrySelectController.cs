@@ -716,7 +716,7 @@ public class MinistrySelectController : MonoBehaviour, IScrollReceiver, IButtonP
                             }
                             else
                             {
-                                if (i < 10)
+                                if (i >= 10)
                                 {
                                     if (points[party] >= 10)
                                     {
