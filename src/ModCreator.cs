@@ -46,6 +46,7 @@ public class ModCreator : MonoBehaviour, IButtonPressReceiver
             {
                 sw.Write(callres.m_nPublishedFileId.ToString());
             }
+            is_updating = true;
             loadingText.text = string.Format(LanguageManager.inst.gui_text[1914], 5);
             LoadMod(callres.m_nPublishedFileId);
         }
