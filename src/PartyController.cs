@@ -574,7 +574,7 @@ public class PartyController : MonoBehaviour, IButtonPressReceiver
                     {
                         if (a.parties[m].money >= 500)
                         {
-                            if (a.parties[6].data[0] > 250 && a.somethings[754] <= 0 && a.somethings[753] <= 0 && a.parties[4].smi_popularity && (a.date.Year > 1992 || a.date.Month >= 4))
+                            if (a.parties[6].data[0] > 250 && a.somethings[754] <= 0 && a.somethings[753] <= 0 && a.parties[6].smi_popularity && (a.date.Year > 1992 || a.date.Month >= 4))
                             {
                                 a.somethings[754] = 1;
                                 SceneManager.LoadSceneAsync(5);
@@ -715,7 +715,7 @@ public class PartyController : MonoBehaviour, IButtonPressReceiver
                         a.somethings[287] -= 33;
                     }
                 }
-                else if (a.parties[m].money >= 100 && a.somethings[287] >= 68)
+                else if (a.parties[m].money >= 200 && a.somethings[287] >= 68)
                 {
                     a.parties[m].data[0] += 200;
                     a.parties[m].money -= 200;
@@ -2046,7 +2046,10 @@ public class PartyController : MonoBehaviour, IButtonPressReceiver
         {
             // The family tab keeps its own handler. Its anti-action snapshot is passed along but
             // not changed.
-            ButtonFamilyChanges(a, num, ref antiak);
+            if (num != -120)
+            {
+                ButtonFamilyChanges(a, num, ref antiak);
+            }
         }
         
         // Support averages are recomputed after every branch, because many actions edit per-region

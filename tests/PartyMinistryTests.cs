@@ -249,6 +249,8 @@ public class PartyMinistryTests
         Assert.Equal((6400, 1, 450), (p.money, a.cipr, p.data[0]));
         Game.Press("button11");
         Assert.Equal((6500, 0, 490), (p.money, a.cipr, a.family[0].loyal));
+        Game.Press("button-120");
+        Assert.Equal((6500, 0), (p.money, a.cipr));
         p.money = 99;
         Game.Press("button10");
         Assert.Equal((99, 0), (p.money, a.cipr));
