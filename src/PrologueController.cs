@@ -27,6 +27,7 @@ public class PrologueController : MonoBehaviour, IScrollReceiver, IButtonPressRe
 	/// </summary>
 	private int stage; //00 - Event, 01 - Event_result
 	private int now_event; // that event currently shows
+	private bool is_finishing;
 	public int now_i;
 	public GameObject ScrollSystem;
 
@@ -55,6 +56,8 @@ public class PrologueController : MonoBehaviour, IScrollReceiver, IButtonPressRe
 	/// </summary>
 	void IButtonPressReceiver.OnButtonDown(int num)
 	{
+		if (is_finishing)
+			return;
 		// The result line belongs to the previous answer, so it is hidden before any new text is
 		// drawn.
 		res_text.gameObject.SetActive(false);
@@ -1559,6 +1562,7 @@ public class PrologueController : MonoBehaviour, IScrollReceiver, IButtonPressRe
 		// Event 27 is the end marker, set either by Skipit or by reaching the last event.
 		if (now_event == 27)
 		{
+			is_finishing = true;
 			// The starting state must be fully built before mods run and before the ironman save,
 			// so both see the final values.
 			StartChanges(GlobalScript.inst.gameState);
@@ -2019,7 +2023,7 @@ public class PrologueController : MonoBehaviour, IScrollReceiver, IButtonPressRe
 		{
 			a.modifies[80] = 0;
 		}
-		else if (a.scenario == 5)
+		if (a.scenario == 5)
 		{
 			a.somethings[547] = -1;
 			a.somethings[548] = -1;

@@ -187,7 +187,9 @@ public class NewGameTests
             ModManager.inst.loadedMod = 0;
             GameState a = NewGame(4, 5, false);
             Game.Press("PrologueButton");
+            Game.Press("PrologueButton");
             Game.Step();
+            Assert.Single(a.elections);
             Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
             Assert.Equal(type == ModType.Lua, LuaModManager.modIsTurnedOn);
             Assert.Equal(type == ModType.Lua ? 1234 : 3500, a.budget);
