@@ -34,9 +34,13 @@ public class StatisticModificatorsController : ObjectSettingsScipt, IButtonPress
                     if(File.Exists(text))
                     {
                         // The sprite rect is fixed at 128x128, so the file must be at least that
-                        // size. If LoadTexture returns null, Sprite.Create receives a null
-                        // texture.
-                        obj.transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = Sprite.Create(this.LoadTexture(text), new Rect(0f, 0f, 128f, 128f), new Vector2(0.5f, 0.5f));
+                        // size. If LoadTexture returns null or the image is too small, no sprite
+                        // is created.
+                        Texture2D texture2D = this.LoadTexture(text);
+                        if(texture2D != null && texture2D.width >= 128 && texture2D.height >= 128)
+                        {
+                            obj.transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = Sprite.Create(texture2D, new Rect(0f, 0f, 128f, 128f), new Vector2(0.5f, 0.5f));
+                        }
                     }
                 }
             }
