@@ -55,7 +55,7 @@ public class StatisticsFamilyController : MonoBehaviour
             full_string.Append(string.Format("{1}: {2} {3} 1981{0}", '\n', LanguageManager.inst.gui_text[2017], GlobalScript.inst.gameState.family[1].dn_d, LanguageManager.inst.gui_text[2017 + GlobalScript.inst.gameState.family[1].dn_m]));
             full_string.Append(string.Format("{1}: {2}{0}", '\n', LanguageManager.inst.gui_text[2030], (float)GlobalScript.inst.gameState.family[1].loyal / 10));
             full_string.Append(string.Format("{1}: {2}/5{0}", '\n', LanguageManager.inst.gui_text[2031], GlobalScript.inst.gameState.family[1].pred));
-            full_string.Append(string.Format("{1}: {2}{0}", '\n', LanguageManager.inst.gui_text[2032], GlobalScript.inst.gameState.family[0].est ? " <color=green>☑</color>" : " <color=red>☐</color>"));
+            full_string.Append(string.Format("{1}: {2}{0}", '\n', LanguageManager.inst.gui_text[2032], GlobalScript.inst.gameState.family[1].est ? " <color=green>☑</color>" : " <color=red>☐</color>"));
             full_string.Append(string.Format("{1}: {2}{0}", '\n', LanguageManager.inst.gui_text[2124], GlobalScript.inst.gameState.family[1].dep > 1 ? " <color=green>☑</color>" : " <color=red>☐</color>"));
             full_string.Append(string.Format("{1}: {2}{0}", '\n', LanguageManager.inst.gui_text[2044], LanguageManager.inst.gui_text[2032 + GlobalScript.inst.gameState.family[1].edu]));
             // When mar is zero or below, the status goes on the label's line. A positive mar puts
@@ -76,10 +76,10 @@ public class StatisticsFamilyController : MonoBehaviour
             full_string.Append(string.Format("{1}: {2} {3} 1981{0}", '\n', LanguageManager.inst.gui_text[2017], GlobalScript.inst.gameState.family[2].dn_d, LanguageManager.inst.gui_text[2017 + GlobalScript.inst.gameState.family[2].dn_m]));
             full_string.Append(string.Format("{1}: {2}{0}", '\n', LanguageManager.inst.gui_text[2030], (float)GlobalScript.inst.gameState.family[2].loyal / 10));
             full_string.Append(string.Format("{1}: {2}/5{0}", '\n', LanguageManager.inst.gui_text[2031], GlobalScript.inst.gameState.family[2].pred));
-            full_string.Append(string.Format("{1}: {2}{0}", '\n', LanguageManager.inst.gui_text[2032], GlobalScript.inst.gameState.family[0].est ? " <color=green>☑</color>" : " <color=red>☐</color>"));
+            full_string.Append(string.Format("{1}: {2}{0}", '\n', LanguageManager.inst.gui_text[2032], GlobalScript.inst.gameState.family[2].est ? " <color=green>☑</color>" : " <color=red>☐</color>"));
             full_string.Append(string.Format("{1}: {2}{0}", '\n', LanguageManager.inst.gui_text[2124], GlobalScript.inst.gameState.family[2].dep > 1 ? " <color=green>☑</color>" : " <color=red>☐</color>"));
             full_string.Append(string.Format("{1}: {2}{0}", '\n', LanguageManager.inst.gui_text[2044], LanguageManager.inst.gui_text[2032 + GlobalScript.inst.gameState.family[2].edu]));
-            if (GlobalScript.inst.gameState.family[1].mar <= 0)
+            if (GlobalScript.inst.gameState.family[2].mar <= 0)
             {
                 full_string.Append(string.Format("{1}: {2}{0}", '\n', LanguageManager.inst.gui_text[2066], LanguageManager.inst.gui_text[2058 + GlobalScript.inst.gameState.family[2].mar]));
             }
@@ -138,7 +138,7 @@ public class StatisticsFamilyController : MonoBehaviour
         if (num == 2)
         {
             // A dep above 1 overrides the age-based portraits, as in the branch above.
-            if (GlobalScript.inst.gameState.family[1].dep > 1)
+            if (GlobalScript.inst.gameState.family[2].dep > 1)
             {
                 familyMember.sprite = Resources.Load(string.Format("Family\\{0}", 14), typeof(Sprite)) as Sprite;
             }
