@@ -78,19 +78,20 @@ public class StatisticsRegionController : MonoBehaviour {
             graphController[4].StartMakingMultipleGraph(GlobalScript.inst.gameState.graph_moddle_dost, temp_list.Min(), temp_list.Max());
             graphController[5].StartMakingMultipleGraph(GlobalScript.inst.gameState.graph_high_dost, temp_list.Min(), temp_list.Max());
             graphController[3].MakeShkalsByMyslef(temp_list.Min(), temp_list.Max());
-            // Each array is resized to the number of years since 1990; for 1995 the length is 5.
+            // A copy of each array is sized to the number of years since 1990; for 1995 the length is 5.
             // Growing fills the new slots with zeros, and those zeros count in the min below.
-            Array.Resize(ref insideLifeRus, GlobalScript.inst.gameState.date.Year - 1990);
-            Array.Resize(ref insideLifeUkr, GlobalScript.inst.gameState.date.Year - 1990);
-            Array.Resize(ref insideLifeBel, GlobalScript.inst.gameState.date.Year - 1990);
-            Array.Resize(ref insideLifePol, GlobalScript.inst.gameState.date.Year - 1990);
-            temp_list = GlobalScript.inst.gameState.graphLefeExpectancy.Union(insideLifeRus).Union(insideLifeUkr);
-            temp_list = temp_list.Union(insideLifeBel).Union(insideLifePol);
+            float[] lifeRus = insideLifeRus, lifeUkr = insideLifeUkr, lifeBel = insideLifeBel, lifePol = insideLifePol;
+            Array.Resize(ref lifeRus, GlobalScript.inst.gameState.date.Year - 1990);
+            Array.Resize(ref lifeUkr, GlobalScript.inst.gameState.date.Year - 1990);
+            Array.Resize(ref lifeBel, GlobalScript.inst.gameState.date.Year - 1990);
+            Array.Resize(ref lifePol, GlobalScript.inst.gameState.date.Year - 1990);
+            temp_list = GlobalScript.inst.gameState.graphLefeExpectancy.Union(lifeRus).Union(lifeUkr);
+            temp_list = temp_list.Union(lifeBel).Union(lifePol);
             graphController[6].StartMakingMultipleGraph(GlobalScript.inst.gameState.graphLefeExpectancy, temp_list.Min(), temp_list.Max());
-            graphController[7].StartMakingMultipleGraph(insideLifeRus.ToList(), temp_list.Min(), temp_list.Max());
-            graphController[8].StartMakingMultipleGraph(insideLifeUkr.ToList(), temp_list.Min(), temp_list.Max());
-            graphController[9].StartMakingMultipleGraph(insideLifeBel.ToList(), temp_list.Min(), temp_list.Max());
-            graphController[10].StartMakingMultipleGraph(insideLifePol.ToList(), temp_list.Min(), temp_list.Max());
+            graphController[7].StartMakingMultipleGraph(lifeRus.ToList(), temp_list.Min(), temp_list.Max());
+            graphController[8].StartMakingMultipleGraph(lifeUkr.ToList(), temp_list.Min(), temp_list.Max());
+            graphController[9].StartMakingMultipleGraph(lifeBel.ToList(), temp_list.Min(), temp_list.Max());
+            graphController[10].StartMakingMultipleGraph(lifePol.ToList(), temp_list.Min(), temp_list.Max());
             graphController[6].MakeShkalsByMyslef(temp_list.Min(), temp_list.Max());
         }
         else
