@@ -127,13 +127,13 @@ public class Support : ICloneable {
 	}
 
 	/// <summary>
-	/// Rescales every entry except num and playerParty so they sum to 1000 - support[num];
+	/// Rescales every entry except num and playerParty so they sum to 1000 - support[num] - support[playerParty];
 	/// playerParty keeps its value.
 	/// </summary>
 	public void Balance (int num, int playerParty)
 	{
         Debug.Log("САППОРТ ДО: "+support[playerParty].ToString());
-		int totalPointsReal = 1000 - support [num];
+		int totalPointsReal = 1000 - support [num] - (playerParty != num ? support [playerParty] : 0);
 		int oldTotalPoints = 0;
 		// Считаем суммарное количество поддержки у оставшихся партий
 		for (int i = 0; i < support.Length; i++) {
