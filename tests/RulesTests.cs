@@ -15,6 +15,7 @@ public class RulesTests
     [Fact]
     public void NewGameDayElectionsAndVoteFollowTheRules()
     {
+        Game.NewFolder();
         GameState a = Load<GameState>("scenario0");
         GameRules rules = Load<GameRules>("scenario_rules0");
         a.somethings[201] = a.somethings[198] = 10;
