@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>J16: an ending opens scene 16 (EndingController, wired as the scene wires it), its page
+/// <summary>An ending opens scene 16 (EndingController, wired as the scene wires it), its page
 /// buttons, the achievements it earns (AchManager through the Steam stand-in) and the ironman save.</summary>
 public class EndingTests
 {

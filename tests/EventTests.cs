@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// J7 events: the map's event window (scene 5, EventController) and the dialog scene (7,
+/// Events: the map's event window (scene 5, EventController) and the dialog scene (7,
 /// DialogEventController), each wired as its scene holds it; a due event is opened as TimeManager
 /// opens it on a new day (the days themselves are not played here).
 /// </summary>

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// J12 factions (scene 8, FactionController) and J13 foreign countries (scene 9, CountryController),
+/// Factions (scene 8, FactionController) and foreign countries (scene 9, CountryController),
 /// each screen built as its scene wires it, opened from the main map of a new game.
 /// </summary>
 public class FactionCountryTests

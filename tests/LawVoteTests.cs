@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>J8 law vote (scene 14, LawsVotingController), its screen built as the scene wires it.</summary>
+/// <summary>The law vote (scene 14, LawsVotingController), its screen built as the scene wires it.</summary>
 public class LawVoteTests
 {
     static LawsVotingController screen;

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>J6: the main map (scene 5) as its scene wires it; the days pass.</summary>
+/// <summary>The main map (scene 5) as its scene wires it; the days pass.</summary>
 public class MapTests
 {
     internal static TimeManager time;

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>J9: the cabinet screen on a new game's state, wired as its scene would be.</summary>
+/// <summary>The cabinet screen on a new game's state, wired as its scene would be.</summary>
 public class MinistrySelectTests
 {
     MinistrySelectController screen;

@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Mods: the Workshop list, text mods (J18), Lua mods (J19) and the upload (J20).</summary>
+/// <summary>Mods: the Workshop list, text mods, Lua mods and the upload.</summary>
 public class ModTests
 {
     /// <summary>A fresh folder with the Steam stand-in running from its steam/ folder.</summary>
@@ -72,7 +72,7 @@ public class ModTests
     }
 
     [Fact]
-    public void J18_TheModsScreenEnablesATextModWhoseTextsTheNextStartLoads()
+    public void TheModsScreenEnablesATextModWhoseTextsTheNextStartLoads()
     {
         string workshop = Steam();
         TextMod(workshop, 5000000000);
@@ -160,7 +160,7 @@ public class ModTests
     }
 
     [Fact]
-    public void J20_UploadCreatesAWorkshopItemAndThenUpdatesTheOneInModId()
+    public void UploadCreatesAWorkshopItemAndThenUpdatesTheOneInModId()
     {
         string workshop = Steam();
         Host.Boot();
@@ -248,7 +248,7 @@ public class ModTests
     const string Endings = "function GetEndingNum() return 3, states.somethings[10] end";
 
     [Fact]
-    public void J19_ALuaModAtTheProloguesEndSetsTheStateAndAddsEventsModifiersAndEndings()
+    public void ALuaModAtTheProloguesEndSetsTheStateAndAddsEventsModifiersAndEndings()
     {
         LuaMod("StartData.lua", StartData, "Events.lua", Events, "Modifies.lua", Modifies, "Endings.lua", Endings);
         Assert.Equal(ModType.Lua, ModManager.inst.mods[ModManager.inst.loadedMod].type);

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// J4 new game (scene 4, GameSelectController) and J5 prologue (scene 15, PrologueController),
+/// The new game (scene 4, GameSelectController) and the prologue (scene 15, PrologueController),
 /// each screen built as its scene wires it.
 /// </summary>
 public class NewGameTests

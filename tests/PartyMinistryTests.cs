@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// J10 ministries (scene 10, MinistryController) and J11 party (scene 12, PartyController), each
+/// Ministries (scene 10, MinistryController) and the party (scene 12, PartyController), each
 /// screen built as its scene wires it, opened from the main map of a new game.
 /// </summary>
 public class PartyMinistryTests

@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// J14 the region window and the map (scene 5: MapControllerScript, RegionWindowController),
+/// The region window and the map (scene 5: MapControllerScript, RegionWindowController),
 /// wired as the scene wires them, on a new game.
 /// </summary>
 public class RegionWindowTests

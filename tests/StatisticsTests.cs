@@ -6,7 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J15 statistics: the statistics screen, wired as its scene would be, on a game in progress.</summary>
+/// <summary>The statistics screen, wired as its scene would be, on a game in progress.</summary>
 public class StatisticsTests
 {
     static Total2 Graph(Total2 t)
