@@ -349,10 +349,7 @@ public class MinistryController : MonoBehaviour, IButtonPressReceiver, IScrollRe
             } else if (kol == 12) {
                 if (a.ministers[selected_ministry].value[kol] == 0) {
                     a.ministers[selected_ministry].value[kol] = 1;
-                    var temp1 = a.next_elections.Day;
-                    var temp2 = a.next_elections.Month;
-                    var temp3 = a.next_elections.Year;
-                    a.next_elections = new DateTime(temp3, temp2, temp1).AddMonths(3);
+                    a.next_elections = a.next_elections.AddMonths(3);
                 }
             } else if (kol == 13) //Досрочные выборы
             {
@@ -957,10 +954,7 @@ public class MinistryController : MonoBehaviour, IButtonPressReceiver, IScrollRe
             } else if (kol == 17) {
                 if (a.ministers[selected_ministry].value[kol] == 0) {
                     a.ministers[selected_ministry].value[kol] = 1;
-                    var temp1 = a.next_elections.Day;
-                    var temp2 = a.next_elections.Month;
-                    var temp3 = a.next_elections.Year;
-                    a.next_elections = new DateTime(temp3, temp2, temp1).AddMonths(3);
+                    a.next_elections = a.next_elections.AddMonths(3);
                 }
             } else if (kol == 18) {
                 if (a.ministers[selected_ministry].value[kol] == 0 && a.date.Year != a.next_elections.Year) {
