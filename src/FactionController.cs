@@ -89,8 +89,8 @@ public class FactionController : ObjectSettingsScipt, IButtonPressReceiver
 					if (num < 20 || (num < 30 && GlobalScript.inst.gameState.date.Year >= 1995) || GlobalScript.inst.gameState.date.Year >= 2000)
 					{
 						// Maps the button to research slot 166 + row + 5*(column-1). For example,
-						// num 23 gives 166 + 3 + 5 = 174. Column 0 and column 1 both map onto
-						// 166..170, so the else branch handles them with 166 + row. A topic at 20
+						// num 23 gives 166 + 3 + 5 = 174. Column 0 (num 10..14) maps onto
+						// 166..170, so the else branch handles it with 166 + row. A topic at 20
 						// or more counts as finished and cannot be chosen again.
 						if (num / 10 > 1 && GlobalScript.inst.gameState.somethings[166 + num % 10 + 5 * (num / 10 - 1)] <= 19)
 						{
