@@ -25,9 +25,6 @@ namespace UnityEngine
             get { return (Transform)components[0]; }
         }
 
-        /// <summary>Physics layer (0..31), read by Physics2D.OverlapPoint's layer mask.</summary>
-        public int layer { get; set; }
-
         public bool activeSelf
         {
             get { return active; }

@@ -1,4 +1,4 @@
-// Stand-in for the game engine's API (not the engine): renderers, materials, text meshes, fonts, meshes, the camera, animator, 2D colliders. Nothing is drawn; each keeps what is set on it.
+// Stand-in for the game engine's API (not the engine): renderers, materials, text meshes, fonts, meshes, the camera, animator, 2D colliders. Nothing is drawn; a material keeps the values set on it.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -36,15 +36,12 @@ namespace UnityEngine
         public Vector2 size { get; set; } = new Vector2(1, 1);
     }
 
+    /// <summary>Its geometry is only drawn, and nothing is drawn.</summary>
     public class Mesh : Object
     {
-        internal List<Vector3> vertices = new List<Vector3>();
-        internal List<Vector2> uv = new List<Vector2>();
-        internal List<Color> colors = new List<Color>();
-
-        public void SetVertices(Vector3[] inVertices) { vertices = new List<Vector3>(inVertices); }
-        public void SetUVs(int channel, Vector2[] uvs) { uv = new List<Vector2>(uvs); }
-        public void SetColors(Color[] inColors) { colors = new List<Color>(inColors); }
+        public void SetVertices(Vector3[] inVertices) { }
+        public void SetUVs(int channel, Vector2[] uvs) { }
+        public void SetColors(Color[] inColors) { }
     }
 
     public class MeshFilter : Component
@@ -154,38 +151,23 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Keeps the parameters set on it; nothing animates.</summary>
+    /// <summary>Nothing animates, so its parameters change nothing.</summary>
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-
         public void SetFloat(string name, float value)
         {
-            floats[name] = value;
         }
     }
 
     public class Collider2D : Behaviour
     {
-        internal virtual bool Contains(Vector2 point)
-        {
-            return false;
-        }
     }
 
     public static class Physics2D
     {
-        /// <summary>The first enabled collider on an active object whose layer is in the mask and which contains the point; null if none.</summary>
+        /// <summary>No collider is made here (colliders come with the scenes, which are not built), so no point is over one.</summary>
         public static Collider2D OverlapPoint(Vector2 point, int layerMask)
         {
-            foreach (GameObject go in Engine.AllObjects())
-            {
-                if (!go.activeInHierarchy || (layerMask & (1 << go.layer)) == 0) continue;
-                foreach (Component c in go.components)
-                {
-                    if (c is Collider2D col && !col.destroyed && col.enabled && col.Contains(point)) return col;
-                }
-            }
             return null;
         }
     }
