@@ -48,7 +48,7 @@ namespace UnityEngine
             this.height = height;
         }
 
-        /// <summary>Takes the size from PNG or JPEG data; false (size unchanged) if the data is neither.</summary>
+        /// <summary>Takes the size from PNG data (the only images whose size the game reads, its mods' icons); false (size unchanged) otherwise.</summary>
         public bool LoadImage(byte[] data)
         {
             if (!ImageSize(data, out int w, out int h)) return false;
@@ -66,21 +66,6 @@ namespace UnityEngine
                 w = BigEndian(d, 16, 4);
                 h = BigEndian(d, 20, 4);
                 return true;
-            }
-            if (d.Length >= 4 && d[0] == 0xFF && d[1] == 0xD8)
-            {
-                int i = 2;
-                while (i + 9 < d.Length && d[i] == 0xFF)
-                {
-                    byte marker = d[i + 1];
-                    if (marker >= 0xC0 && marker <= 0xCF && marker != 0xC4 && marker != 0xC8 && marker != 0xCC)
-                    {
-                        h = BigEndian(d, i + 5, 2);
-                        w = BigEndian(d, i + 7, 2);
-                        return true;
-                    }
-                    i += 2 + BigEndian(d, i + 2, 2);
-                }
             }
             return false;
         }
