@@ -66,10 +66,7 @@ public class MapTests
     internal static GameState NewGameOnTheMap(int party = 2, int scenario = 0)
     {
         SceneManager.sceneLoaded += (scene, mode) => { if (scene.buildIndex == 5) MapScene(); };
-        GameState a = NewGameTests.NewGame(party, scenario, false);
-        Engine.Click(GameObject.Find("PrologueButton"));
-        for (int i = 0; i < 3; i++) Engine.Step();
-        return a;
+        return Game.OnMap(party, scenario, false);
     }
 
     static void Key(KeyCode key)

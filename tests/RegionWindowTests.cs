@@ -22,9 +22,7 @@ public class RegionWindowTests
     /// <summary>The main map as scene 5 wires it, on a new game whose prologue was skipped.</summary>
     static GameState MapScene(int party)
     {
-        GameState a = NewGameTests.NewGame(party, 0, false);
-        Engine.Click(GameObject.Find("PrologueButton"));
-        for (int i = 0; i < 3; i++) Engine.Step();
+        GameState a = Game.OnMap(party, 0, false);
         new GameObject("Main Camera").AddComponent<Camera>();
         T Make<T>(string name) where T : Component { GameObject go = new GameObject(name); go.SetActive(false); return go.AddComponent<T>(); }
         time = Make<TimeManager>("time");

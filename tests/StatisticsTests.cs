@@ -86,9 +86,7 @@ public class StatisticsTests
         ModManager.inst.mods.Clear();
         ModManager.inst.mods.Add(new Mod { type = ModType.Lua, folder = mod });
         ModManager.inst.loadedMod = 0;
-        GameState a = NewGameTests.NewGame(3, 2, false);
-        Engine.Click(GameObject.Find("PrologueButton"));
-        for (int i = 0; i < 3; i++) Engine.Step();
+        GameState a = Game.OnMap(3, 2, false);
         Assert.Equal(5, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
         a.modifies[250] = 1;
         a.coalitions[1] = new Coalition(true, 1, 3, 0);
