@@ -259,12 +259,18 @@ public static class GameUtils
         return all > 0 ? r.economy_data[type] * 100f / all : 0;
     }
 
-    /// <summary>Share in percent of the region's income (number times output, economy_data t and t + 5) made by this type.</summary>
+    /// <summary>The region's income from one type of business: their number times their output (economy_data t and t + 5).</summary>
+    static float Income(Region r, int type)
+    {
+        return (float)r.economy_data[type] * r.economy_data[type + 5];
+    }
+
+    /// <summary>Share in percent of the region's income made by this type.</summary>
     public static float GetPercentOfRegionIncome(Region r, int type, GameState a)
     {
         float all = 0;
-        for (int t = 0; t < 5; t++) all += (float)r.economy_data[t] * r.economy_data[t + 5];
-        return all > 0 ? (float)r.economy_data[type] * r.economy_data[type + 5] * 100f / all : 0;
+        for (int t = 0; t < 5; t++) all += Income(r, t);
+        return all > 0 ? Income(r, type) * 100f / all : 0;
     }
 
     public static float GetPercentOfAllIncome(int type, GameState a)
@@ -273,8 +279,8 @@ public static class GameUtils
         foreach (Region r in a.regions)
             for (int t = 0; t < 5; t++)
             {
-                all += (float)r.economy_data[t] * r.economy_data[t + 5];
-                if (t == type) part += (float)r.economy_data[t] * r.economy_data[t + 5];
+                all += Income(r, t);
+                if (t == type) part += Income(r, t);
             }
         return all > 0 ? part * 100f / all : 0;
     }
