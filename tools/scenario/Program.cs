@@ -5,13 +5,13 @@ using System.Runtime.Serialization.Formatters.Binary;
 /// <summary>
 /// Writes the starting GameState and GameRules of each scenario that the new-game screen offers
 /// (0 to 5) as BinaryFormatter output, with every array as large as the game's code indexes it.
-/// Run from the work tree: dotnet run --project tools/scenario [output folder]
+/// Run from the work tree: dotnet run --project tools/scenario (it writes Resources/scenario).
 /// </summary>
 static class Program
 {
     const int Scenarios = 6, Parties = 7, Factions = 8, Laws = 34;
 
-    static void Main(string[] args)
+    static void Main()
     {
         string folder = Path.Combine("Resources", "scenario");
         Directory.CreateDirectory(folder);
