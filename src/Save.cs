@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Collections.ObjectModel;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -19,7 +21,7 @@ public class Save
 public class SaveLoadManager : MonoBehaviour, IInit
 {
     public bool only_load_in_this_session;
-    private readonly BinaryFormatter bf = new BinaryFormatter();
+    private readonly BinaryFormatter bf = new BinaryFormatter { Binder = new SaveBinder() };
     public Dictionary<string, Save> saves = new Dictionary<string, Save>();
 
     public int prev_window;
@@ -229,5 +231,33 @@ public class SaveLoadManager : MonoBehaviour, IInit
     private int CurrentVersionSave()
     {
         return 225;
+    }
+
+    /// <summary>Lets a save or the scenario rules name only the types they hold: the game's own, primitives, strings, dates, and lists or read-only collections of those.</summary>
+    private sealed class SaveBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName);
+            if (type == null || !Allowed(type))
+            {
+                throw new SerializationException("Type not allowed in a save: " + typeName + ", " + assemblyName);
+            }
+            return type;
+        }
+
+        private static bool Allowed(Type type)
+        {
+            if (type.IsArray)
+            {
+                return Allowed(type.GetElementType());
+            }
+            if (type.IsGenericType)
+            {
+                Type definition = type.GetGenericTypeDefinition();
+                return (definition == typeof(List<>) || definition == typeof(ReadOnlyCollection<>)) && type.GetGenericArguments().All(Allowed);
+            }
+            return type.IsPrimitive || type == typeof(string) || type == typeof(DateTime) || type.Assembly == typeof(GameState).Assembly;
+        }
     }
 }

@@ -60,6 +60,13 @@ public class SaveTests
         Assert.Equal(5, SceneManager.GetActiveScene().buildIndex);
         Assert.NotSame(played, GlobalScript.inst.gameState);
         Assert.Equal(new DateTime(1993, 5, 15), GlobalScript.inst.gameState.date);
+        played = GlobalScript.inst.gameState;
+        using (FileStream fs = File.Create("saves/rome2.save"))
+            new BinaryFormatter().Serialize(fs, new Dictionary<string, int> { ["rome2"] = 1 });
+        OpenScreen();
+        Select(0);
+        Assert.Contains("SerializationException", Game.Errors(() => Press(1)));
+        Assert.Same(played, GlobalScript.inst.gameState);
     }
 
     [Fact]
