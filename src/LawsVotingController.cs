@@ -486,8 +486,7 @@ public class LawsVotingController : ObjectSettingsScipt, IScrollReceiver, IButto
         }
     }
     /// <summary>
-    /// Opens the rows of changed laws. The vote is predicted before avg_agression is filled, so
-    /// that first prediction uses zeros for it.
+    /// Opens the rows of changed laws and predicts the vote from the current average aggression.
     /// </summary>
     private void Awake()
     {
@@ -499,8 +498,8 @@ public class LawsVotingController : ObjectSettingsScipt, IScrollReceiver, IButto
             advancedScroll.objects_types[i] = laws_opened[i] ? 1 : 0;
         }
         advancedScroll.Repaint();
-        CalcVote();
         GameUtils.CalculateAvAgrFloat(GlobalScript.inst.gameState, avg_agression);
+        CalcVote();
         RepaintButtons();
         RepaintParties();
         WindowStateChanged();
@@ -562,7 +561,7 @@ public class LawsVotingController : ObjectSettingsScipt, IScrollReceiver, IButto
     }
     /// <summary>
     /// Returns the yes share of all seats, from 0 to 1. It also overwrites vote[] for the player or
-    /// the proposer, and it changes somethings[588] on every call, so each preview adjusts it.
+    /// the proposer.
     /// </summary>
     private float IsLawPassed(GameState gameState)
     {
@@ -628,15 +627,8 @@ public class LawsVotingController : ObjectSettingsScipt, IScrollReceiver, IButto
                     else if (i == gameState.somethings[587] && gameState.modifies[133] > 0 && gameState.somethings[581] > 0)
                     {
 
-                        // This party follows the player's vote. Its own disagreement with the
-                        // player moves somethings[588] by 50.
-                        if (player_propose == true || player_fixed_laws == true)
-                        {
-                            if (vote[i] != vote[(int)gameState.party])
-                                gameState.somethings[588] -= 50;
-                            else
-                                gameState.somethings[588] += 50;
-                        }
+                        // This party follows the player's vote. Its disagreement with the
+                        // player moves somethings[588] only when the vote is resolved.
                         return gameState.deputies[i] * ((vote[(int)gameState.party] == true) ? 1 : 0);
                     }
                     else
@@ -912,7 +904,7 @@ public class LawsVotingController : ObjectSettingsScipt, IScrollReceiver, IButto
                 {
                     if (gameState.somethings[238] <= 0 && gameState.somethings[237] <= 0)
                     {
-                        if (party_propose > 0 && party_propose != (int)gameState.party)
+                        if (party_propose >= 0 && party_propose != (int)gameState.party)
                         {
                             if (vote[(int)gameState.party] == false)
                             {

@@ -148,6 +148,18 @@ public class LawVoteTests
         Assert.EndsWith("gui 320(120)\ngui 325", screen.result.text);
         Assert.Equal(1, a.laws[18]);
         Assert.Equal((-12 - 594, -156 - 297), (a.parties[2].money, a.parties[2].admin));
+
+        // Party 6 follows the player's vote (modifier 133) against its own will: law clicks only preview the vote, and the
+        // vote itself moves somethings[588] by 50 for the split and 100 for the passed bill.
+        (a.modifies[133], a.somethings[581], a.somethings[587], a.somethings[588]) = (1, 1, 6, 0);
+        Propose();
+        Press(-10000);
+        Press(1001);
+        Press(1000);
+        Press(1001);
+        Assert.Equal(0, a.somethings[588]);
+        Press(2);
+        Assert.Equal(-50 - 100, a.somethings[588]);
     }
 
     [Fact]
@@ -175,6 +187,24 @@ public class LawVoteTests
         Engine.Step();
         Assert.Equal((5, 20 + 15 + 9), (SceneManager.GetActiveScene().buildIndex, a.somethings[238]));
         Assert.Equal(new[] { 3, 1, 2 }, a.meetings_active.Single().demanded_laws.Where(l => l >= 0));
+
+        // Party 0's bill carried over the player's no: the protest is open against it too.
+        (a.somethings[238], a.deputies[0]) = (0, 320);
+        GameUtils.HeuristicAlgo(0, a.laws, bill, a, GlobalScript.inst.gameRules, cores);
+        LawsVotingController.AIPropose(bill, 0, cores);
+        Engine.Step();
+        Press(1);
+        Assert.EndsWith("gui 324", screen.result.text);
+        Assert.True(screen.buttons[4].activeSelf);
+
+        // At full aggression in every class party 4 turns against party 5's bill, and the screen shows it from the start.
+        Press(3);
+        Engine.Step();
+        foreach (Region r in a.regions) (r.class_data[3], r.class_data[4], r.class_data[5]) = (1000, 1000, 1000);
+        GameUtils.HeuristicAlgo(5, a.laws, bill, a, GlobalScript.inst.gameRules, cores);
+        LawsVotingController.AIPropose(bill, 5, cores);
+        Engine.Step();
+        Assert.Equal("gui 321", screen.parties[4].text);
     }
 
     /// <summary>The player's fixed bill (as a faction or the party screen hands it on): one that angers
