@@ -862,10 +862,10 @@ public class RegionWindowController : MonoBehaviour, IButtonPressReceiver
             // The menu moves to the anchor of the open slot, so buildings_select_positions needs
             // an entry for each slot index.
             buildings_select.transform.position = buildings_select_positions[displayed_buildings_select].transform.position;
-            if (GlobalScript.inst.gameState.regions[region].buildings[displayed_buildings_select] != -100)
+            if (GlobalScript.inst.gameState.regions[region].buildings[displayed_buildings_select] >= 0)
             {
-                // Only a slot holding -100 shows the build list. Any other value shows just the
-                // demolish button.
+                // A slot holding a building shows just the demolish button. An empty slot (any
+                // negative value, as the build checks read it) shows the build list.
                 all_buildings[7].Active(true);
                 for (int i = 0; i < 7; i++)
                 {

@@ -119,7 +119,7 @@ public class RegionWindowTests
         Assert.Equal((money - 100, 123), (me.money, r.class_support[0].support_read[1]));
         Assert.Equal((0f, 1f), (map.regions[1].color.r, map.regions[1].color.b));
 
-        // Buildings: the minister's ministry pays; one demolished costs the party's admin.
+        // Buildings: the minister's ministry pays; one demolished costs the party's admin and leaves its slot open to building.
         Press(200, 101);
         Assert.Equal(-100, r.buildings[0]);
         a.ministers[4].have_money = a.ministers[1].have_money = 600;
@@ -131,6 +131,8 @@ public class RegionWindowTests
         Assert.True(window.buildings_select.activeSelf);
         Press(202, 200, 108);
         Assert.Equal((-1, admin - 170, 297), (r.buildings[0], me.admin, a.factions[0].data[4]));
+        Press(200);
+        Assert.Equal(new[] { true, false, true, true, true, true, true, false }, window.all_buildings.Select(b => b.active));
 
         // The demilitarised zone: its controls wait for event 80.
         Engine.Click(map.special.gameObject);
