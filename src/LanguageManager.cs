@@ -1577,8 +1577,7 @@ public class LanguageManager : MonoBehaviour, IInit
         }
         else if (num == 183)
         {
-            // Building this text adds POP to party 5's money, admin and data[0], and to
-            // somethings[287] for a nationalist player, on every call.
+            // POP is the shown change to party 5's money, admin and unity.
             int POP = temp_state.somethings[265] * 100 / 44;
             if (temp_state.modifies[183]==1)
             {
@@ -1606,11 +1605,6 @@ public class LanguageManager : MonoBehaviour, IInit
                 {
                     POP = 60;
                 }
-                temp_state.parties[5].money += POP;
-                temp_state.parties[5].admin += POP / 2;
-                if (temp_state.party == Party.nationalist)
-                    temp_state.somethings[287] += POP;
-                temp_state.parties[5].data[0] += POP / 10;
             }
             else
             {
@@ -1638,11 +1632,6 @@ public class LanguageManager : MonoBehaviour, IInit
                 {
                     POP = -60;
                 }
-                temp_state.parties[5].money += POP;
-                temp_state.parties[5].admin += POP / 2;
-                if (temp_state.party == Party.nationalist)
-                    temp_state.somethings[287] += POP;
-                temp_state.parties[5].data[0] += POP / 10;
             }
             return string.Format(system_text[1491 + GlobalScript.inst.gameState.modifies[num]], '\n', GlobalScript.inst.gameState.modifies[num], POP / 10f, POP / 2 / 10f, (POP / 10) / 10f, POP / 10f);
 

@@ -125,11 +125,14 @@ public class StatisticsTests
         Press(s, 56);
         Assert.Equal("\n<color=#0000FF>gui 985</color>: -16.0\n\ngui 956\n\ngui 1544\n\nsystem 24\nsystem 30\n",
             s.statisticModificatorsController.Text.GetComponent<TextMesh>().text);
-        // Reading modifier 167's description changes no region.
-        (a.modifies[167], a.regions[0].data[0], a.regions[0].class_data[7]) = (1, 2, 1000);
+        // Reading modifier 167's description changes no region, and reading 183's changes no party.
+        (a.modifies[167], a.regions[0].data[0], a.regions[0].class_data[7], a.modifies[183]) = (1, 2, 1000, 1);
         int[] before = a.regions[0].class_data.array.ToArray();
+        int money = a.parties[5].money;
         LanguageManager.inst.GetModificatorDesc(167);
+        LanguageManager.inst.GetModificatorDesc(183);
         Assert.Equal(before, a.regions[0].class_data.array);
+        Assert.Equal(money, a.parties[5].money);
     }
 
     [Fact]
