@@ -711,8 +711,8 @@ public class MinistryController : MonoBehaviour, IButtonPressReceiver, IScrollRe
                     a.ministers[selected_ministry].rabota >= 1000 &&
                     a.somethings[748] <= 0) {
                     a.somethings[748] = 100;
+                    SceneManager.LoadSceneAsync(5);
                 }
-                SceneManager.LoadSceneAsync(5);
             }
         } else if (selected_ministry == 9) {
             // The 341/342 pair gates these toggles: some need [341] ahead by 100, others [342]

@@ -202,6 +202,18 @@ public class PartyMinistryTests
         Assert.Equal(new DateTime(1996, 2, 1), a.next_elections);
         Game.Press("button33");
         Assert.Equal(new DateTime(1995, 11, 1), a.next_elections);
+
+        // Ministry 2's slot 20 for the socialists goes to the map for its event; while its cooldown runs the player stays.
+        (a.party, a.modifies[13], a.somethings[748]) = (Party.socialist, 1, 5);
+        (a.ministers[2].owner, a.ministers[2].rabota, a.ministers[2].have_money) = (4, 1000, 100);
+        Game.Press("ministry2");
+        Game.Press("button50");
+        Engine.Step();
+        Assert.Equal((10, 5), (Game.Scene, a.somethings[748]));
+        a.somethings[748] = 0;
+        Game.Press("button50");
+        Engine.Step();
+        Assert.Equal((5, 100), (Game.Scene, a.somethings[748]));
     }
 
     [Fact]
