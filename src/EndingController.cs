@@ -636,10 +636,9 @@ public class EndingController : MonoBehaviour, IScrollReceiver, IButtonPressRece
 			{
 				regionClassLevel[k] = (a.regions[k].class_data[3] + a.regions[k].class_data[4] + a.regions[k].class_data[5]) / 3;
 			}
-			// The five-region sum is divided by 3, so this can run above any single region's
-			// value. The thresholds 50, 400, 600 and 950 and achievements 59 and 60 apply to this
-			// figure.
-			int avgInvestment = (a.regions[0].data[4] + a.regions[1].data[4] + a.regions[2].data[4] + a.regions[3].data[4] + a.regions[4].data[4]) / 3;
+			// The five-region average, truncated. The thresholds 50, 400, 600 and 950 and
+			// achievements 59 and 60 apply to this figure.
+			int avgInvestment = (a.regions[0].data[4] + a.regions[1].data[4] + a.regions[2].data[4] + a.regions[3].data[4] + a.regions[4].data[4]) / 5;
 			int avgAggression = (a.agression[0] + a.agression[1] + a.agression[2]) / 3;
 			int avgCorruption = (a.regions[0].data[6] + a.regions[1].data[6] + a.regions[2].data[6] + a.regions[3].data[6] + a.regions[4].data[6]) / 5;
 			int avgCrime = (a.regions[0].data[1] + a.regions[1].data[1] + a.regions[2].data[1] + a.regions[3].data[1] + a.regions[4].data[1]) / 5;

@@ -2220,12 +2220,13 @@ public class EventOblarixScript : MonoBehaviour
             a.factions[2].data[1] -= 800;
             a.events_done[779] = false;
             // The selector that led here decides whether the president or minister 0 is replaced;
-            // the previous holder is saved in somethings[768] for the reversal.
+            // the previous holder is saved in somethings[768] for the reversal, and a replaced
+            // president leaves somethings[760] at -1 (free to all other readers) so EVENT_MER knows.
             if (a.somethings[760] > 0)
             {
                 int predid = a.prez_num;
                 a.somethings[768] = a.prez_num;
-                a.somethings[760] = 0;
+                a.somethings[760] = -1;
                 event_name = 7292;
                 // IndexOf(Max) gives the lowest party index when several share the top count.
                 a.prez_num = a.deputies.ToList().IndexOf(a.deputies.Max());
@@ -2246,9 +2247,10 @@ public class EventOblarixScript : MonoBehaviour
         }
         if (event_number == EVENT_MER)
         {
-            // Restores the holder saved by EVENT_FATHER in somethings[768].
+            // Restores the holder saved by EVENT_FATHER in somethings[768]: the president when
+            // EVENT_FATHER left somethings[760] at -1, otherwise minister 0.
             a.events_done[778] = false;
-            if (a.somethings[760] > 0)
+            if (a.somethings[760] < 0)
             {
                 a.somethings[760] = 0;
                 int predid = a.prez_num;

@@ -58,6 +58,7 @@ public class EndingTests
         GameState a = Game.OnMap(3, 3, true);
         Assert.True(File.Exists(Path.Combine("saves", "ironman-0.save")));
         (a.somethings[263], a.somethings[264], a.somethings[265]) = (18, -23, 17);
+        foreach (Region r in a.regions) r.data[4] = 700;
         GameUtils.ToEnding(a, 2, 1);
         LoadEnding();
         Assert.Equal(16, SceneManager.GetActiveScene().buildIndex);
@@ -65,7 +66,8 @@ public class EndingTests
         Assert.Equal(new[] { "event 3769", "event 3770" }, Page(2).Take(2));
         Assert.False(screen.buttons[2].active);
         Assert.Equal("event 8022", Page(7)[0]);
-        // the full term earns 40 (scenario 3), 66 (somethings[166] < 20), 67 (modifies 128..130 off); page 2 the scales at 75% (8) and -67% (11)
+        // the full term earns 40 (scenario 3), 66 (somethings[166] < 20), 67 (modifies 128..130 off); page 2 the scales at 75% (8) and -67% (11);
+        // investment averages 700 over the five regions, not above 950, so not 60 (NEW_ACHIEVEMENT_2_28)
         Assert.Equal(new[] { "NEW_ACHIEVEMENT_1_11", "NEW_ACHIEVEMENT_1_8", "NEW_ACHIEVEMENT_2_8", "NEW_ACHIEVEMENT_3_2", "NEW_ACHIEVEMENT_3_3" }, File.ReadAllLines(store));
         Assert.False(File.Exists(Path.Combine("saves", "ironman-0.save")));
         Assert.Empty(SaveLoadManager.inst.saves);

@@ -204,5 +204,11 @@ function GetEventResultAndProcessIt(n, a) if n ~= 900 then return -1 end states.
         a.modifies[190] = 10;
         Assert.Equal(("event 6731", 6729), (EventsScript.GetEventText(a, 721, out name, out fromMod), name));
         Assert.False(a.events_done[721]);
+        // The president chain (somethings[760] = 3): EVENT_FATHER (778) puts the largest party in, EVENT_MER (779) restores the president and leaves minister 0 alone.
+        (a.prez_num, a.ministers[0].owner, a.somethings[760], a.deputies) = (1, 2, 3, new[] { 0, 10, 20, 30, 40, 5, 0 });
+        EventsScript.GetEventText(a, 778, out name, out fromMod);
+        Assert.Equal((4, 2), (a.prez_num, a.ministers[0].owner));
+        EventsScript.GetEventText(a, 779, out name, out fromMod);
+        Assert.Equal((1, 2, 0), (a.prez_num, a.ministers[0].owner, a.somethings[760]));
     }
 }
