@@ -233,7 +233,7 @@ public class SaveLoadManager : MonoBehaviour, IInit
         return 225;
     }
 
-    /// <summary>Lets a save or the scenario rules name only the types they hold: the game's own, primitives, strings, dates, and lists or read-only collections of those.</summary>
+    /// <summary>Lets a save or the scenario rules name only the types they hold: the game's own, and lists or read-only collections of those or of primitives.</summary>
     private sealed class SaveBinder : SerializationBinder
     {
         public override Type BindToType(string assemblyName, string typeName)
@@ -248,16 +248,12 @@ public class SaveLoadManager : MonoBehaviour, IInit
 
         private static bool Allowed(Type type)
         {
-            if (type.IsArray)
-            {
-                return Allowed(type.GetElementType());
-            }
             if (type.IsGenericType)
             {
                 Type definition = type.GetGenericTypeDefinition();
                 return (definition == typeof(List<>) || definition == typeof(ReadOnlyCollection<>)) && type.GetGenericArguments().All(Allowed);
             }
-            return type.IsPrimitive || type == typeof(string) || type == typeof(DateTime) || type.Assembly == typeof(GameState).Assembly;
+            return type.IsPrimitive || type.Assembly == typeof(GameState).Assembly;
         }
     }
 }
